@@ -1,0 +1,8 @@
+  
+namespace ValviVex.evnerix
+{
+    public interface IThreadRunnable
+    {
+        void Run();
+    }
+}

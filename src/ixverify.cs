@@ -1,0 +1,9 @@
+namespace ValviVex
+{
+    public interface Ixverify
+    {
+        int ExpirationDate(string exp);
+        bool Amount(string amt);
+        string CardNumber(string cn);
+    }
+}

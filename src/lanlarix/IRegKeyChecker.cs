@@ -1,0 +1,12 @@
+ 
+namespace ValviVex.lanlarix
+{
+    /// <summary>
+    /// Interface to check License
+    /// </summary>
+    public interface IRegKeyChecker
+    {
+        void checkLicense();
+
+    }
+}

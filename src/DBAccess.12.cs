@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.Odbc;
 using System.Data.SqlClient;
-using ValviVex.util;
 using ValviVex.dbscheme;
 using ValviVex.lanlarix;
 using ValviVex.evnerix.util;

@@ -1,6 +1,5 @@
 using System;
 using ValviVex.evnerix.gen;
-using ValviVex.evnerix.setup;
 using System.Data.SqlClient;
 using ValviVex.tlog;
 using ValviVex.evnerix.util;

@@ -10,16 +10,6 @@ namespace ValviVex
 	public partial class dbAccess
 	{
 		/**
-		Doubles single quotes so a text value can be placed inside a quoted SQL literal.
-		*/
-		private static string escapeSql(string val)
-		{
-			// A null value stays null. When it is concatenated into a query string, C# treats it
-			// as empty, so the literal becomes ''.
-			return val==null ? null : val.Replace("'","''");
-		}
-
-		/**
 		Turns a comma separated list of codes, quoted or not, into a list of quoted SQL literals.
 		*/
 		private static string quoteSqlList(string list)

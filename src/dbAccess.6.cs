@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using System.Data.Odbc;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using Org.Mentalis.Security.Cryptography;
 
 namespace ValviVex
 {

@@ -357,12 +357,5 @@ namespace ValviVex
             }
             return ret;
         }
-
-        private static string sqlText(string value)
-        {
-            // Doubling single quotes keeps the value inside its quoted SQL literal; null is passed
-            // through as null.
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

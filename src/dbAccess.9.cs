@@ -16,17 +16,6 @@ namespace ValviVex
     public partial class dbAccess
     {
         /// <summary>
-        /// Doubles single quotes so a value stays inside its quoted SQL literal. For example,
-        /// O'Neil becomes O''Neil. Null passes through unchanged, so callers must not hand null to
-        /// the .Length checks below.
-        /// </summary>
-        private static string sqlEscape(string value)
-        {
-            if (value == null) return value;
-            return value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// Looks up one transaction by merchant, sequence and batch. seqno and batchno are compared
         /// as quoted text, while merchrec is put in as a number.
         /// </summary>

@@ -18,7 +18,7 @@ namespace ValviVex {
     /// </summary>
     [ClassInterface( ClassInterfaceType.AutoDual ) ]
     
-	public class dbAccess {
+	public partial class dbAccess {
 
         #region MEMBER VARIABLES
 

@@ -16,17 +16,6 @@ namespace ValviVex
     public partial class dbAccess
     {
         /// <summary>
-        /// Doubles every single quote so a value can sit inside a '...' SQL literal; O'Brien
-        /// becomes O''Brien. A null value becomes an empty literal, so a null and an empty string
-        /// match the same rows.
-        /// </summary>
-        private static string escapeSql(string value)
-        {
-            if (value == null) return "";
-            return value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// Returns the merchant record number whose description matches exactly. When no row
         /// matches, it falls back to getCurrentMerchant(), so the caller always gets a merchant
         /// number and cannot tell whether the description was found.

@@ -7,6 +7,26 @@ namespace ValviVex.ACHNOW {
     
     public partial class AchNowService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
+        private ChangePasswordCompletedEventHandler bx;
+        
+        private ExtractReturnsByReturnDateCompletedEventHandler bz;
+        
+        private ExtractReturnsByReturnDateAsXMLCompletedEventHandler ca;
+        
+        private ExtractReturnsBySubmitDateCompletedEventHandler cb;
+        
+        private ExtractReturnsBySubmitDateAsXMLCompletedEventHandler cc;
+        
+        private ProcessTransactionsCompletedEventHandler cd;
+        
+        private ProcessTransactionsAsXmlCompletedEventHandler ce;
+        
+        private RetrieveTransactionsCompletedEventHandler cf;
+        
+        private RetrieveSettlementTransactionsCompletedEventHandler cg;
+        
+        private AchNowTokenizationCompletedEventHandler ci;
+        
         /// <remarks/>
         public event ChangePasswordCompletedEventHandler ChangePasswordCompleted {
             // Synchronized on an instance accessor locks the whole client object, so any other
@@ -174,14 +194,14 @@ namespace ValviVex.ACHNOW {
         private void OnAchNowInsertARCTransactionOperationCompleted(object arg) {
             // With nothing attached, the outcome is dropped, including any server fault or
             // transport error. A failed asynchronous insert then goes unnoticed by the caller.
-            if ((this.x != null)) {
+            if ((this.AchNowInsertARCTransactionCompleted != null)) {
                 // The base class always passes InvokeCompletedEventArgs to this callback, so the
                 // cast holds for any call started through InvokeAsync.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error, Cancelled and UserState are passed through unchanged. Handlers should
                 // check Error and Cancelled before reading the result, or they may read a value
                 // that was never filled in.
-                this.x(this, new AchNowInsertARCTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowInsertARCTransactionCompleted(this, new AchNowInsertARCTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -262,10 +282,10 @@ namespace ValviVex.ACHNOW {
         /// result and any error are discarded.
         /// </summary>
         private void OnAchNowInsertBOCTransactionOperationCompleted(object arg) {
-            if ((this.y != null)) {
+            if ((this.AchNowInsertBOCTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error and Cancelled must be checked before the result is read.
-                this.y(this, new AchNowInsertBOCTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowInsertBOCTransactionCompleted(this, new AchNowInsertBOCTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -338,10 +358,10 @@ namespace ValviVex.ACHNOW {
         /// The outcome, including failures, is dropped when no handler is attached.
         /// </summary>
         private void OnAchNowInsertARCSCANNERTransactionOperationCompleted(object arg) {
-            if ((this.z != null)) {
+            if ((this.AchNowInsertARCSCANNERTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Handlers should check Error and Cancelled before reading the result.
-                this.z(this, new AchNowInsertARCSCANNERTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowInsertARCSCANNERTransactionCompleted(this, new AchNowInsertARCSCANNERTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -414,10 +434,10 @@ namespace ValviVex.ACHNOW {
         /// lost.
         /// </summary>
         private void OnAchNowInsertBOCSCANNERTransactionOperationCompleted(object arg) {
-            if ((this.aa != null)) {
+            if ((this.AchNowInsertBOCSCANNERTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error, Cancelled and UserState pass through unchanged from the base class.
-                this.aa(this, new AchNowInsertBOCSCANNERTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowInsertBOCSCANNERTransactionCompleted(this, new AchNowInsertBOCSCANNERTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -494,10 +514,10 @@ namespace ValviVex.ACHNOW {
         /// Without a handler, the outcome, including faults, is discarded.
         /// </summary>
         private void OnAchNowInsertPOPSCANNERTransactionOperationCompleted(object arg) {
-            if ((this.ab != null)) {
+            if ((this.AchNowInsertPOPSCANNERTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Handlers should check Error and Cancelled before reading the result.
-                this.ab(this, new AchNowInsertPOPSCANNERTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowInsertPOPSCANNERTransactionCompleted(this, new AchNowInsertPOPSCANNERTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -571,10 +591,10 @@ namespace ValviVex.ACHNOW {
         /// Posted on the captured context. Failures are lost if no handler is attached.
         /// </summary>
         private void OnAchNowInsertRCKSCANNERTransactionOperationCompleted(object arg) {
-            if ((this.ad != null)) {
+            if ((this.AchNowInsertRCKSCANNERTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Handlers should check Error and Cancelled before using the result.
-                this.ad(this, new AchNowInsertRCKSCANNERTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowInsertRCKSCANNERTransactionCompleted(this, new AchNowInsertRCKSCANNERTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

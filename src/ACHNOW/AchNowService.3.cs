@@ -101,7 +101,7 @@ namespace ValviVex.ACHNOW {
             // If ae is null when the call completes, the outcome, including any error, is dropped
             // without notice. Whatever is assigned to ae must be in place before completion, not
             // before the start.
-            if ((this.ae != null)) {
+            if ((this.AchNowInsertTELTransactionCompleted != null)) {
                 // The argument is always the InvokeCompletedEventArgs built by the base class for
                 // this operation, so the direct cast holds as long as this method is only wired
                 // through InvokeAsync.
@@ -109,7 +109,7 @@ namespace ValviVex.ACHNOW {
                 // Results, Error, Cancelled and UserState are passed through unchanged. When Error
                 // is set, Results may not hold a usable response, so a consumer should check Error
                 // before reading the result.
-                this.ae(this, new AchNowInsertTELTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowInsertTELTransactionCompleted(this, new AchNowInsertTELTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -191,9 +191,9 @@ namespace ValviVex.ACHNOW {
         /// error are discarded.
         /// </summary>
         private void OnAchNowInsertRCKTransactionOperationCompleted(object arg) {
-            if ((this.af != null)) {
+            if ((this.AchNowInsertRCKTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.af(this, new AchNowInsertRCKTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowInsertRCKTransactionCompleted(this, new AchNowInsertRCKTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -273,9 +273,9 @@ namespace ValviVex.ACHNOW {
         /// Completion is reported to ag only when it is non-null.
         /// </summary>
         private void OnAchNowInsertWEBTransactionOperationCompleted(object arg) {
-            if ((this.ag != null)) {
+            if ((this.AchNowInsertWEBTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ag(this, new AchNowInsertWEBTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowInsertWEBTransactionCompleted(this, new AchNowInsertWEBTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -357,9 +357,9 @@ namespace ValviVex.ACHNOW {
         /// Completion is reported to ah only when it is non-null.
         /// </summary>
         private void OnAchNowInsertPOPTransactionOperationCompleted(object arg) {
-            if ((this.ah != null)) {
+            if ((this.AchNowInsertPOPTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ah(this, new AchNowInsertPOPTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowInsertPOPTransactionCompleted(this, new AchNowInsertPOPTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -439,9 +439,9 @@ namespace ValviVex.ACHNOW {
         /// Completion is reported to ai only when it is non-null.
         /// </summary>
         private void OnAchNowInsertPPDTransactionOperationCompleted(object arg) {
-            if ((this.ai != null)) {
+            if ((this.AchNowInsertPPDTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ai(this, new AchNowInsertPPDTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowInsertPPDTransactionCompleted(this, new AchNowInsertPPDTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -521,9 +521,9 @@ namespace ValviVex.ACHNOW {
         /// Completion is reported to aj only when it is non-null.
         /// </summary>
         private void OnAchNowInsertCCDTransactionOperationCompleted(object arg) {
-            if ((this.aj != null)) {
+            if ((this.AchNowInsertCCDTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aj(this, new AchNowInsertCCDTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowInsertCCDTransactionCompleted(this, new AchNowInsertCCDTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -56,13 +56,13 @@ namespace ValviVex.ACHNOW {
         private void OnAchNowInsertPRENOTETransactionOperationCompleted(object arg) {
             // With no subscriber the result is simply dropped; the call itself has still been sent
             // and may have taken effect on the service.
-            if ((this.ak != null)) {
+            if ((this.AchNowInsertPRENOTETransactionCompleted != null)) {
                 // The base class always passes an InvokeCompletedEventArgs here, so this cast
                 // holds for callbacks started through InvokeAsync.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error, Cancelled and UserState are copied through as they are, so a
                 // handler must check Error and Cancelled before reading the result.
-                this.ak(this, new AchNowInsertPRENOTETransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowInsertPRENOTETransactionCompleted(this, new AchNowInsertPRENOTETransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -161,9 +161,9 @@ namespace ValviVex.ACHNOW {
         /// its error, is not reported anywhere.
         /// </summary>
         private void OnAchNowInsertPBRTransactionOperationCompleted(object arg) {
-            if ((this.al != null)) {
+            if ((this.AchNowInsertPBRTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.al(this, new AchNowInsertPBRTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowInsertPBRTransactionCompleted(this, new AchNowInsertPBRTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -256,9 +256,9 @@ namespace ValviVex.ACHNOW {
         /// event arguments, not thrown.
         /// </summary>
         private void OnAchNowInsertCBRTransactionOperationCompleted(object arg) {
-            if ((this.am != null)) {
+            if ((this.AchNowInsertCBRTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.am(this, new AchNowInsertCBRTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowInsertCBRTransactionCompleted(this, new AchNowInsertCBRTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -343,9 +343,9 @@ namespace ValviVex.ACHNOW {
         /// handler is attached.
         /// </summary>
         private void OnAchNowInsertGLTransactionOperationCompleted(object arg) {
-            if ((this.an != null)) {
+            if ((this.AchNowInsertGLTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.an(this, new AchNowInsertGLTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowInsertGLTransactionCompleted(this, new AchNowInsertGLTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -429,9 +429,9 @@ namespace ValviVex.ACHNOW {
         /// arguments.
         /// </summary>
         private void OnAchNowInsertLoanTransactionOperationCompleted(object arg) {
-            if ((this.ao != null)) {
+            if ((this.AchNowInsertLoanTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ao(this, new AchNowInsertLoanTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowInsertLoanTransactionCompleted(this, new AchNowInsertLoanTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -512,9 +512,9 @@ namespace ValviVex.ACHNOW {
         /// Raises the pay-by-check completion for subscribers; without one, the outcome is dropped.
         /// </summary>
         private void OnAchNowPayByCheckOperationCompleted(object arg) {
-            if ((this.ap != null)) {
+            if ((this.AchNowPayByCheckCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ap(this, new AchNowPayByCheckCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowPayByCheckCompleted(this, new AchNowPayByCheckCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

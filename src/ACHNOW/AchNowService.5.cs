@@ -101,12 +101,12 @@ namespace ValviVex.ACHNOW {
         private void OnAchNowModifyARCTransactionOperationCompleted(object arg) {
             // With no handler attached to aq, the result is dropped, including any error. A failed
             // call then goes unnoticed.
-            if ((this.aq != null)) {
+            if ((this.AchNowModifyARCTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The results, error, cancellation flag and user state are copied unchanged from
                 // the base class's arguments. The user state lets a handler tell overlapping calls
                 // apart.
-                this.aq(this, new AchNowModifyARCTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowModifyARCTransactionCompleted(this, new AchNowModifyARCTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -149,9 +149,9 @@ namespace ValviVex.ACHNOW {
         /// Completion is silently dropped unless ar has a handler attached.
         /// </summary>
         private void OnAchNowModifyBOCTransactionOperationCompleted(object arg) {
-            if ((this.ar != null)) {
+            if ((this.AchNowModifyBOCTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ar(this, new AchNowModifyBOCTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowModifyBOCTransactionCompleted(this, new AchNowModifyBOCTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -225,9 +225,9 @@ namespace ValviVex.ACHNOW {
         
         private void OnAchNowModifyARCSCANNERTransactionOperationCompleted(object arg) {
             // Without a handler on at, both the result and any error are lost.
-            if ((this.at != null)) {
+            if ((this.AchNowModifyARCSCANNERTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.at(this, new AchNowModifyARCSCANNERTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowModifyARCSCANNERTransactionCompleted(this, new AchNowModifyARCSCANNERTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -297,9 +297,9 @@ namespace ValviVex.ACHNOW {
         
         private void OnAchNowModifyBOCSCANNERTransactionOperationCompleted(object arg) {
             // Completion is dropped unless au has a handler attached.
-            if ((this.au != null)) {
+            if ((this.AchNowModifyBOCSCANNERTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.au(this, new AchNowModifyBOCSCANNERTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowModifyBOCSCANNERTransactionCompleted(this, new AchNowModifyBOCSCANNERTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -371,9 +371,9 @@ namespace ValviVex.ACHNOW {
         
         private void OnAchNowModifyPOPSCANNERTransactionOperationCompleted(object arg) {
             // Completion is dropped unless av has a handler attached.
-            if ((this.av != null)) {
+            if ((this.AchNowModifyPOPSCANNERTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.av(this, new AchNowModifyPOPSCANNERTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowModifyPOPSCANNERTransactionCompleted(this, new AchNowModifyPOPSCANNERTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -448,9 +448,9 @@ namespace ValviVex.ACHNOW {
         
         private void OnAchNowModifyRCKSCANNERTransactionOperationCompleted(object arg) {
             // Completion is dropped unless aw has a handler attached.
-            if ((this.aw != null)) {
+            if ((this.AchNowModifyRCKSCANNERTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aw(this, new AchNowModifyRCKSCANNERTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowModifyRCKSCANNERTransactionCompleted(this, new AchNowModifyRCKSCANNERTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -523,9 +523,9 @@ namespace ValviVex.ACHNOW {
         
         private void OnAchNowModifyTELTransactionOperationCompleted(object arg) {
             // Completion is dropped unless ax has a handler attached.
-            if ((this.ax != null)) {
+            if ((this.AchNowModifyTELTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ax(this, new AchNowModifyTELTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowModifyTELTransactionCompleted(this, new AchNowModifyTELTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -65,12 +65,12 @@ namespace ValviVex.ACHNOW {
             // The completion is forwarded only when this member is non-null. Otherwise the
             // results, any error and the cancel flag are dropped without notice, and a failed
             // request leaves no trace.
-            if ((this.ay != null)) {
+            if ((this.AchNowModifyRCKTransactionCompleted != null)) {
                 // The cast holds because InvokeAsync always hands this callback an
                 // InvokeCompletedEventArgs. Results, Error, Cancelled and UserState are copied
                 // across unchanged, so a fault arrives as Error rather than as a thrown exception.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ay(this, new AchNowModifyRCKTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowModifyRCKTransactionCompleted(this, new AchNowModifyRCKTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -167,9 +167,9 @@ namespace ValviVex.ACHNOW {
         /// </summary>
         private void OnAchNowModifyWEBTransactionOperationCompleted(object arg) {
             // Null here means the completion is silently ignored.
-            if ((this.az != null)) {
+            if ((this.AchNowModifyWEBTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.az(this, new AchNowModifyWEBTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowModifyWEBTransactionCompleted(this, new AchNowModifyWEBTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -258,9 +258,9 @@ namespace ValviVex.ACHNOW {
         /// Forwards the POP completion only when the target is non-null; otherwise it is dropped.
         /// </summary>
         private void OnAchNowModifyPOPTransactionOperationCompleted(object arg) {
-            if ((this.bb != null)) {
+            if ((this.AchNowModifyPOPTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bb(this, new AchNowModifyPOPTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowModifyPOPTransactionCompleted(this, new AchNowModifyPOPTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -349,9 +349,9 @@ namespace ValviVex.ACHNOW {
         /// lost.
         /// </summary>
         private void OnAchNowModifyPPDTransactionOperationCompleted(object arg) {
-            if ((this.bd != null)) {
+            if ((this.AchNowModifyPPDTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bd(this, new AchNowModifyPPDTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowModifyPPDTransactionCompleted(this, new AchNowModifyPPDTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -437,9 +437,9 @@ namespace ValviVex.ACHNOW {
         /// Forwards the CCD completion only when the target is non-null.
         /// </summary>
         private void OnAchNowModifyCCDTransactionOperationCompleted(object arg) {
-            if ((this.be != null)) {
+            if ((this.AchNowModifyCCDTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.be(this, new AchNowModifyCCDTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowModifyCCDTransactionCompleted(this, new AchNowModifyCCDTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -525,9 +525,9 @@ namespace ValviVex.ACHNOW {
         /// dropped.
         /// </summary>
         private void OnAchNowModifyPRENOTETransactionOperationCompleted(object arg) {
-            if ((this.bf != null)) {
+            if ((this.AchNowModifyPRENOTETransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bf(this, new AchNowModifyPRENOTETransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowModifyPRENOTETransactionCompleted(this, new AchNowModifyPRENOTETransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

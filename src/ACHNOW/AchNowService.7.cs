@@ -60,14 +60,14 @@ namespace ValviVex.ACHNOW
         /// </summary>
         private void OnAchNowModifyPBRTransactionOperationCompleted(object arg)
         {
-            if ((this.bg != null))
+            if ((this.AchNowModifyPBRTransactionCompleted != null))
             {
                 // The cast holds because InvokeAsync always hands its own completion-arguments
                 // type to this delegate.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error, Cancelled and UserState are copied through unchanged, so a
                 // transport or SOAP fault shows up here in Error rather than being thrown.
-                this.bg(this, new AchNowModifyPBRTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowModifyPBRTransactionCompleted(this, new AchNowModifyPBRTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -177,10 +177,10 @@ namespace ValviVex.ACHNOW
         /// </summary>
         private void OnAchNowModifyCBRTransactionOperationCompleted(object arg)
         {
-            if ((this.bh != null))
+            if ((this.AchNowModifyCBRTransactionCompleted != null))
             {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bh(this, new AchNowModifyCBRTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowModifyCBRTransactionCompleted(this, new AchNowModifyCBRTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -271,10 +271,10 @@ namespace ValviVex.ACHNOW
         /// </summary>
         private void OnAchNowModifyPayByCheckOperationCompleted(object arg)
         {
-            if ((this.bi != null))
+            if ((this.AchNowModifyPayByCheckCompleted != null))
             {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bi(this, new AchNowModifyPayByCheckCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowModifyPayByCheckCompleted(this, new AchNowModifyPayByCheckCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -318,10 +318,10 @@ namespace ValviVex.ACHNOW
         /// </summary>
         private void OnAchNowDeleteTransactionOperationCompleted(object arg)
         {
-            if ((this.bj != null))
+            if ((this.AchNowDeleteTransactionCompleted != null))
             {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bj(this, new AchNowDeleteTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowDeleteTransactionCompleted(this, new AchNowDeleteTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -366,10 +366,10 @@ namespace ValviVex.ACHNOW
         /// </summary>
         private void OnAchNowProcessTransactionsOperationCompleted(object arg)
         {
-            if ((this.bk != null))
+            if ((this.AchNowProcessTransactionsCompleted != null))
             {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bk(this, new AchNowProcessTransactionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowProcessTransactionsCompleted(this, new AchNowProcessTransactionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -413,10 +413,10 @@ namespace ValviVex.ACHNOW
         /// </summary>
         private void OnAchNowProcessTransactionsAsXmlOperationCompleted(object arg)
         {
-            if ((this.bl != null))
+            if ((this.AchNowProcessTransactionsAsXmlCompleted != null))
             {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bl(this, new AchNowProcessTransactionsAsXmlCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowProcessTransactionsAsXmlCompleted(this, new AchNowProcessTransactionsAsXmlCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -461,10 +461,10 @@ namespace ValviVex.ACHNOW
         /// </summary>
         private void OnAchNowRetrieveTransactionsOperationCompleted(object arg)
         {
-            if ((this.bm != null))
+            if ((this.AchNowRetrieveTransactionsCompleted != null))
             {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bm(this, new AchNowRetrieveTransactionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowRetrieveTransactionsCompleted(this, new AchNowRetrieveTransactionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -511,10 +511,10 @@ namespace ValviVex.ACHNOW
         /// </summary>
         private void OnAchNowRetrieveSettlementTransactionsOperationCompleted(object arg)
         {
-            if ((this.bn != null))
+            if ((this.AchNowRetrieveSettlementTransactionsCompleted != null))
             {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bn(this, new AchNowRetrieveSettlementTransactionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowRetrieveSettlementTransactionsCompleted(this, new AchNowRetrieveSettlementTransactionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -565,10 +565,10 @@ namespace ValviVex.ACHNOW
         /// </summary>
         private void OnAchNowExtractReturnsOperationCompleted(object arg)
         {
-            if ((this.bo != null))
+            if ((this.AchNowExtractReturnsCompleted != null))
             {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bo(this, new AchNowExtractReturnsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowExtractReturnsCompleted(this, new AchNowExtractReturnsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -614,10 +614,10 @@ namespace ValviVex.ACHNOW
         /// </summary>
         private void OnAchNowChangePasswordOperationCompleted(object arg)
         {
-            if ((this.bp != null))
+            if ((this.AchNowChangePasswordCompleted != null))
             {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bp(this, new AchNowChangePasswordCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowChangePasswordCompleted(this, new AchNowChangePasswordCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -665,10 +665,10 @@ namespace ValviVex.ACHNOW
         /// </summary>
         private void OnAchNowAccuityVerificationOperationCompleted(object arg)
         {
-            if ((this.bq != null))
+            if ((this.AchNowAccuityVerificationCompleted != null))
             {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bq(this, new AchNowAccuityVerificationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AchNowAccuityVerificationCompleted(this, new AchNowAccuityVerificationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

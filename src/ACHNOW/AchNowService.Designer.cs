@@ -63,9 +63,9 @@ namespace ValviVex.ACHNOW {
         }
         
         private void OnInsertTransactionOperationCompleted(object arg) {
-            if ((this.br != null)) {
+            if ((this.InsertTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.br(this, new InsertTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.InsertTransactionCompleted(this, new InsertTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -127,9 +127,9 @@ namespace ValviVex.ACHNOW {
         }
         
         private void OnInsertTransactionWithConsumerInHouseIdOperationCompleted(object arg) {
-            if ((this.bs != null)) {
+            if ((this.InsertTransactionWithConsumerInHouseIdCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bs(this, new InsertTransactionWithConsumerInHouseIdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.InsertTransactionWithConsumerInHouseIdCompleted(this, new InsertTransactionWithConsumerInHouseIdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -190,9 +190,9 @@ namespace ValviVex.ACHNOW {
         }
         
         private void OnPayByCheckOperationCompleted(object arg) {
-            if ((this.bu != null)) {
+            if ((this.PayByCheckCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bu(this, new PayByCheckCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.PayByCheckCompleted(this, new PayByCheckCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -253,9 +253,9 @@ namespace ValviVex.ACHNOW {
         }
         
         private void OnModifyTransactionOperationCompleted(object arg) {
-            if ((this.bv != null)) {
+            if ((this.ModifyTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bv(this, new ModifyTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ModifyTransactionCompleted(this, new ModifyTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -290,9 +290,9 @@ namespace ValviVex.ACHNOW {
         }
         
         private void OnDeleteTransactionOperationCompleted(object arg) {
-            if ((this.bw != null)) {
+            if ((this.DeleteTransactionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bw(this, new DeleteTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.DeleteTransactionCompleted(this, new DeleteTransactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -464,6 +464,26 @@ namespace ValviVex.ACHNOW {
         
         public void ExtractReturnsBySubmitDateAsXMLAsync(string UserId, string Password, string SubmitDate, string ShortOrLongFormat, string ResponseMsg, string ResponseText) {
             this.ExtractReturnsBySubmitDateAsXMLAsync(UserId, Password, SubmitDate, ShortOrLongFormat, ResponseMsg, ResponseText, null);
+        }
+        
+        public void ExtractReturnsBySubmitDateAsXMLAsync(string UserId, string Password, string SubmitDate, string ShortOrLongFormat, string ResponseMsg, string ResponseText, object userState) {
+            if ((this.ExtractReturnsBySubmitDateAsXMLOperationCompleted == null)) {
+                this.ExtractReturnsBySubmitDateAsXMLOperationCompleted = new System.Threading.SendOrPostCallback(this.OnExtractReturnsBySubmitDateAsXMLOperationCompleted);
+            }
+            this.InvokeAsync("ExtractReturnsBySubmitDateAsXML", new object[] {
+                        UserId,
+                        Password,
+                        SubmitDate,
+                        ShortOrLongFormat,
+                        ResponseMsg,
+                        ResponseText}, this.ExtractReturnsBySubmitDateAsXMLOperationCompleted, userState);
+        }
+        
+        private void OnExtractReturnsBySubmitDateAsXMLOperationCompleted(object arg) {
+            if ((this.cc != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.cc(this, new ExtractReturnsBySubmitDateAsXMLCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
         }
     }
 }

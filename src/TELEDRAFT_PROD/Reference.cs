@@ -414,7 +414,7 @@ namespace ValviVex.TELEDRAFT_PROD {
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="http://capitalpath.com/teledraft/soapv2/types")]
     public class ListTransactionIDsInput {
         
-        private Credentials credentialsField;
+        private Credentials credentialsField = new Credentials();
         
         private string merchantTransIDField;
         

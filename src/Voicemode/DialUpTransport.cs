@@ -4,6 +4,7 @@ using System.IO.Ports;
 using System.Threading;
 
 using ValviVex.tlog;
+using ValviVex.EvneRix.util;
 
 namespace ValviVex.Voicemode
 {
@@ -367,7 +368,7 @@ namespace ValviVex.Voicemode
 
                 int iAttempt = 1; // Initial transmit attempt
                 // Sends at most 3 times: the initial send plus up to 2 resends after NAK.
-                while (GetResponse() == Modem.NAK && iAttempt < 3)
+                while (GetResponse() == ControlChar.NAK && iAttempt < 3)
                 {
                     iAttempt++;
                     tlog.debug("Received NAK, resending last request (attempt #" + iAttempt + ")", tlog.DebugLevel);
@@ -376,21 +377,21 @@ namespace ValviVex.Voicemode
 
                 msgresp = strResponse;
                 // A packet response is acknowledged; a bare ACK, NAK or EOT is not.
-                if (strResponse.Substring(0, 1) == Modem.STX)
+                if (strResponse.Substring(0, 1) == ControlChar.STX)
                 {
-                    sendControlChar(Modem.ACK);
+                    sendControlChar(ControlChar.ACK);
                 }
 
-                if (strResponse != Modem.ACK)
+                if (strResponse != ControlChar.ACK)
                 {
                     string[] arrayControlChars = new string[3];
-                    arrayControlChars[0] = Modem.EOT;
+                    arrayControlChars[0] = ControlChar.EOT;
                     arrayControlChars[1] = "\u0005";
-                    arrayControlChars[2] = Modem.NAK;
+                    arrayControlChars[2] = ControlChar.NAK;
                     // Waits for the host's closing control character; EOT means the host ended the
                     // call, so the port is closed.
                     string strControlChar = receiveToControlChar(arrayControlChars, host.DataTimeout); // Last chance for some cleanup
-                    if (strControlChar == Modem.EOT)
+                    if (strControlChar == ControlChar.EOT)
                     {
                         if (port.IsOpen) port.Close();
                         tlog.debug("Modem connection closed by host.", tlog.DebugLevel);
@@ -417,18 +418,18 @@ namespace ValviVex.Voicemode
             string receivedChar = null;
 
             string[] chars = new string[4];
-            chars[0] = Modem.STX;
-            chars[1] = Modem.ACK;
-            chars[2] = Modem.NAK;
-            chars[3] = Modem.EOT;
+            chars[0] = ControlChar.STX;
+            chars[1] = ControlChar.ACK;
+            chars[2] = ControlChar.NAK;
+            chars[3] = ControlChar.EOT;
             receivedChar = receiveToControlChar(chars, host.DataTimeout);
 
-            if (receivedChar == Modem.STX)
+            if (receivedChar == ControlChar.STX)
             {
                 // The packet is rebuilt as STX + body through ETX + one LRC character.
-                strResponse = Modem.STX;
+                strResponse = ControlChar.STX;
                 chars = new string[1];
-                chars[0] = Modem.ETX;
+                chars[0] = ControlChar.ETX;
                 receiveToControlChar(chars, host.DataTimeout);
                 strResponse += strResponseBuffOut;
                 strResponse += receiveChars(1); // Grab LRC
@@ -570,8 +571,8 @@ namespace ValviVex.Voicemode
                 // XORs character codes between STX and ETX; e.g. for content 'A'(41H) 'B'(42H) the
                 // XOR is 03H. Missing markers or a short string throw, surfaced as
                 // TransportException.
-                int indexStart = strContent.IndexOf(Modem.STX);
-                int indexEnd = strContent.IndexOf(Modem.ETX);
+                int indexStart = strContent.IndexOf(ControlChar.STX);
+                int indexEnd = strContent.IndexOf(ControlChar.ETX);
                 lrc = strContent[indexStart + 1];
                 for (int i = indexStart + 1; i < indexEnd; i++)
                 {

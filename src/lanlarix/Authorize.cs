@@ -1,7 +1,6 @@
 using System;
 using ValviVex.cyviRix;
 using ValviVex.dbscheme;
-using ValviVex.dbinfo;
 using ValviVex.tlog;
 
 namespace ValviVex.lanlarix

@@ -33,7 +33,15 @@ namespace ValviVex.lanlarix
 			try
 			{
 				PasswordDeriveBytes genKey= new PasswordDeriveBytes(pwd,salt);
-				RdDES.Key = genKey.CryptDeriveKey("TripleDES","SHA1", 192, RdDES.IV);
+				try
+				{
+					RdDES.Key = genKey.CryptDeriveKey("TripleDES","SHA1", 192, RdDES.IV);
+				}
+				catch (NotSupportedException)
+				{
+					// Mono has no CryptDeriveKey; derive the key from the same password and salt.
+					RdDES.Key = genKey.GetBytes(keySize/8);
+				}
 
 				key=new byte[RdDES.Key.Length];
 				iv=new byte[RdDES.IV.Length];

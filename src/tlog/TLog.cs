@@ -128,7 +128,7 @@ namespace ValviVex.tlog
         public TLog()
         {
             ValviVex.dbscheme.Schema dbSchema = new ValviVex.dbscheme.Schema();
-            ValviVex.tlog.dbAccess db = new dbAccess(dbSchema);
+            ValviVex.dbAccess db = new dbAccess(dbSchema);
 
             init(db);
             dbSchema = null;

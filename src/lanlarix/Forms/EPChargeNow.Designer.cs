@@ -353,6 +353,13 @@ namespace ValviVex.lanlarix.Forms
             bc.init_medical();
         }
 
+        public void init_ADKAD(dbAccess db, int merchrec, int locid)
+        {
+            PM = PAYMENTMODE.PayNow;
+            PT = PAYMENTTYPE.CreditCard;
+            bc.init_adkad(db, merchrec, locid);
+        }
+
         private void ChargeNow_Load(System.Object sender, System.EventArgs e)
         {
 
@@ -458,6 +465,11 @@ namespace ValviVex.lanlarix.Forms
         {
             bc.setField(fld, val);
 
+        }
+
+        public void setField(string fld, string val, bool rdonly)
+        {
+            bc.setField(fld, val, rdonly);
         }
         
 

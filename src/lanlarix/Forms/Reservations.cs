@@ -1,7 +1,5 @@
 using System;
-using ValviVex.Base;
 using ValviVex.evnerix.util;
-using ValviVex.lanlarix.PaySystem;
 using System.Data;
 
 namespace ValviVex.lanlarix.Forms {
@@ -126,7 +124,7 @@ namespace ValviVex.lanlarix.Forms {
 			dsx.Namespace = "DataSet1";
 			dsx.Tables[0].TableName = "SETTLEMENT_DETAILS";
 			dsx.DataSetName = "DataSet1";
-			ValviVex.lanlarix.PaySystem.Receipt rpt = new ValviVex.lanlarix.PaySystem.Receipt(dbx, curMerchantLocID);
+			ValviVex.lanlarix.Receipt rpt = new ValviVex.lanlarix.Receipt(dbx, curMerchantLocID);
 			rpt.ListReport(dsx, curTransStatus + " Transactions Report", "T");
 			rpt = null;
 		}
@@ -146,7 +144,7 @@ namespace ValviVex.lanlarix.Forms {
 		}
 
 		private void addChargesToolStripMenuItem_Click(object sender, EventArgs e) {
-			ValviVex.lanlarix.PaySystem.Transaction curTransaction = new ValviVex.lanlarix.PaySystem.Transaction();
+			ValviVex.Transaction curTransaction = new ValviVex.Transaction();
 			// chgform must be assigned by the caller before the menu is used; it starts null.
 			chgform.btnfrmChargeAddCharge.Visible = true;
 			chgform.btnfrmChargeCheckOut.Visible = false;

@@ -794,7 +794,7 @@ namespace ValviVex.lanlarix.Forms
                     }
                 }
 
-                ValviVex.lanlarix.Forms.Receipt rcp = new Receipt(dbx, curMerchantLocID);
+                ValviVex.lanlarix.Receipt rcp = new Receipt(dbx, curMerchantLocID);
 
                 rcp.ListReport(listsh, curHistoryOpt + " Settlement History");
 
@@ -811,7 +811,7 @@ namespace ValviVex.lanlarix.Forms
                     rl.Add(rc);
                 }
 
-                ValviVex.lanlarix.Forms.Receipt rcp = new Receipt(dbx, curMerchantLocID);
+                ValviVex.lanlarix.Receipt rcp = new Receipt(dbx, curMerchantLocID);
 
                 rcp.ListReport(rl, " Batch Reconcilliation Report");
                 rcp = null;
@@ -941,7 +941,7 @@ namespace ValviVex.lanlarix.Forms
                 tds.Namespace = "DataSet1";
                 tds.Tables[0].TableName = "SETTLEMENT_DETAILS";
                 tds.DataSetName = "DataSet1";
-                ValviVex.lanlarix.Forms.Receipt rcp = new Receipt(dbx, curMerchantLocID);
+                ValviVex.lanlarix.Receipt rcp = new Receipt(dbx, curMerchantLocID);
                 rcp.ListReport(tds, "Batch " + tmpRespCode + " Summary Report", "T");
             }
         }

@@ -3086,9 +3086,9 @@ namespace ValviVex.lanlarix.Forms
             {
                 if (txtfrmChargeRefNo.Text.Trim().Length > 0)
                 {
-                    ChargeNow c = new ChargeNow();
+                    EPChargeNow c = new EPChargeNow();
                     c.init_ADKAD(dbx, curMerchRec, curMerchantLocID);
-                    c.PM = ChargeNow.PAYMENTMODE.Process;
+                    c.PM = EPChargeNow.PAYMENTMODE.Process;
                     c.setField("Search By", dbx.getSettingValue("REFERENCE_TEXT"), true);
                     c.setField("Search Value", txtfrmChargeRefNo.Text.Trim(), true);
                     c.ShowDialog();

@@ -10,12 +10,6 @@ namespace ValviVex.svc.PT {
 	using GENMessage = ValviVex.evnerix.gen.GENMessage;	
 	using ModemManager = ValviVex.Voicemode.ModemManager;
 	using Configuration = ValviVex.lanlarix.Configuration;
-	using PTGen2Auth = ValviVex.svc.PT.PTGen2Auth;
-	using PTAuth2Gen = ValviVex.svc.PT.PTAuth2Gen;
-	using PTGen2DebitAuth = ValviVex.svc.PT.PTGen2DebitAuth;
-	using PTDebitAuth2Gen = ValviVex.svc.PT.PTDebitAuth2Gen;
-	using PTGen2Settle = ValviVex.svc.PT.PTGen2Settle;
-	using PTGen2DebitSettle = ValviVex.svc.PT.PTGen2DebitSettle;
 	
 	///#--
 	///# Title: SvcPayTechTIP

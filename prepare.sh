@@ -1,0 +1,42 @@
+# Shared preparation for test.sh and start.sh (sourced, not run): installs what is
+# missing, builds the ODBC file-DSN shim, writes the ODBC configuration and a fresh
+# working database, and starts the stand-in servers. Run as root.
+ROOT="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
+WORK="$ROOT/.work"
+mkdir -p "$WORK"
+
+need=""
+for p in mono-devel xvfb xauth unixodbc unixodbc-dev libsqliteodbc sqlite3 gcc openssl ca-certificates-mono; do
+    dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
+done
+if [ -n "$need" ]; then
+    apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null || exit 1
+fi
+
+# ODBC: the shim that lets Mono's wide SQLDriverConnectW open a FILEDSN=, mapped through MONO_CONFIG.
+gcc -shared -fPIC -O2 -o "$WORK/libodbcfiledsn.so" "$ROOT/stubs/odbc/filedsn.c" -lodbc -ldl || exit 1
+sed "s|</configuration>|<dllmap dll=\"libodbc.so.2\" target=\"$WORK/libodbcfiledsn.so\"/>\n</configuration>|" \
+    /etc/mono/config > "$WORK/mono.config"
+export MONO_CONFIG="$WORK/mono.config"
+export MONO_IOMAP=all
+
+export ODBCSYSINI="$WORK/odbc"
+mkdir -p "$ODBCSYSINI"
+cat > "$ODBCSYSINI/odbcinst.ini" <<INI
+[ODBC]
+FileDSNPath=$ODBCSYSINI
+
+[SQLite3]
+Description=SQLite3 ODBC Driver
+Driver=libsqlite3odbc.so
+Setup=libsqlite3odbc.so
+INI
+: > "$ODBCSYSINI/odbc.ini"
+export ODBCINI="$ODBCSYSINI/odbc.ini"
+
+# A fresh working database, and the file DSN named exactly as the code builds it.
+export VALVIVEX_DB="$WORK/tipnet.db"
+rm -f "$VALVIVEX_DB"
+sqlite3 "$VALVIVEX_DB" < "$ROOT/db/tipnet.sql" || exit 1
+printf '[ODBC]\nDRIVER=SQLite3\nDatabase=%s\n' "$VALVIVEX_DB" \
+    > "$ODBCSYSINI/c:\\Program Files\\Common Files\\ODBC\\Data Sources\\tipnet.dsn"

@@ -6,7 +6,7 @@ WORK="$ROOT/.work"
 mkdir -p "$WORK"
 
 need=""
-for p in mono-devel xvfb xauth unixodbc unixodbc-dev libsqliteodbc sqlite3 gcc openssl ca-certificates-mono; do
+for p in mono-devel xvfb xauth unixodbc unixodbc-dev libsqliteodbc sqlite3 gcc openssl ca-certificates-mono python3; do
     dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
 done
 if [ -n "$need" ]; then
@@ -40,3 +40,25 @@ rm -f "$VALVIVEX_DB"
 sqlite3 "$VALVIVEX_DB" < "$ROOT/db/tipnet.sql" || exit 1
 printf '[ODBC]\nDRIVER=SQLite3\nDatabase=%s\n' "$VALVIVEX_DB" \
     > "$ODBCSYSINI/c:\\Program Files\\Common Files\\ODBC\\Data Sources\\tipnet.dsn"
+
+# The programs the library launches, the fixed mail server name, and the processor's certificate
+# (made for localhost and trusted for Mono).
+export PATH="$ROOT/stubs/bin:$PATH"
+grep -q "mail.example" /etc/hosts || echo "127.0.0.1 mail.example" >> /etc/hosts
+if [ ! -f "$WORK/localhost.pem" ]; then
+    openssl req -x509 -newkey rsa:2048 -nodes -days 30 -subj /CN=localhost \
+        -addext subjectAltName=DNS:localhost -keyout "$WORK/localhost.key" -out "$WORK/localhost.pem" 2>/dev/null || exit 1
+    cert-sync --user "$WORK/localhost.pem" >/dev/null || exit 1
+fi
+
+# The stand-in servers, stopped when the command that sourced this ends.
+export VALVIVEX_MAIL="$WORK/mail"
+rm -rf "$VALVIVEX_MAIL"; mkdir -p "$VALVIVEX_MAIL"
+python3 "$ROOT/stubs/processor/processor.py" --port 8443 --cert "$WORK/localhost.pem" --key "$WORK/localhost.key" 2>"$WORK/processor.log" &
+python3 "$ROOT/stubs/achnow/achnow.py" --port 8081 2>"$WORK/achnow.log" &
+python3 "$ROOT/stubs/teledraft/teledraft.py" --port 8082 2>"$WORK/teledraft.log" &
+python3 "$ROOT/stubs/smtp/smtp.py" --port 25 --dir "$VALVIVEX_MAIL" 2>"$WORK/smtp.log" &
+trap 'kill $(jobs -p) 2>/dev/null' EXIT
+for port in 8443 8081 8082 25; do
+    for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 0.1; done
+done

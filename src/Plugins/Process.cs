@@ -580,7 +580,7 @@ namespace ValviVex.Plugins {
         /// <param name="recno"></param>
         /// <param name="refid"></param>
         public bool setTransactionRefid(int recno, string refid) {
-            return (false);
+            return (m_db.updateReferenceID(recno, refid));
         }
         #endregion
 

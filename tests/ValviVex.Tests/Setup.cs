@@ -1,6 +1,9 @@
 using System.Globalization;
 using System.Threading;
 
+// The tests share one database and the stand-ins' state, so they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ValviVex.Tests
 {
     /// <summary>

@@ -71,7 +71,7 @@ namespace ValviVex.tlog
                 // multiplying back cuts the time to whole milliseconds. For example, ...1234567
                 // ticks becomes ...1230000.
                 DateTime currDateTime = new DateTime(((DateTime.Now.Ticks - 621355968000000000L) / TimeSpan.TicksPerMillisecond) * TimeSpan.TicksPerMillisecond + 621355968000000000L);
-                return currDateTime.ToString();
+                return currDateTime.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
         }
         public virtual string CurrDateTimeLFN

@@ -390,6 +390,7 @@ namespace ValviVex.Plugins {
             // On a validation failure nothing is sent, and the caller gets e.g. "999 - Card is
             // expired.".
             if (errorflag) return "999 - " + errormsg;
+            a.ac.VoiceAuthorization = ApprCode;
             t = updateAuthInfo2(FirstName, LastName, CardNo, ExpDate, CVV, Street, City, State, Zip, RefID, Amount);
             string gah = a.set_ac();
             // Each send is given the next batch number from the database.
@@ -514,7 +515,7 @@ namespace ValviVex.Plugins {
             int b = m_db.getNextBatchNumber();
             int xb = b + 1;  // using client string, cannot use real batchnumber as the batch number is only returned AFTER settlement.
             // get the open ones
-            Transaction[] openones = new Transaction[1];
+            Transaction[] openones = new Transaction[m_db.getSettlementCount("SELECT COUNT(*) FROM [SETTLEMENT_DETAILS] WHERE [STATUS] = 'OPEN'")];
             // fin is the count listTransactions reports; only the first fin entries of openones
             // are read.
             int fin = m_db.listTransactions(openones, "OPEN");   // gets OPEN transactions
@@ -523,9 +524,9 @@ namespace ValviVex.Plugins {
                 // Every open record is first moved to xb, then back to b if listed, so a listed
                 // record always ends in b. Recnos in lst that are not open are ignored, and
                 // duplicates just repeat the reset. An empty lst leaves batch b empty.
-                m_db.resetBatchNo(openones[i].RECNO, xb);
+                m_db.resetBatchNo(openones[i].RECNO, xb.ToString());
                 for (int j = 0; j < lst.Length; j++) {
-                    if (openones[i].RECNO == lst[j]) m_db.resetBatchNo(openones[i].RECNO, b);
+                    if (openones[i].RECNO == lst[j]) m_db.resetBatchNo(openones[i].RECNO, b.ToString());
                 }
             }
             string retval = "";

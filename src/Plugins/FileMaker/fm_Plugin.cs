@@ -69,19 +69,21 @@ namespace ValviVex.Plugins.FileMaker
 			else
 				iNoReceipt = 1;
 
+			// Fields 5 (transactionType), 7 (password), 8 (additionalAVSCodes), 9 (voiceAuth) and
+			// 11 (noReceipt) have no parameter in Process.Sale.
 			retStatus = prc.Sale(parm[0],				// cardholderName
-								parm[1],				// street
-								parm[2],				// zip
+								"",
 								parm[3],				// cc
 								parm[4],				// expDate
-								parm[5],				// transactionType
-								parm[6],				// userID
-								parm[7],				// password
-								parm[8],				// additionalAVSCodes
-								parm[9],				// voiceAuth
+								"",
+								parm[1],				// street
+								"",
+								"",
+								parm[2],				// zip
+								"",
 								fAmount,				// amount
-								iNoReceipt,				// noReceipt
-								parm[12]);				// merchent
+								Convert.ToInt32(parm[12]),	// merchent
+								parm[6]);				// userID
 
 			// Clean up
 			prc = null;
@@ -116,18 +118,18 @@ namespace ValviVex.Plugins.FileMaker
 				iNoReceipt = 1;
 
 			retStatus = prc.AuthOnly(parm[0],
-									parm[1],
-									parm[2],
+									"",
 									parm[3],
 									parm[4],
-									parm[5],
-									parm[6],
-									parm[7],
-									parm[8],
-									parm[9],
+									"",
+									parm[1],
+									"",
+									"",
+									parm[2],
+									"",
 									fAmount,
-									iNoReceipt,
-									parm[12]);
+									Convert.ToInt32(parm[12]),
+									parm[6]);
 
 			// Clean up
 			prc = null;
@@ -137,8 +139,8 @@ namespace ValviVex.Plugins.FileMaker
 		}
 
 		/// <summary>
-		/// Refund takes only 12 fields: the amount is at index 9, the receipt flag at 10 and the
-		/// merchant at 11.
+		/// Refund takes only 12 fields, the Sale layout without voiceAuth: the amount is at index 9,
+		/// the receipt flag at 10 and the merchant at 11.
 		/// </summary>
 		public string Refund(string parms)
 		{
@@ -164,17 +166,17 @@ namespace ValviVex.Plugins.FileMaker
 				iNoReceipt = 1;
 
 			retStatus = prc.Refund(parm[0],
-									parm[1],
-									parm[2],
+									"",
 									parm[3],
 									parm[4],
-									parm[5],
-									parm[6],
-									parm[7],
-									parm[8],
+									parm[1],
+									"",
+									"",
+									parm[2],
+									"",
 									fAmount,
-									iNoReceipt,
-									parm[11]);
+									Convert.ToInt32(parm[11]),
+									parm[6]);
 
 			// Clean up
 			prc = null;
@@ -185,8 +187,7 @@ namespace ValviVex.Plugins.FileMaker
 		}
 
 		/// <summary>
-		/// Uses the 13-field Sale layout, but an empty string is inserted as the fifth argument, so
-		/// fields 4 to 9 move one position right in the call.
+		/// Uses the 13-field Sale layout; the voiceAuth field is the approval code.
 		/// </summary>
 		public string ForcedAuth(string parms)
 		{
@@ -212,19 +213,19 @@ namespace ValviVex.Plugins.FileMaker
 				iNoReceipt = 1;
 
 			retStatus = prc.ForcedAuth(	parm[0],
-					parm[1],
-					parm[2],
-					parm[3],
 					"",
+					parm[3],
 					parm[4],
-					parm[5],
-					parm[6],
-					parm[7],
-					parm[8],
-					parm[9],
+					"",
+					parm[1],
+					"",
+					"",
+					parm[2],
+					"",
+					parm[9],						// voiceAuth
 					fAmount,						// Amount
-					iNoReceipt,						// NoReceipt
-					parm[12]);						// merchent
+					Convert.ToInt32(parm[12]),		// merchent
+					parm[6]);
 
 			// Clean up
 			prc = null;
@@ -235,7 +236,6 @@ namespace ValviVex.Plugins.FileMaker
 
 		/// <summary>
 		/// Expects 17 fields with the amount at index 14, receipt flag at 15 and merchant at 16.
-		/// Field 4 is read from the input but never passed; an empty string goes in its place.
 		/// </summary>
 		public string ACH_Send(string parms)
 		{
@@ -264,7 +264,7 @@ namespace ValviVex.Plugins.FileMaker
 										parm[1],
 										parm[2],
 										parm[3],
-										"",
+										parm[4],
 										parm[5],
 										parm[6],
 										parm[7],
@@ -275,8 +275,8 @@ namespace ValviVex.Plugins.FileMaker
 										parm[12],
 										parm[13],
 										fAmount,
-										iNoReceipt,
-										parm[16]);
+										Convert.ToInt32(parm[16]),
+										"");
 
 			// Clean up
 			prc = null;
@@ -306,7 +306,7 @@ namespace ValviVex.Plugins.FileMaker
 			else
 				iNoReceipt = 1;
 
-			ret = prc.Settle(iNoReceipt, parm[1]);
+			ret = prc.Settle(Convert.ToInt32(parm[1]), "");
 
 			prc = null;
 

@@ -920,9 +920,6 @@ namespace ValviVex.lanlarix.Forms
 			grpCardHolder.Visible = true;
 			setIndustryControls();
 			setAVS();
-            // Whatever mode the constructor or caller set, it is replaced with "CI" here, so only
-            // the check-in branch of the switch below ever runs from this method.
-            curChargeMode = "CI";
 		    switch (curChargeMode)
 			{
 				case "CI":
@@ -1604,7 +1601,7 @@ namespace ValviVex.lanlarix.Forms
 			Transaction tr = new Transaction();
 			ac = updateAuthInfo();
 			tr = updateAuthInfo2("RES");
-            string rtn = AuthorizeCharge(ac, tr, "U");
+            string rtn = AuthorizeCharge(ac, tr, "I");
 			// The stored transaction is looked up with a fresh getNextBatchNumber call, not with
 			// curBatchNo. The result depends on how that call behaves after a send.
 			m_transaction = dbx.getTransaction(curMerchRec, ac.getValue(ac.TransactionSeqNumber), dbx.getNextBatchNumber().ToString());
@@ -1650,9 +1647,8 @@ namespace ValviVex.lanlarix.Forms
 
 	    private void btnfrmChargeAuthorize_Click(object sender, System.EventArgs e)
 	    {
-	        // The button only acts when its caption is "AUTHORIZE" or "CREDIT". The other captions
-	        // set in InitializeForm fall through and do nothing.
-	        if (btnfrmChargeAuthorize.Text.Equals("AUTHORIZE") || btnfrmChargeAuthorize.Text.Equals("CREDIT"))
+	        // The captions InitializeForm sets for the charge modes.
+	        if (btnfrmChargeAuthorize.Text.Equals("PAY NOW") || btnfrmChargeAuthorize.Text.Equals("AUTH ONLY") || btnfrmChargeAuthorize.Text.Equals("VOICE AUTH") || btnfrmChargeAuthorize.Text.Equals("CREDIT"))
 	        {
 	            if (!validateInputs()) return;
 				GenReqAuthCode ac = new GenReqAuthCode();

@@ -1,0 +1,338 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Odbc;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ValviVex.dbscheme;
+using ValviVex.lanlarix;
+using ValviVex.lanlarix.Forms;
+using ValviVex.Plugins.FileMaker;
+using Xunit;
+
+namespace ValviVex.Tests
+{
+    /// <summary>
+    /// The card jobs through the processor stand-in. Every exchange with the processor passes the
+    /// licence check twice: in the caller (Process, the forms) and in the gateway service's own
+    /// constructor (SvcPayTechTIP calls getMerchantSettings). No seeded key passes, so the tests
+    /// begin behind the check: the gateway's service is handed the merchant row, read through
+    /// dbAccess.exportMerchant, that getMerchantSettings would have returned.
+    /// </summary>
+    public class CardJobTests
+    {
+        private static readonly BindingFlags Field = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        private readonly dbAccess db = new dbAccess();
+        private readonly string exp = DateTime.Today.AddYears(2).ToString("MMyy");
+
+        public CardJobTests() { Setup.Culture(); }
+
+        /// <summary>The merchant record getMerchantSettings fills once the licence check passes.</summary>
+        private MerchSettings Merchant(int merchrec)
+        {
+            DataRow row = db.exportMerchant(merchrec).Tables[0].Rows[0];
+            MerchSettings ms = new MerchSettings();
+            ms.MERCH_INFO.MERCH_RECNO = merchrec;
+            ms.MERCH_INFO.MERCH_NO = row["MERCHNUMBER"].ToString();
+            ms.MERCH_INFO.CLIENT_NUM = row["CLIENTNUM"].ToString();
+            ms.USERNAME = row["USERNAME"].ToString();
+            ms.PASSWORD = row["PASSWORD"].ToString();
+            ms.INDUSTRY_CODE = row["INDUSTRYCODE"].ToString();
+            ms.TERMINAL_ID = row["TERMINALID"].ToString();
+            return ms;
+        }
+
+        /// <summary>Hands a connected GenC's service the merchant record.</summary>
+        private static void HandMerchant(GenC g, MerchSettings ms)
+        {
+            object svc = typeof(GenC).GetField("m_svc", Field).GetValue(g);
+            svc.GetType().GetField("ms", Field).SetValue(svc, ms);
+        }
+
+        /// <summary>One GEN request through GenC for the merchant; the GEN response.</summary>
+        private string Exchange(string genmsg, MerchSettings ms)
+        {
+            Settings st = new Settings();
+            db.getSettings(st);
+            GenC g = new GenC(db, st, ms.MERCH_INFO.MERCH_RECNO);
+            Assert.Equal(0, g.connectService());
+            HandMerchant(g, ms);
+            Assert.Equal(0, g.procAuthTxn(genmsg));
+            string resp = g.getResponseMsg();
+            g.disConnectService();
+            return resp;
+        }
+
+        private GenReqSettleCode Gateway(string genmsg, MerchSettings ms)
+        {
+            GenReqSettleCode r = new GenReqSettleCode();
+            r.setAuthResponse(Exchange(genmsg, ms));
+            return r;
+        }
+
+        private GenReqAuthCode Card(string pan, string expiry, string cents, string cvv)
+        {
+            GenReqAuthCode ac = new GenReqAuthCode();
+            ac.AccountNumber = pan;
+            ac.ExpirationDate = expiry;
+            ac.Amount = cents;
+            ac.CVV2 = cvv;
+            ac.CardType = "VI";
+            ac.FirstName = "Ann";
+            ac.LastName = "Lee";
+            ac.PTAVSAddress = "100 Main St";
+            ac.PTAVSZip = "62701";
+            return ac;
+        }
+
+        /// <summary>
+        /// Authorize as Process runs it behind its check (init with the merchant record, Mode,
+        /// set_ac, send); the transaction it stored.
+        /// </summary>
+        private Transaction Store(string mode, GenReqAuthCode ac, int merchrec = 1)
+        {
+            Authorize a = new Authorize();
+            a.init(db, merchrec);
+            a.Mode = mode;
+            a.ac = ac;
+            a.set_ac();
+            Transaction tr = new Transaction();
+            tr.MERCH_REC = merchrec;
+            a.send(db.getNextBatchNumber(), tr);
+            return db.getTransaction(a.TransactionRECNO);
+        }
+
+        [Fact]
+        public void SaleAndAuthOnlyBuiltByAuthorizeAreApprovedForTheMerchantRecord()
+        {
+            foreach (string mode in new[] { "S", "A" })
+            {
+                Authorize a = new Authorize();
+                a.init(db, 1);
+                a.Mode = mode;
+                string msg = a.set(Card("4111111111111111", exp, "1250", "123"));
+                GenReqSettleCode r = Gateway(msg, Merchant(1));
+                Assert.Equal("00", r.getCode(r.ResponseCode));
+                Assert.Contains("APPROVED", r.getCode(r.ResponseMessage));
+                Assert.Equal(6, r.getCode(r.ApprovalCode).Length);
+                Assert.Equal("M", r.getCode(r.CVVResultCode));
+            }
+        }
+
+        [Fact]
+        public void DeclinesCarryAnErrorCodeTheErrorTableExplains()
+        {
+            Authorize a = new Authorize();
+            a.init(db, 1);
+            MerchSettings wrongPassword = Merchant(1);
+            wrongPassword.PASSWORD = "pass2";
+            string[][] cases = {
+                new[] { "4111111111111112", exp, "1250", "123", "204" },
+                new[] { "4111111111111111", "0120", "1250", "123", "205" },
+                new[] { "4111111111111111", exp, "0", "123", "206" },
+                new[] { "4111111111111111", exp, "1000001", "123", "207" },
+                new[] { "4111111111111111", exp, "1250", "000", "208" } };
+            foreach (string[] c in cases)
+            {
+                GenReqSettleCode r = Gateway(a.set(Card(c[0], c[1], c[2], c[3])), Merchant(1));
+                Assert.Equal("PO", r.getCode(r.ResponseCode));
+                Assert.Equal(c[4], r.getCode(r.ApprovalCode).Substring(0, 3));
+                Assert.NotEqual("", new ErrorCode(c[4], db).Message);
+            }
+            GenReqSettleCode bad = Gateway(a.set(Card("4111111111111111", exp, "1250", "123")), wrongPassword);
+            Assert.Equal("209", bad.getCode(bad.ApprovalCode).Substring(0, 3));
+        }
+
+        [Fact]
+        public void ASaleTheGatewayRefusesForTheLicenceIsStoredAsFailedInTheErrorBatch()
+        {
+            Transaction stored = Store("S", Card("4111111111111111", exp, "1250", "123"));
+            Assert.Equal("FAILED", stored.STATUS);
+            Assert.Equal("ERROR", stored.SETTLE_DETAILS.BATCH_NO);
+            Assert.Contains("ME", stored.SETTLE_DETAILS.AUTH_RESP.Substring(14, 2));
+        }
+
+        [Fact]
+        public void ForcedAuthIsPostedForSettlementWithItsApprovalCode()
+        {
+            GenReqAuthCode ac = Card("5454545454545454", exp, "4999", "");
+            ac.VoiceAuthorization = "VC1234";
+            Transaction stored = Store("V", ac);
+            Assert.Equal("OPEN", stored.STATUS);
+            Assert.Equal(db.getNextBatchNumber().ToString(), stored.SETTLE_DETAILS.BATCH_NO);
+            Assert.Equal("VC1234", stored.TXN_CODE);
+            Assert.Contains("[220]03", stored.SETTLE_DETAILS.AUTH_MSG);
+            Assert.Contains("[1]VC1234", stored.SETTLE_DETAILS.AUTH_MSG);
+        }
+
+        [Fact]
+        public void RefundIsPostedNegativeForSettlement()
+        {
+            Transaction stored = Store("R", Card("4111111111111111", exp, "500", ""));
+            Assert.Equal("OPEN", stored.STATUS);
+            Assert.Equal("-500", stored.SETTLE_DETAILS.AMOUNT);
+            Assert.Contains("[220]06", stored.SETTLE_DETAILS.AUTH_MSG);
+        }
+
+        [Fact]
+        public void PinDebitBuiltByDebitIsApprovedWithATraceNumberAndNeedsThePinBlock()
+        {
+            Debit d = new Debit();
+            d.init(db, 1);
+            GenDebitReqCode dc = new GenDebitReqCode();
+            dc.AccountNumber = "6011000990139424";
+            dc.ExpirationDate = exp;
+            dc.Amount = "3150";
+            dc.Track2 = "6011000990139424=" + exp.Substring(2) + exp.Substring(0, 2) + "101";
+            dc.KSN = "FFFF9876543210E00001";
+            dc.EncryptedPinBlock = "0123456789ABCDEF";
+            dc.CashBack = "0.00";
+            dc.TransactionSeqNumber = "009";
+            GenDebitSettleCode r = new GenDebitSettleCode();
+            r.setAuthResponse(Exchange(d.set(dc), Merchant(1)));
+            Assert.Equal("00", r.getCode(r.ResponseCode));
+            Assert.Equal(8, r.getCode(r.TraceNo).Length);
+
+            // Without the PIN pad's PIN block the gateway builds no request: a field error.
+            dc.EncryptedPinBlock = "";
+            Assert.Equal("FI", Exchange(d.set(dc), Merchant(1)).Substring(14, 2));
+
+            // Through its own gateway the service's licence check refuses the merchant.
+            Transaction tr = new Transaction();
+            Assert.StartsWith("ERROR", d.send(db.getNextBatchNumber(), tr));
+            Assert.Equal("FAILED", db.getTransaction(tr.RECNO).STATUS);
+        }
+
+        [Fact]
+        public void SettleByListKeepsOnlyTheListedTransactionInTheBatch()
+        {
+            GenReqAuthCode ac = Card("4111111111111111", exp, "700", "");
+            ac.VoiceAuthorization = "VC0001";
+            int r1 = Store("V", ac).RECNO;
+            int r2 = Store("V", ac).RECNO;
+            int r3 = Store("V", ac, 2).RECNO;
+            int b = db.getNextBatchNumber();
+
+            ValviVex.Plugins.Process p = new ValviVex.Plugins.Process();
+            p.init(db);
+            p.SettleByList(new[] { r1 }, 1, "clerk");
+            Assert.Equal(b.ToString(), db.getTransaction(r1).SETTLE_DETAILS.BATCH_NO);
+            Assert.Equal((b + 1).ToString(), db.getTransaction(r2).SETTLE_DETAILS.BATCH_NO);
+            Assert.Equal((b + 1).ToString(), db.getTransaction(r3).SETTLE_DETAILS.BATCH_NO);
+        }
+
+        [Fact]
+        public void StoreAndForwardSettlesASaleAndARefundOnceAndRefusesTheBatchAgain()
+        {
+            GenReqAuthCode ac = Card("5454545454545454", exp, "1250", "");
+            ac.VoiceAuthorization = "VC5678";
+            SettleDetails sale = db.getSettlement(Store("V", ac).RECNO);
+            SettleDetails refund = db.getSettlement(Store("R", Card("4111111111111111", exp, "500", "")).RECNO);
+            int batch = db.getNextBatchNumber();
+            string cnn = "DRIVER=SQLite3;Database=" + Environment.GetEnvironmentVariable("VALVIVEX_DB");
+
+            // The header prefix Settle builds once the licence check has passed (validateMerchant).
+            FieldInfo hdr = typeof(Settle).GetField("TXN_HDR", Field);
+            object before = hdr.GetValue(null);
+            Settings st = new Settings();
+            db.getSettings(st);
+            hdr.SetValue(null, st.TYPE_ID + st.DESTINATION + st.SOURCE + st.VERSION + st.TXN_TYPE_REQUEST);
+            try
+            {
+                string[] answers = new string[2];
+                for (int i = 0; i < 2; i++)
+                {
+                    Settle s = new Settle();
+                    s.Batch = batch;
+                    Assert.Equal("OK", s.init(new Schema(), cnn, "DSN", 1));
+                    HandMerchant((GenC)typeof(Settle).GetField("gencx", Field).GetValue(s), Merchant(1));
+                    Assert.Equal("OK", s.send(sale.AUTH_MSG, sale.AUTH_RESP, sale.AMOUNT));
+                    Assert.Equal("OK", s.send(refund.AUTH_MSG, refund.AUTH_RESP, refund.AMOUNT));
+                    answers[i] = s.closeout();
+                }
+                Assert.Equal("GB", answers[0]);
+                Assert.StartsWith("Settlement Error: Response code: QD", answers[1]);
+            }
+            finally
+            {
+                hdr.SetValue(null, before);
+            }
+        }
+
+        [Fact]
+        public void FileMakerFieldsReachTheProcessParametersOfTheSameMeaning()
+        {
+            // An expired card: the answer comes back from the expiry check, before the merchant
+            // record (refused by the licence check) is needed.
+            fm_Plugin fm = new fm_Plugin();
+            string card = "Ann Lee|100 Main St|62701|4111111111111111|0120|S|clerk|pw|";
+            Assert.Equal("999 - Card is expired.", fm.Sale(card + "||12.50|0|1"));
+            Assert.Equal("999 - Card is expired.", fm.AuthOnly(card + "||12.50|0|1"));
+            Assert.Equal("999 - Card is expired.", fm.ForcedAuth(card + "|VC1234|12.50|0|1"));
+            Assert.Equal("999 - Card is expired.", fm.Refund(card + "|5.00|0|1"));
+        }
+
+        /// <summary>
+        /// Clicks a button of a shown form and closes every message box it raises (a timer on the
+        /// UI thread ticks inside the modal loop); returns the message boxes' captions.
+        /// </summary>
+        private static string Click(Form f, string button)
+        {
+            string captions = "";
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += (o, e) =>
+            {
+                foreach (Form x in new List<Form>(Application.OpenForms.Cast<Form>()))
+                    if (x != f) { captions += x.Text + ";"; x.Close(); }
+            };
+            timer.Start();
+            ((Button)f.Controls.Find(button, true)[0]).PerformClick();
+            timer.Stop();
+            return captions;
+        }
+
+        [Fact]
+        public void LodgingPaysChecksInAndAddsAChargeInTheModeItWasOpenedIn()
+        {
+            string[][] modes = {
+                new[] { "S", "Pay Now", "btnfrmChargeAuthorize", "[220]01" },
+                new[] { "CI", "Lodging - Check In", "btnfrmChargeCheckIn", "[220]02" },
+                new[] { "AC", "Lodging - Additional Charge", "btnfrmChargeAddCharge", "[220]08" } };
+            DataRow row = db.exportMerchant(1).Tables[0].Rows[0];
+            MerchantSettings ms = new MerchantSettings();
+            ms.MERCH_INFO.MERCH_RECNO = 1;
+            ms.MERCH_INFO.MERCH_NO = row["MERCHNUMBER"].ToString();
+            foreach (string[] m in modes)
+            {
+                Lodging f = new Lodging(new FieldFlags(), m[0]);
+                Assert.Equal(m[1], f.Text);
+                // The merchant record the form's getMerchantSettings call would have returned.
+                typeof(Lodging).GetField("curMerchSet", Field).SetValue(f, ms);
+                f.setField("Card Number", "4111111111111111");
+                f.setField("Card Type", "VI");
+                f.setField("Expiration Date", exp);
+                f.setField("Amount", "12.50");
+                f.setField("First Name", "Ann");
+                f.setField("Last Name", "Lee");
+                f.Show();
+                // The gateway's own licence check refuses the merchant: a decline.
+                Assert.Equal("Disapproved!;", Click(f, m[2]));
+                Assert.True(f.IsDisposed);
+                Transaction stored = db.getTransaction(LastRecno());
+                Assert.Contains(m[3], stored.SETTLE_DETAILS.AUTH_MSG);
+                Assert.Equal("FAILED", stored.STATUS);
+            }
+        }
+
+        private int LastRecno()
+        {
+            using (OdbcConnection cn = new OdbcConnection(db.connstr))
+            {
+                cn.Open();
+                return Convert.ToInt32(new OdbcCommand("SELECT MAX(RECNO) FROM SETTLEMENT_DETAILS", cn).ExecuteScalar());
+            }
+        }
+    }
+}

@@ -51,8 +51,12 @@ namespace ValviVex.Host
                 if (seg.Length == 0) continue;
                 int eq = seg[0].IndexOf('=');
                 PropertyInfo prop = seg.Length == 1 && eq > 0 ? type.GetProperty(seg[0].Substring(0, eq)) : null;
+                // COM shows a public field as a property too.
+                FieldInfo field = prop == null && seg.Length == 1 && eq > 0 ? type.GetField(seg[0].Substring(0, eq)) : null;
                 if (prop != null)
                     prop.SetValue(target, Convert(seg[0].Substring(eq + 1), prop.PropertyType));
+                else if (field != null)
+                    field.SetValue(target, Convert(seg[0].Substring(eq + 1), field.FieldType));
                 else
                     Print(Call(target, type, seg[0], seg.Skip(1).ToArray()));
             }

@@ -250,8 +250,8 @@ namespace ValviVex.lanlarix
             m_ms                                = m_db.getMerchantSettings(m_trn.MERCH_REC);
             cti.Credentials.username            = m_ms.ACH_USERNAME;
             cti.Credentials.password            = m_ms.ACH_PASSWORD;
-            // TXN_AUTH holds the processor's TransactionID saved by send.
-            cti.TransactionID                   = m_trn.TXN_AUTH;
+            // The TXN_CODE column holds the processor's TransactionID saved by send.
+            cti.TransactionID                   = m_trn.TXN_CODE;
 
             ctr = m_svc.cancelTransaction(cti);
             if (ctr.Code.Trim().Equals("0"))
@@ -268,7 +268,7 @@ namespace ValviVex.lanlarix
             return rr;
         }
         /// <summary>
-        /// Looks up a stored check at the processor by the TransactionID saved in TXN_AUTH, using
+        /// Looks up a stored check at the processor by the TransactionID saved in TXN_CODE, using
         /// its merchant's credentials.
         /// </summary>
         public GetTransactionResponse getTransaction(int recno)
@@ -279,7 +279,7 @@ namespace ValviVex.lanlarix
             m_ms                            = m_db.getMerchantSettings(m_trn.MERCH_REC);
             gti.Credentials.username        = m_ms.ACH_USERNAME;
             gti.Credentials.password        = m_ms.ACH_PASSWORD;
-            gti.TransactionID               = m_trn.TXN_AUTH;
+            gti.TransactionID               = m_trn.TXN_CODE;
             gtr                             = m_svc.getTransaction(gti);
             return gtr;
         }

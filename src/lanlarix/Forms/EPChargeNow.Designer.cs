@@ -541,6 +541,22 @@ namespace ValviVex.lanlarix.Forms
         {
             bc.chk_ACH_CheckedChanged();
         }
+        private void chkACHSavings_CheckedChanged(System.Object eventSender, System.EventArgs eventArgs)
+        {
+            bc.chkACHSavings_CheckedChanged();
+        }
+        private void chkACHChecking_CheckedChanged(System.Object eventSender, System.EventArgs eventArgs)
+        {
+            bc.chkACHChecking_CheckedChanged();
+        }
+        private void chkACHConsumer_CheckedChanged(System.Object eventSender, System.EventArgs eventArgs)
+        {
+            bc.chkACHConsumer_CheckedChanged();
+        }
+        private void chkACHBusiness_CheckedChanged(System.Object eventSender, System.EventArgs eventArgs)
+        {
+            bc.chkACHBusiness_CheckedChanged();
+        }
 
         private void lnkPreAuth_LinkClicked(System.Object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
@@ -1255,6 +1271,7 @@ namespace ValviVex.lanlarix.Forms
 			this.chkACHBusiness.TabIndex = 41;
 			this.chkACHBusiness.Text = "Business";
 			this.chkACHBusiness.UseVisualStyleBackColor = true;
+			this.chkACHBusiness.CheckedChanged += new System.EventHandler(this.chkACHBusiness_CheckedChanged);
 			//
 			//lnkfrmACHPayment
 			//
@@ -1276,6 +1293,7 @@ namespace ValviVex.lanlarix.Forms
 			this.chkACHConsumer.TabIndex = 40;
 			this.chkACHConsumer.Text = "Consumer";
 			this.chkACHConsumer.UseVisualStyleBackColor = true;
+			this.chkACHConsumer.CheckedChanged += new System.EventHandler(this.chkACHConsumer_CheckedChanged);
 			//
 			//label8
 			//
@@ -1297,6 +1315,7 @@ namespace ValviVex.lanlarix.Forms
 			this.chkACHSavings.TabIndex = 39;
 			this.chkACHSavings.Text = "Savings";
 			this.chkACHSavings.UseVisualStyleBackColor = true;
+			this.chkACHSavings.CheckedChanged += new System.EventHandler(this.chkACHSavings_CheckedChanged);
 			//
 			//chkACHChecking
 			//
@@ -1307,6 +1326,7 @@ namespace ValviVex.lanlarix.Forms
 			this.chkACHChecking.TabIndex = 38;
 			this.chkACHChecking.Text = "Checking";
 			this.chkACHChecking.UseVisualStyleBackColor = true;
+			this.chkACHChecking.CheckedChanged += new System.EventHandler(this.chkACHChecking_CheckedChanged);
 			//
 			//txtACHCheckNo
 			//

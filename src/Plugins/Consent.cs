@@ -53,7 +53,7 @@ namespace ValviVex.Plugins
         /// Slots 0 and 3 are replaced by the PURCHASER_TEXT and REFERENCE_TEXT settings each time
         /// getConsents runs, so only slots 1 and 2 keep these values.
         /// </summary>
-        private string[] searchopts = { "1", "Card Holder", "Card Number", "2" };
+        private string[] searchopts = { "1", "Cardholder Name", "Card Number", "2" };
         
         /// <summary>
         /// Success marker compared against the strings returned by GardaTro.save and calcPayments,
@@ -473,8 +473,7 @@ namespace ValviVex.Plugins
 
             m_error = Consent.OK;
 
-            // Recurring and variable consents share type "F" and the Recurring section. Only the
-            // string passed to calcPayments tells them apart.
+            // Recurring (type "F") and variable (type "V") consents share the Recurring section.
             m_ep.Type = "F";
 
             if (ttl_amount < 1.0f)
@@ -496,13 +495,17 @@ namespace ValviVex.Plugins
                 m_ep.Recurring.EndDate = enddate;
             }
 
-            // no_payments and period are checked but never stored here, so calcPayments has to
-            // work from values already held on m_ep.
             if (no_payments < 1)
             {
                 m_error = "Number of payments must be 1 or greater.";
                 return -1;
             }
+            else
+                m_ep.Recurring.NoPayments = no_payments;
+            m_ep.Recurring.Period = (int)period;
+            // No last payment is given here, so the payments are equal and the last one takes
+            // the rounding remainder.
+            m_ep.Recurring.AdjustLastPayment = false;
 
             // Mode 1 is used with a payment count. The overload that takes a payment amount uses
             // mode 2.
@@ -574,6 +577,8 @@ namespace ValviVex.Plugins
                 m_ep.Recurring.EndDate = enddate;
             }
 
+            m_ep.Recurring.Period = (int)period;
+
             // Mode 2 works from TotalAmount and PaymentAmount set above.
             String error = m_ep.calcPayments(2, "Recurring");
 
@@ -599,8 +604,7 @@ namespace ValviVex.Plugins
 
 
         /// <summary>
-        /// Stored under the same type "F" as recurring consents. It differs only in the "Variable"
-        /// label passed to calcPayments.
+        /// Stored under type "V"; each payment may be up to the total amount.
         /// </summary>
         public int createVariableConsent(DateTime startdate,
                    DateTime enddate,
@@ -611,7 +615,7 @@ namespace ValviVex.Plugins
                    String service)
         {
             m_error = Consent.OK;
-            m_ep.Type = "F";
+            m_ep.Type = "V";
 
             if (ttl_amount < 1.0f)
             {
@@ -637,6 +641,9 @@ namespace ValviVex.Plugins
                 m_error = "Number of payments must be 1 or greater.";
                 return -1;
             }
+            else
+                m_ep.Recurring.NoPayments = no_payments;
+            m_ep.Recurring.Period = (int)period;
 
             String error = m_ep.calcPayments(1, "Variable");
 
@@ -786,9 +793,8 @@ namespace ValviVex.Plugins
         /// <seealso cref="consentReactivate">"consentReactivate"</seealso>
         public bool consentCancel(int cnstid, String user)
         {
-            // The status strings passed to setStatus must match exactly, including case
-            // ("Canceled", "OnHold", "Active", "InActive").
-            return consentStatus(cnstid, "Canceled", user);
+            // STATUS holds one letter: A active, I inactive, C cancelled, H on hold, X expired.
+            return consentStatus(cnstid, "C", user);
         }
 
         /// <summary>
@@ -809,7 +815,7 @@ namespace ValviVex.Plugins
         /// <seealso cref="consentReactivate">"consentReactivate"</seealso>
         public bool consentPutOnHold(int cnstid, String user)
         {
-            return consentStatus(cnstid, "OnHold", user);
+            return consentStatus(cnstid, "H", user);
         }
 
 
@@ -831,7 +837,7 @@ namespace ValviVex.Plugins
         /// <seealso cref="consentReactivate">"consentReactivate"</seealso>
         public bool consentResume(int cnstid, String user)
         {
-            return consentStatus(cnstid, "Active", user);
+            return consentStatus(cnstid, "A", user);
         }
 
         /// <summary>
@@ -848,7 +854,7 @@ namespace ValviVex.Plugins
         /// </returns>
         public bool consentInactivate(int cnstid, String user)
         {
-            return consentStatus(cnstid, "InActive", user);
+            return consentStatus(cnstid, "I", user);
         }
 
 
@@ -870,9 +876,9 @@ namespace ValviVex.Plugins
         /// <seealso cref="consentResume">"consentResume"</seealso>
         public bool consentReactivate(int cnstid, String user)
         {
-            // Reactivating and resuming both set "Active", so the stored status does not record
+            // Reactivating and resuming both set "A", so the stored status does not record
             // which of the two was used.
-            return consentStatus(cnstid, "Active", user);
+            return consentStatus(cnstid, "A", user);
         }
 
         /// <summary>

@@ -1334,7 +1334,7 @@ namespace ValviVex.lanlarix
                 return ret;
             }
             /* Only recurring payments have a schedule */
-            else if(!Type.Equals("R"))
+            else if(!(Type.Equals("F") || Type.Equals("V")))
             {
                 ret = "Schedule can only be calculated for Recurring Payment.";
                 return ret;
@@ -1344,18 +1344,15 @@ namespace ValviVex.lanlarix
             if(!Recurring.AllowVariablePayments)
                 amt[0] = Recurring.PaymentAmount;
 
-            // Callers pass their step count as incr, and nextDay multiplies by it, so each date is
-            // offset from the previous one by x periods, not one. For monthly with x=1,2,3 the
-            // dates come out at start+1, start+3 and start+6 months.
+            // Each date is x periods after the start date, as in the charge window's schedule grid.
             for(int x=1; x < (Recurring.NoPayments-1); x++)
             {
-               dt[x]= nextDay(dt[x-1],x);
+               dt[x]= nextDay(dt[0],x);
                if(!Recurring.AllowVariablePayments)
                     amt[x]=Recurring.PaymentAmount;
             }
             
-            // This indexes NoPayments-2, which is -1 when NoPayments is 1.
-            dt[Recurring.NoPayments-1]=nextDay(dt[Recurring.NoPayments-2],Recurring.NoPayments);
+            dt[Recurring.NoPayments-1]=nextDay(dt[0],Recurring.NoPayments-1);
             if(!Recurring.AllowVariablePayments)
                 amt[Recurring.NoPayments - 1] = Recurring.LastPayment;
             

@@ -1,6 +1,6 @@
 /*
  * Stand-in for a Windows driver manager's file-DSN support and for the two
- * Access statement forms the SQLite driver rejects (see README).
+ * Access statement forms the SQLite driver rejects, and Access's Single type (see README).
  *
  * Mono's System.Data.Odbc calls the wide SQLDriverConnectW, which in unixODBC
  * ignores FILEDSN=; the ANSI SQLDriverConnect handles it. This library exports
@@ -134,5 +134,24 @@ SQLRETURN SQL_API SQLPrepareW(SQLHSTMT hstmt, SQLWCHAR *text, SQLINTEGER len)
     SQLWCHAR *sql = plain(text, length(text, len));
     SQLRETURN rc = real(hstmt, sql, SQL_NTS);
     free(sql);
+    return rc;
+}
+
+/* Access describes its Single columns as SQL_REAL; the SQLite driver does not know the type
+   name "single" and describes them as text, so their type is given as SQL_REAL here. */
+SQLRETURN SQL_API SQLColAttributeW(SQLHSTMT hstmt, SQLUSMALLINT col, SQLUSMALLINT field,
+                                   SQLPOINTER text, SQLSMALLINT textMax, SQLSMALLINT *textLen,
+                                   SQLLEN *number)
+{
+    SQLRETURN (*real)(SQLHSTMT, SQLUSMALLINT, SQLUSMALLINT, SQLPOINTER, SQLSMALLINT,
+                      SQLSMALLINT *, SQLLEN *) = odbc("SQLColAttributeW");
+    SQLWCHAR decl[8];
+    SQLSMALLINT declLen = 0;
+    SQLRETURN rc = real(hstmt, col, field, text, textMax, textLen, number);
+    if (SQL_SUCCEEDED(rc) && number != NULL
+        && (field == SQL_DESC_CONCISE_TYPE || field == SQL_DESC_TYPE)
+        && SQL_SUCCEEDED(real(hstmt, col, SQL_DESC_TYPE_NAME, decl, sizeof(decl), &declLen, NULL))
+        && declLen == 6 * sizeof(SQLWCHAR) && at(decl, "SINGLE"))
+        *number = SQL_REAL;
     return rc;
 }

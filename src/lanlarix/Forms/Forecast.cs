@@ -196,11 +196,11 @@ namespace ValviVex.lanlarix.Forms
                 chkfrmForecastFixed.Visible = true;
                 chkfrmForecastVariable.Visible = true;
                 chkfrmForecastFixed.Checked = true;
-                // In Both mode only Fixed starts checked, which matches the 'F' load that follows.
+                // In Both mode only Fixed starts checked.
                 chkfrmForecastVariable.Checked = false;
             }
             rdfrmForecast90.Checked = true;
-            LoadForecast("'F'", 90);
+            RefreshForecast();
         }//~InitializeForm()
         
         /// <summary>
@@ -286,14 +286,11 @@ namespace ValviVex.lanlarix.Forms
         /// </summary>
         private void Forecast_VisibleChanged(object sender, EventArgs e)
         {
-            // Every time the form is shown it resets to Fixed and 90 days, discarding earlier
-            // choices and whatever RT selected.
+            // Every time the form is shown it resets to the types RT selects and 90 days,
+            // discarding earlier choices.
             if (Visible)
             {
-                chkfrmForecastFixed.Checked = true;
-                chkfrmForecastVariable.Checked = false;
-                rdfrmForecast90.Checked = true;
-                LoadForecast("'F'", 90);
+                InitializeForm();
             }
         } // ~Forecast_VisibleChanged()
 

@@ -796,8 +796,8 @@ namespace ValviVex.lanlarix.Forms
                     lblfrmGardaTroTitle.Text = "Available GardaTros";
                     txtfrmGardaTroStatus.Text = "Active";
                     btn_frmGardaTroSearch_Click();
-                    txtfrmGardaTroFromDate.Text = dbx.getMinGardaTroStartDate().ToString();
-                    txtfrmGardaTroToDate.Text = DateTime.Today.AddDays(1).ToString();
+                    txtfrmGardaTroFromDate.Value = dbx.getMinGardaTroStartDate();
+                    txtfrmGardaTroToDate.Value = DateTime.Today.AddDays(1);
                     break;
 
                 case "EPLookup":
@@ -812,8 +812,8 @@ namespace ValviVex.lanlarix.Forms
                             txtfrmGardaTroStatus.Text = "Active";
                             curTransMode = "Lookup";
                             btn_frmGardaTroSearch_Click();
-                            txtfrmGardaTroFromDate.Text = dbx.getMinGardaTroStartDate().ToString();
-                            txtfrmGardaTroToDate.Text = DateTime.Today.AddDays(1).ToString();
+                            txtfrmGardaTroFromDate.Value = dbx.getMinGardaTroStartDate();
+                            txtfrmGardaTroToDate.Value = DateTime.Today.AddDays(1);
                             break;
                         case EPLOOKUPMODE.OnHold:
                             lblfrmGardaTroTitle.Text = "GardaTros Onhold";
@@ -821,8 +821,8 @@ namespace ValviVex.lanlarix.Forms
                             curTransMode = "Lookup";
                             txtfrmGardaTroStatus.Text = "On Hold";
                             btn_frmGardaTroSearch_Click();
-                            txtfrmGardaTroFromDate.Text = dbx.getMinGardaTroStartDate().ToString();
-                            txtfrmGardaTroToDate.Text = DateTime.Today.AddDays(1).ToString();
+                            txtfrmGardaTroFromDate.Value = dbx.getMinGardaTroStartDate();
+                            txtfrmGardaTroToDate.Value = DateTime.Today.AddDays(1);
                             break;
                         case EPLOOKUPMODE.Inactive:
                             lblfrmGardaTroTitle.Text = "Inactive GardaTros";
@@ -830,8 +830,8 @@ namespace ValviVex.lanlarix.Forms
                             curTransMode = "Lookup";
                             txtfrmGardaTroStatus.Text = "InActive";
                             btn_frmGardaTroSearch_Click();
-                            txtfrmGardaTroFromDate.Text = dbx.getMinGardaTroStartDate().ToString();
-                            txtfrmGardaTroToDate.Text = DateTime.Today.AddDays(1).ToString();
+                            txtfrmGardaTroFromDate.Value = dbx.getMinGardaTroStartDate();
+                            txtfrmGardaTroToDate.Value = DateTime.Today.AddDays(1);
                             break;
                         case EPLOOKUPMODE.Expired:
                             lblfrmGardaTroTitle.Text = "Expired GardaTros";
@@ -839,8 +839,8 @@ namespace ValviVex.lanlarix.Forms
                             curTransMode = "Lookup";
                             txtfrmGardaTroStatus.Text = "Expired";
                             btn_frmGardaTroSearch_Click();
-                            txtfrmGardaTroFromDate.Text = dbx.getMinGardaTroStartDate().ToString();
-                            txtfrmGardaTroToDate.Text = DateTime.Today.AddDays(1).ToString();
+                            txtfrmGardaTroFromDate.Value = dbx.getMinGardaTroStartDate();
+                            txtfrmGardaTroToDate.Value = DateTime.Today.AddDays(1);
                             break;
                         case EPLOOKUPMODE.Cancelled:
                             lblfrmGardaTroTitle.Text = "Cancelled GardaTros";
@@ -848,8 +848,8 @@ namespace ValviVex.lanlarix.Forms
                             curTransMode = "Lookup";
                             txtfrmGardaTroStatus.Text = "Cancelled";
                             btn_frmGardaTroSearch_Click();
-                            txtfrmGardaTroFromDate.Text = dbx.getMinGardaTroStartDate().ToString();
-                            txtfrmGardaTroToDate.Text = DateTime.Today.AddDays(1).ToString();
+                            txtfrmGardaTroFromDate.Value = dbx.getMinGardaTroStartDate();
+                            txtfrmGardaTroToDate.Value = DateTime.Today.AddDays(1);
                             break;
                     } // switch
                     break;
@@ -2868,7 +2868,7 @@ namespace ValviVex.lanlarix.Forms
                 if (ts.Days < 1)
                 {
                     en = st.AddDays(1);
-                    txtfrmChargeEndDate.Text = en.ToString();
+                    txtfrmChargeEndDate.Value = en;
                     ts = en.Subtract(st);
                 }
                 txtfrmChargeNoDays.Text = ts.Days.ToString();
@@ -2908,13 +2908,13 @@ namespace ValviVex.lanlarix.Forms
                     en = st.AddDays(tp + (1));
                     // The consent end date is capped at the day before that expiry month, so a
                     // consent never outlasts the card.
-                    if (en >= cd) txtfrmChargeEndDate.Text = cd.AddDays(-1).ToString();
-                    else txtfrmChargeEndDate.Text = en.ToString();
+                    if (en >= cd) txtfrmChargeEndDate.Value = cd.AddDays(-1);
+                    else txtfrmChargeEndDate.Value = en;
                 }
                 else
                 {
                     en = st.AddDays(tp);
-                    txtfrmChargeEndDate.Text = en.ToString();
+                    txtfrmChargeEndDate.Value = en;
                 }
             }
         }
@@ -3009,7 +3009,7 @@ namespace ValviVex.lanlarix.Forms
                     grdfrmChargeSchedule.Rows.Add(pdt.ToString("d"), pmt.ToString("f2"));
                 }
                 pdt = e.nextDay(cdt, nbr - 1);
-                txtfrmChargeEndDate.Text = pdt.ToString("d");
+                txtfrmChargeEndDate.Value = pdt;
                 // With a single payment, only the start-date row exists, and the end date equals
                 // the start date.
                 if (nbr > 1) grdfrmChargeSchedule.Rows.Add(pdt.ToString("d"), lst.ToString("f2"));
@@ -3027,7 +3027,7 @@ namespace ValviVex.lanlarix.Forms
             if ((Convert.ToDateTime(txtfrmChargeEndDate.Value).CompareTo(s)) < 0)
             {
                 DateTime e = s.AddDays(1);
-                txtfrmChargeEndDate.Text = e.ToString();
+                txtfrmChargeEndDate.Value = e;
             }
             if (gardatrotype == 3) txt_frmChargePeriod_SelectedIndexChanged();
             if ((gardatrotype == 1) || (gardatrotype == 2)) txt_frmChargeNoDays_Leave();
@@ -3627,7 +3627,7 @@ namespace ValviVex.lanlarix.Forms
             {
                 DateTime t = DateTime.Today;
                 t = t.AddDays(1);
-                txtfrmGardaTroToDate.Text = t.ToString();
+                txtfrmGardaTroToDate.Value = t;
             }
         }
 

@@ -51,6 +51,12 @@ if [ ! -f "$WORK/localhost.pem" ]; then
     cert-sync --user "$WORK/localhost.pem" >/dev/null || exit 1
 fi
 
+# APP_ROOT is the working folder ('.'), where the start runs: the merchant application and the
+# sales script the code opens from there (it names both docs\ and Docs\).
+mkdir -p "$WORK/docs" "$WORK/Docs"
+printf '%%PDF-1.4\n' > "$WORK/docs/MerchantApp.pdf"
+printf 'Explain the consent and the payment schedule to the customer.\n' > "$WORK/Docs/ExplainScript.txt"
+
 # The stand-in servers, stopped when the command that sourced this ends.
 export VALVIVEX_MAIL="$WORK/mail"
 rm -rf "$VALVIVEX_MAIL"; mkdir -p "$VALVIVEX_MAIL"

@@ -5,6 +5,7 @@ set -u
 cd "$(dirname "$0")"
 source ./prepare.sh
 dotnet build host/Host.csproj -c Release -nologo -v q >/dev/null || exit 1
-run=(mono host/bin/Release/net48/Host.exe "$@")
+run=(mono "$ROOT/host/bin/Release/net48/Host.exe" "$@")
+cd "$WORK"
 if [ -z "${DISPLAY:-}" ]; then run=(xvfb-run -a "${run[@]}"); fi
 "${run[@]}"

@@ -86,7 +86,7 @@ namespace ValviVex.Host
         private static object Convert(string s, Type t)
         {
             if (t.IsByRef) t = t.GetElementType();
-            if (t == typeof(string)) return s;
+            if (t == typeof(string) || t == typeof(object)) return s;
             if (t.IsEnum) return Enum.Parse(t, s, true);
             return TypeDescriptor.GetConverter(t).ConvertFromString(null, CultureInfo.CurrentCulture, s);
         }

@@ -9,9 +9,9 @@ namespace ValviVex.lanlarix.Forms {
 			frmTransaction.Visible = true;
 			dbx = new dbAccess();
 			loadTxnSearchBy();
-			// The constructor runs a first search with the default status "RES" and today's dates,
-			// so the list is filled on open.
-			btnfrmTransactionsSearch_Click(null, null);
+			// A first search with the default status "RES" and today's dates runs when the window is
+			// shown (its panel counts as visible only then), so the list is filled on open.
+			Shown += new EventHandler(btnfrmTransactionsSearch_Click);
 		}
 
 		#region "Form Level Variables"

@@ -285,7 +285,8 @@ namespace ValviVex.Tests
             Assert.Contains(tr.REF_ID + " | Bob | Lee", shown[0]);
 
             // Reconcile report: per-card totals of the settled batch (Visa: the batch's Visa amounts)
-            int visa = tds.Tables[0].Rows.Cast<DataRow>().Where(r => r["CARD_TYPE"].ToString() == "VI").Sum(r => Convert.ToInt32(r["AMOUNT"]));
+            // (summed as numbers, as the database sums the text column)
+            int visa = (int)tds.Tables[0].Rows.Cast<DataRow>().Where(r => r["CARD_TYPE"].ToString() == "VI").Sum(r => Convert.ToDouble(r["AMOUNT"]));
             Assert.True(visa >= 1250);
             List<Reconcilliation> rl = new List<Reconcilliation> { new Reconcilliation(db, batch.ToString()) };
             shown = Reports(() => ReceiptFor(db, 1).ListReport(rl, " Batch Reconcilliation Report"));

@@ -11,13 +11,11 @@ namespace ValviVex
     public class SupportClass
     {
         /// <summary>
-        /// Kind of transaction a message format carries (Voicemode.BaseFormat.Type).
+        /// Kind of transaction a message format carries (Voicemode.BaseFormat.Type); no caller
+        /// names a value.
         /// </summary>
         public enum TransactionType
         {
-            AUTHORIZATION,
-            DEBIT,
-            SETTLEMENT
         }
 
         /// <summary>

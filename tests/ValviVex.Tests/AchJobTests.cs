@@ -1,15 +1,13 @@
 using System;
-using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
-using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using ValviVex.lanlarix;
 using ValviVex.lanlarix.Forms;
 using ValviVex.TELEDRAFT_PROD;
 using Xunit;
+using static ValviVex.Tests.Behind;
 
 namespace ValviVex.Tests
 {
@@ -84,12 +82,12 @@ namespace ValviVex.Tests
             {
                 w.init(1, 1);
                 w.flg = new FieldFlags();
-                Assert.Contains("Merchant RECNO: 1 does not have a valid registration key.", Answering(() => w.Show()));
+                Assert.Contains("Merchant RECNO: 1 does not have a valid registration key.", Answering(() => w.Show(), f => DialogResult.OK));
                 Button submit = Get<Button>(w, "btnfrmChargeAuthorize");
                 Assert.False(submit.Visible);
 
                 object bc = Get<object>(w, "bc");
-                bc.GetType().GetField("curMerchSet", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bc, Merchant(1));
+                Set(bc, "curMerchSet", Merchant(1));
                 Get<CheckBox>(w, "chkACH").Checked = true;
                 Assert.True(submit.Visible);
                 Assert.Equal("SUBMIT", submit.Text);
@@ -99,7 +97,7 @@ namespace ValviVex.Tests
                 Get<TextBox>(w, "txtACHAccountNumber").Text = "123456789";
                 Get<TextBox>(w, "txtACHReference").Text = r;
                 Get<TextBox>(w, "txtACHAmount").Text = "12.50";
-                Assert.Throws<NullReferenceException>(() => Answering(() => submit.PerformClick()));
+                Assert.Throws<NullReferenceException>(() => Answering(() => submit.PerformClick(), f => DialogResult.OK));
             }
             Assert.Empty(List(r, "ACHOPEN"));
         }
@@ -300,41 +298,12 @@ namespace ValviVex.Tests
             return rows[0];
         }
 
-        private static T Get<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        /// <summary>
-        /// Runs act while closing every window it opens (message boxes); returns their texts.
-        /// </summary>
-        private static List<string> Answering(Action act)
-        {
-            List<string> seen = new List<string>();
-            HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            Timer t = new Timer();
-            t.Interval = 50;
-            t.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !before.Contains(f)).ToList())
-                {
-                    FieldInfo msg = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    seen.Add(msg != null ? (string)msg.GetValue(f) : f.Text);
-                    f.DialogResult = DialogResult.OK;
-                }
-            };
-            t.Start();
-            try { act(); }
-            finally { t.Stop(); t.Dispose(); }
-            return seen;
-        }
-
         /// <summary>
         /// A Teledraft web method through the proxy the Teledraft instance holds.
         /// </summary>
         private static object Call(Teledraft td, string method, object input)
         {
-            object svc = typeof(Teledraft).GetField("m_svc", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(td);
+            object svc = Get<object>(td, "m_svc");
             return svc.GetType().GetMethod(method).Invoke(svc, new object[] { input });
         }
 
@@ -391,10 +360,9 @@ namespace ValviVex.Tests
 
         private T Behind<T>(T engine, MerchantSettings ms)
         {
-            Type t = engine.GetType();
-            t.GetField("m_db", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(engine, db);
-            t.GetField("m_ms", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(engine, ms);
-            t.GetField("m_curMerchRec", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(engine, ms.MERCH_INFO.MERCH_RECNO);
+            Set(engine, "m_db", db);
+            Set(engine, "m_ms", ms);
+            Set(engine, "m_curMerchRec", ms.MERCH_INFO.MERCH_RECNO);
             return engine;
         }
         #endregion

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Data.Odbc;
 using System.Linq;
 using System.Reflection;
@@ -10,6 +9,7 @@ using ValviVex.lanlarix;
 using ValviVex.lanlarix.Forms;
 using ValviVex.Plugins.FileMaker;
 using Xunit;
+using static ValviVex.Tests.Behind;
 
 namespace ValviVex.Tests
 {
@@ -22,54 +22,10 @@ namespace ValviVex.Tests
     /// </summary>
     public class CardJobTests
     {
-        private static readonly BindingFlags Field = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
         private readonly dbAccess db = new dbAccess();
         private readonly string exp = DateTime.Today.AddYears(2).ToString("MMyy");
 
         public CardJobTests() { Setup.Culture(); }
-
-        /// <summary>The merchant record getMerchantSettings fills once the licence check passes.</summary>
-        private MerchSettings Merchant(int merchrec)
-        {
-            DataRow row = db.exportMerchant(merchrec).Tables[0].Rows[0];
-            MerchSettings ms = new MerchSettings();
-            ms.MERCH_INFO.MERCH_RECNO = merchrec;
-            ms.MERCH_INFO.MERCH_NO = row["MERCHNUMBER"].ToString();
-            ms.MERCH_INFO.CLIENT_NUM = row["CLIENTNUM"].ToString();
-            ms.USERNAME = row["USERNAME"].ToString();
-            ms.PASSWORD = row["PASSWORD"].ToString();
-            ms.INDUSTRY_CODE = row["INDUSTRYCODE"].ToString();
-            ms.TERMINAL_ID = row["TERMINALID"].ToString();
-            return ms;
-        }
-
-        /// <summary>Hands a connected GenC's service the merchant record.</summary>
-        private static void HandMerchant(GenC g, MerchSettings ms)
-        {
-            object svc = typeof(GenC).GetField("m_svc", Field).GetValue(g);
-            svc.GetType().GetField("ms", Field).SetValue(svc, ms);
-        }
-
-        /// <summary>One GEN request through GenC for the merchant; the GEN response.</summary>
-        private string Exchange(string genmsg, MerchSettings ms)
-        {
-            Settings st = new Settings();
-            db.getSettings(st);
-            GenC g = new GenC(db, st, ms.MERCH_INFO.MERCH_RECNO);
-            Assert.Equal(0, g.connectService());
-            HandMerchant(g, ms);
-            Assert.Equal(0, g.procAuthTxn(genmsg));
-            string resp = g.getResponseMsg();
-            g.disConnectService();
-            return resp;
-        }
-
-        private GenReqSettleCode Gateway(string genmsg, MerchSettings ms)
-        {
-            GenReqSettleCode r = new GenReqSettleCode();
-            r.setAuthResponse(Exchange(genmsg, ms));
-            return r;
-        }
 
         private GenReqAuthCode Card(string pan, string expiry, string cents, string cvv)
         {
@@ -112,7 +68,7 @@ namespace ValviVex.Tests
                 a.init(db, 1);
                 a.Mode = mode;
                 string msg = a.set(Card("4111111111111111", exp, "1250", "123"));
-                GenReqSettleCode r = Gateway(msg, Merchant(1));
+                GenReqSettleCode r = Gateway(db, msg, GatewayMerchantRecord(db, 1));
                 Assert.Equal("00", r.getCode(r.ResponseCode));
                 Assert.Contains("APPROVED", r.getCode(r.ResponseMessage));
                 Assert.Equal(6, r.getCode(r.ApprovalCode).Length);
@@ -125,7 +81,7 @@ namespace ValviVex.Tests
         {
             Authorize a = new Authorize();
             a.init(db, 1);
-            MerchSettings wrongPassword = Merchant(1);
+            MerchSettings wrongPassword = GatewayMerchantRecord(db, 1);
             wrongPassword.PASSWORD = "pass2";
             string[][] cases = {
                 new[] { "4111111111111112", exp, "1250", "123", "204" },
@@ -135,12 +91,12 @@ namespace ValviVex.Tests
                 new[] { "4111111111111111", exp, "1250", "000", "208" } };
             foreach (string[] c in cases)
             {
-                GenReqSettleCode r = Gateway(a.set(Card(c[0], c[1], c[2], c[3])), Merchant(1));
+                GenReqSettleCode r = Gateway(db, a.set(Card(c[0], c[1], c[2], c[3])), GatewayMerchantRecord(db, 1));
                 Assert.Equal("PO", r.getCode(r.ResponseCode));
                 Assert.Equal(c[4], r.getCode(r.ApprovalCode).Substring(0, 3));
                 Assert.NotEqual("", new ErrorCode(c[4], db).Message);
             }
-            GenReqSettleCode bad = Gateway(a.set(Card("4111111111111111", exp, "1250", "123")), wrongPassword);
+            GenReqSettleCode bad = Gateway(db, a.set(Card("4111111111111111", exp, "1250", "123")), wrongPassword);
             Assert.Equal("209", bad.getCode(bad.ApprovalCode).Substring(0, 3));
         }
 
@@ -190,13 +146,13 @@ namespace ValviVex.Tests
             dc.CashBack = "0.00";
             dc.TransactionSeqNumber = "009";
             GenDebitSettleCode r = new GenDebitSettleCode();
-            r.setAuthResponse(Exchange(d.set(dc), Merchant(1)));
+            r.setAuthResponse(Exchange(db, d.set(dc), GatewayMerchantRecord(db, 1)));
             Assert.Equal("00", r.getCode(r.ResponseCode));
             Assert.Equal(8, r.getCode(r.TraceNo).Length);
 
             // Without the PIN pad's PIN block the gateway builds no request: a field error.
             dc.EncryptedPinBlock = "";
-            Assert.Equal("FI", Exchange(d.set(dc), Merchant(1)).Substring(14, 2));
+            Assert.Equal("FI", Exchange(db, d.set(dc), GatewayMerchantRecord(db, 1)).Substring(14, 2));
 
             // Through its own gateway the service's licence check refuses the merchant.
             Transaction tr = new Transaction();
@@ -233,7 +189,7 @@ namespace ValviVex.Tests
             string cnn = "DRIVER=SQLite3;Database=" + Environment.GetEnvironmentVariable("VALVIVEX_DB");
 
             // The header prefix Settle builds once the licence check has passed (validateMerchant).
-            FieldInfo hdr = typeof(Settle).GetField("TXN_HDR", Field);
+            FieldInfo hdr = typeof(Settle).GetField("TXN_HDR", BindingFlags.NonPublic | BindingFlags.Static);
             object before = hdr.GetValue(null);
             Settings st = new Settings();
             db.getSettings(st);
@@ -246,7 +202,7 @@ namespace ValviVex.Tests
                     Settle s = new Settle();
                     s.Batch = batch;
                     Assert.Equal("OK", s.init(new Schema(), cnn, "DSN", 1));
-                    HandMerchant((GenC)typeof(Settle).GetField("gencx", Field).GetValue(s), Merchant(1));
+                    HandMerchant(Get<GenC>(s, "gencx"), GatewayMerchantRecord(db, 1));
                     Assert.Equal("OK", s.send(sale.AUTH_MSG, sale.AUTH_RESP, sale.AMOUNT));
                     Assert.Equal("OK", s.send(refund.AUTH_MSG, refund.AUTH_RESP, refund.AMOUNT));
                     answers[i] = s.closeout();
@@ -300,16 +256,13 @@ namespace ValviVex.Tests
                 new[] { "S", "Pay Now", "btnfrmChargeAuthorize", "[220]01" },
                 new[] { "CI", "Lodging - Check In", "btnfrmChargeCheckIn", "[220]02" },
                 new[] { "AC", "Lodging - Additional Charge", "btnfrmChargeAddCharge", "[220]08" } };
-            DataRow row = db.exportMerchant(1).Tables[0].Rows[0];
-            MerchantSettings ms = new MerchantSettings();
-            ms.MERCH_INFO.MERCH_RECNO = 1;
-            ms.MERCH_INFO.MERCH_NO = row["MERCHNUMBER"].ToString();
+            MerchantSettings ms = MerchantRecord(db, 1);
             foreach (string[] m in modes)
             {
                 Lodging f = new Lodging(new FieldFlags(), m[0]);
                 Assert.Equal(m[1], f.Text);
                 // The merchant record the form's getMerchantSettings call would have returned.
-                typeof(Lodging).GetField("curMerchSet", Field).SetValue(f, ms);
+                Set(f, "curMerchSet", ms);
                 f.setField("Card Number", "4111111111111111");
                 f.setField("Card Type", "VI");
                 f.setField("Expiration Date", exp);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Data.Odbc;
 using System.Linq;
 using System.Reflection;
@@ -9,6 +8,7 @@ using ValviVex.lanlarix;
 using ValviVex.lanlarix.Forms;
 using ValviVex.Plugins;
 using Xunit;
+using static ValviVex.Tests.Behind;
 using ForecastForm = ValviVex.lanlarix.Forms.Forecast;
 
 namespace ValviVex.Tests
@@ -22,7 +22,6 @@ namespace ValviVex.Tests
     /// </summary>
     public class ConsentJobTests
     {
-        private static readonly BindingFlags Field = BindingFlags.NonPublic | BindingFlags.Instance;
         private static readonly Random rnd = new Random();
         private readonly dbAccess db = new dbAccess();
         private readonly string exp = DateTime.Today.AddYears(2).ToString("MMyy");
@@ -97,99 +96,6 @@ namespace ValviVex.Tests
                     }
             }
             return rows;
-        }
-
-        /// <summary>The merchant record getMerchantSettings fills once the licence check passes.</summary>
-        private MerchantSettings Merchant(int merchrec)
-        {
-            DataRow row = db.exportMerchant(merchrec).Tables[0].Rows[0];
-            MerchantSettings ms = new MerchantSettings();
-            ms.MERCH_INFO.MERCH_RECNO = merchrec;
-            ms.MERCH_INFO.MERCH_NO = row["MERCHNUMBER"].ToString();
-            ms.MERCH_INFO.MERCH_DESCR = row["MERCHDESCR"].ToString();
-            ms.MID = row["MID"].ToString();
-            return ms;
-        }
-
-        /// <summary>
-        /// One GEN request through the gateway (GenC) behind the licence check: its service is
-        /// handed the merchant row. Returns the parsed GEN response.
-        /// </summary>
-        private GenReqSettleCode Gateway(string genmsg, int merchrec)
-        {
-            DataRow row = db.exportMerchant(merchrec).Tables[0].Rows[0];
-            MerchSettings ms = new MerchSettings();
-            ms.MERCH_INFO.MERCH_RECNO = merchrec;
-            ms.MERCH_INFO.MERCH_NO = row["MERCHNUMBER"].ToString();
-            ms.MERCH_INFO.CLIENT_NUM = row["CLIENTNUM"].ToString();
-            ms.USERNAME = row["USERNAME"].ToString();
-            ms.PASSWORD = row["PASSWORD"].ToString();
-            ms.INDUSTRY_CODE = row["INDUSTRYCODE"].ToString();
-            ms.TERMINAL_ID = row["TERMINALID"].ToString();
-            Settings st = new Settings();
-            db.getSettings(st);
-            GenC g = new GenC(db, st, merchrec);
-            Assert.Equal(0, g.connectService());
-            object svc = typeof(GenC).GetField("m_svc", Field).GetValue(g);
-            svc.GetType().GetField("ms", Field).SetValue(svc, ms);
-            Assert.Equal(0, g.procAuthTxn(genmsg));
-            GenReqSettleCode r = new GenReqSettleCode();
-            r.setAuthResponse(g.getResponseMsg());
-            g.disConnectService();
-            return r;
-        }
-
-        /// <summary>
-        /// Runs act on the UI thread; every window it opens on top (message boxes, dialogs) is read
-        /// and answered by answer (a timer ticks inside their modal loops). Returns the texts read:
-        /// a message box's message, otherwise the window's title.
-        /// </summary>
-        private static List<string> Answering(Action act, Func<Form, DialogResult> answer)
-        {
-            List<string> seen = new List<string>();
-            HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            Timer t = new Timer();
-            t.Interval = 50;
-            t.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !before.Contains(f)).ToList())
-                {
-                    FieldInfo msg = f.GetType().GetField("msgbox_text", Field);
-                    seen.Add(msg != null ? (string)msg.GetValue(f) : f.Text);
-                    f.DialogResult = answer(f);
-                }
-            };
-            t.Start();
-            try { act(); }
-            finally { t.Stop(); t.Dispose(); }
-            return seen;
-        }
-
-        private static List<string> Answering(Action act)
-        {
-            return Answering(act, f => DialogResult.No);
-        }
-
-        private static T Get<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Field | BindingFlags.Public).GetValue(o);
-        }
-
-        /// <summary>
-        /// Receipt's constructors read the merchant through getMerchantSettings, refused by the
-        /// licence check. Behind it: a Receipt handed its database, its settings (read by its own
-        /// getSettings) and the merchant name and location the constructor would have filled.
-        /// </summary>
-        private Receipt ReceiptBehindTheCheck(int locid)
-        {
-            Receipt r = (Receipt)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Receipt));
-            typeof(Receipt).GetField("db", Field).SetValue(r, db);
-            r.getSettings();
-            MerchLocation ml = db.getMerchantLocation(locid);
-            r.MERCHANT_NAME = db.exportMerchant(ml.MERCH_RECNO).Tables[0].Rows[0]["MERCHDESCR"].ToString();
-            r.MERCHANT_ADDRESS = ml.ADDRESS;
-            r.MERCHANT_CITY_STATE_ZIP = ml.CITY + ", " + ml.STATE + " " + ml.ZIP;
-            return r;
         }
 
         #endregion
@@ -306,7 +212,7 @@ namespace ValviVex.Tests
             w.flg = fl;
             w.User = "tester";
             w.PM = pm;
-            return Answering(() => w.Show());
+            return Answering(() => w.Show(), f => DialogResult.No);
         }
 
         /// <summary>
@@ -315,15 +221,14 @@ namespace ValviVex.Tests
         /// </summary>
         private static void BehindTheCheck(EPChargeNow w, MerchantSettings ms)
         {
-            object bc = typeof(EPChargeNow).GetField("bc", Field).GetValue(w);
-            bc.GetType().GetField("curMerchSet", Field).SetValue(bc, ms);
+            Set(Get<object>(w, "bc"), "curMerchSet", ms);
             w.InitializeForm();
         }
 
         /// <summary>Runs the window's own handler of a control event.</summary>
         private static void Raise(Form w, string handler, EventArgs e)
         {
-            w.GetType().GetMethod(handler, Field).Invoke(w, new object[] { null, e });
+            w.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w, new object[] { null, e });
         }
 
         private void FillCard(EPChargeNow w, string card, string refid)
@@ -349,12 +254,12 @@ namespace ValviVex.Tests
                 Assert.Equal("SAVE", save.Text);
                 Assert.False(save.Visible);
 
-                BehindTheCheck(w, Merchant(1));
+                BehindTheCheck(w, MerchantRecord(db, 1));
                 Assert.True(save.Visible);
                 FillCard(w, NewCard(), r);
                 Get<TextBox>(w, "txtfrmChargeFromAmount").Text = "75.00";
                 Get<TextBox>(w, "txtfrmChargeNoDays").Text = "30";
-                List<string> said = Answering(() => save.PerformClick());
+                List<string> said = Answering(() => save.PerformClick(), f => DialogResult.No);
                 Assert.Contains(said, m => m.StartsWith("One Time consent successfully recorded."));
             }
             List<string[]> rows = Rows("SELECT CONSENT_TYPE, MAX_AMOUNT, DAYS, STATUS FROM EP_CONSENT WHERE REFERENCE_ID = ?", r);
@@ -372,7 +277,7 @@ namespace ValviVex.Tests
             using (EPChargeNow w = new EPChargeNow())
             {
                 ShowChargeWindow(w, EPChargeNow.PAYMENTMODE.Recurring, true);
-                BehindTheCheck(w, Merchant(1));
+                BehindTheCheck(w, MerchantRecord(db, 1));
                 FillCard(w, NewCard(), r);
                 Get<TextBox>(w, "txtfrmChargeTtlAmount").Text = "120.00";
                 Get<TextBox>(w, "txtfrmChargeNoPayments").Text = "3";
@@ -388,14 +293,14 @@ namespace ValviVex.Tests
                 // check before charging; refused, it stops before charging or saving.
                 Raise(w, "lnkfrmChargePayment_LinkClicked", null);
                 Get<TextBox>(w, "txtfrmChargeAmount").Text = "25.00";
-                Assert.Throws<NullReferenceException>(() => Answering(() => save.PerformClick()));
+                Assert.Throws<NullReferenceException>(() => Answering(() => save.PerformClick(), f => DialogResult.No));
                 Assert.Empty(Rows("SELECT RECNO FROM SETTLEMENT_DETAILS WHERE REF_ID = ?", r));
                 Assert.Empty(Rows("SELECT CONSENTID FROM EP_CONSENT WHERE REFERENCE_ID = ?", r));
 
                 // Without it the schedule is saved.
-                BehindTheCheck(w, Merchant(1));
+                BehindTheCheck(w, MerchantRecord(db, 1));
                 Raise(w, "lnkfrmChargePayment_LinkClicked", null);
-                List<string> said = Answering(() => save.PerformClick());
+                List<string> said = Answering(() => save.PerformClick(), f => DialogResult.No);
                 Assert.Contains(said, m => m.StartsWith("Recur Fixed consent successfully recorded."));
             }
             List<string[]> cn = Rows("SELECT CONSENTID, CONSENT_TYPE, NO_PAYMENTS, PERIOD FROM EP_CONSENT WHERE REFERENCE_ID = ?", r);
@@ -436,7 +341,7 @@ namespace ValviVex.Tests
             ac.PTAVSZip = ep.CardInfo.ZIP;
             Authorize a = new Authorize();
             a.init(db, 1);
-            GenReqSettleCode resp = Gateway(a.set(ac), 1);
+            GenReqSettleCode resp = Gateway(db, a.set(ac), GatewayMerchantRecord(db, 1));
             Assert.Equal("00", resp.getCode(resp.ResponseCode));
         }
 
@@ -483,7 +388,7 @@ namespace ValviVex.Tests
             // Behind the check the request it sent is approved by the processor.
             Transaction t = db.getTransaction(Convert.ToInt32(txn[0][0]));
             Assert.Contains("[30]" + card, t.SETTLE_DETAILS.AUTH_MSG);
-            GenReqSettleCode resp = Gateway(t.SETTLE_DETAILS.AUTH_MSG, 1);
+            GenReqSettleCode resp = Gateway(db, t.SETTLE_DETAILS.AUTH_MSG, GatewayMerchantRecord(db, 1));
             Assert.Equal("00", resp.getCode(resp.ResponseCode));
         }
 
@@ -495,7 +400,7 @@ namespace ValviVex.Tests
             using (ListTransactions w = ScheduleWindow(ListTransactions.EPMODE.Pending))
             {
                 Assert.Contains(Schedule(id)[0].SchedRecNo, Listed(w));
-                List<string> said = Answering(() => Get<Button>(w, "btnfrmScheduleAuthorize").PerformClick());
+                List<string> said = Answering(() => Get<Button>(w, "btnfrmScheduleAuthorize").PerformClick(), f => DialogResult.No);
                 Assert.Matches(@"^(\d+) scheduled transactions processed\. 0 approved\. \1 failed\.", said.Single());
             }
             // Sent through the gateway, which refused it for the licence: still due.
@@ -558,7 +463,7 @@ namespace ValviVex.Tests
                 // Rescheduling reads the consent and shows the merchant: behind the check.
                 w.EP = ListTransactions.EPMODE.Pending;
                 w.InitializeForm();
-                typeof(ListTransactions).GetField("curMerchSet", Field).SetValue(w, Merchant(1));
+                Set(w, "curMerchSet", MerchantRecord(db, 1));
                 Select(w, due);
                 DateTime next = today.AddDays(3);
                 List<string> said = Answering(() => Get<ToolStripMenuItem>(w, "RescheduleSched").PerformClick(),
@@ -687,7 +592,7 @@ namespace ValviVex.Tests
                 Assert.Equal(new[] { "1", today.AddDays(1).ToString("d"), "", "30.00", "Scheduled" }, grid[0]);
             }
             using (GardaTroDetails d = new GardaTroDetails(999999, 1, fl, db))
-                Assert.Contains("GardaTro Consent not found in database.", Answering(() => d.Show()));
+                Assert.Contains("GardaTro Consent not found in database.", Answering(() => d.Show(), f => DialogResult.No));
         }
 
         #endregion
@@ -741,7 +646,7 @@ namespace ValviVex.Tests
                 string total = Get<double>(f, "fcttl").ToString("c2");
                 List<ForecastReport> rep = new ForecastReport().LoadReport(Get<List<ValviVex.lanlarix.Forecast>>(f, "fclist"));
                 string shown = null;
-                Answering(() => ReceiptBehindTheCheck(1).ListReport(rep, "30 Day Fixed and Variable Forecast Report", total),
+                Answering(() => ReceiptFor(db, 1).ListReport(rep, "30 Day Fixed and Variable Forecast Report", total),
                     w => { shown = ((Report)w).rpv1.RenderedText; return DialogResult.OK; });
                 Assert.Contains("30 Day Fixed and Variable Forecast Report", shown);
                 Assert.Contains(total, shown);

@@ -4,12 +4,12 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
 using ValviVex.lanlarix;
 using ValviVex.lanlarix.Forms;
 using Xunit;
+using static ValviVex.Tests.Behind;
 
 namespace ValviVex.Tests
 {
@@ -50,60 +50,6 @@ namespace ValviVex.Tests
         private static List<string> Reports(Action show)
         {
             return Dialogs<Report>(show, r => r.rpv1.RenderedText);
-        }
-
-        /// <summary>
-        /// Receipt's constructors read the merchant through getMerchantSettings, which the licence
-        /// check refuses for the seeded merchants (the constructor then throws). Behind the check:
-        /// a Receipt handed what init fills from the merchant (its row, read with exportMerchant,
-        /// and the location), with the receipt settings read by the code's own getSettings.
-        /// </summary>
-        private static Receipt ReceiptFor(dbAccess db, int locid)
-        {
-            Receipt r = (Receipt)FormatterServices.GetUninitializedObject(typeof(Receipt));
-            typeof(Receipt).GetField("db", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(r, db);
-            r.getSettings();
-            MerchLocation ml = db.getMerchantLocation(locid);
-            r.MERCHANT_NAME = db.exportMerchant(ml.MERCH_RECNO).Tables[0].Rows[0]["MERCHDESCR"].ToString();
-            r.MERCHANT_ADDRESS = ml.ADDRESS;
-            r.MERCHANT_CITY_STATE_ZIP = ml.CITY + ", " + ml.STATE + " " + ml.ZIP;
-            r.MERCHANT_PHONE = ml.PHONE;
-            r.NO_PAYMENTS = ""; r.PAYMENT_AMOUNT = ""; r.PAYMENT_PERIOD = ""; r.DAY_LIMIT = "";
-            r.MAX_AMOUNT = ""; r.LAST_PAYMENT = ""; r.SERVICE = ""; r.REF_ID = ""; r.EMAIL = ""; r.ABA = "";
-            return r;
-        }
-
-        /// <summary>
-        /// The same, with the fields init(locid, recno) fills from the stored transaction.
-        /// </summary>
-        private static Receipt ReceiptFor(dbAccess db, int locid, string typ, int recno)
-        {
-            Receipt r = ReceiptFor(db, locid);
-            Transaction tr = db.getTransaction(recno);
-            r.RECEIPT_TYPE = typ;
-            r.ACCT_LAST4 = tr.ACCT_NO;
-            r.AMOUNT = tr.SETTLE_DETAILS.AMOUNT;
-            r.APPROVAL = tr.TXN_CODE;
-            r.CARD_TYPE = tr.CARD_TYPE;
-            r.CUSTOMER = tr.CUST_FIRST_NAME + " " + tr.CUST_LAST_NAME;
-            r.CARDHOLDER = tr.ACCT_FIRST_NAME + " " + tr.ACCT_LAST_NAME;
-            r.REF_ID = tr.REF_ID;
-            r.TXN_DATE = tr.TXN_DATE.Substring(0, 2) + "/" + tr.TXN_DATE.Substring(2, 2) + "/" + tr.TXN_DATE.Substring(4);
-            return r;
-        }
-
-        /// <summary>A merchant record as getMerchantSettings would return it, from the merchant's row.</summary>
-        private static MerchantSettings MerchantRecord(dbAccess db, int merchrec)
-        {
-            DataRow row = db.exportMerchant(merchrec).Tables[0].Rows[0];
-            MerchantSettings ms = new MerchantSettings();
-            ms.MERCH_INFO.MERCH_NO = row["MERCHNUMBER"].ToString();
-            ms.MERCH_INFO.CLIENT_NUM = row["CLIENTNUM"].ToString();
-            ms.MERCH_INFO.MERCH_DESCR = row["MERCHDESCR"].ToString();
-            ms.MID = row["MID"].ToString();
-            ms.TERMINAL_ID = row["TERMINALID"].ToString();
-            ms.INDUSTRY_CODE = row["INDUSTRYCODE"].ToString();
-            return ms;
         }
 
         /// <summary>Stores a card transaction of merchant 1 as an authorization does.</summary>

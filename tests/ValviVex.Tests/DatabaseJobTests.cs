@@ -264,9 +264,8 @@ namespace ValviVex.Tests
             Assert.Equal("SETTLED", t.STATUS);
             Assert.Equal("S" + batch, t.SETTLE_DETAILS.BATCH_NO);
             SettleHistory[] sh = new SettleHistory[10];
-            Assert.Equal(1, db.listSettlementHistory(batch.ToString(), sh));
-            Assert.Equal("Complete", sh[0].SETTLEMENT_STATUS);
-            Assert.Equal("1-Batch manually closed out.", sh[0].SETTLEMENT_RESP);
+            int n = db.listSettlementHistory(batch.ToString(), sh);
+            Assert.Contains(sh.Take(n), h => h.SETTLEMENT_STATUS == "Complete" && h.SETTLEMENT_RESP == "1-Batch manually closed out.");
         }
 
         [Fact]

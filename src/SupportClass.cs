@@ -104,19 +104,11 @@ namespace ValviVex
         /// <summary>
         /// Keeps a date for each Calendar object, as a java.util.Calendar keeps its own: a calendar
         /// first read holds the moment of that read (Java's Calendar.getInstance()), and Set
-        /// replaces its date. Field ids are those of UDateTime: 0 year, 1 month (zero-based),
-        /// 2 day of month, 3 hour (0-11), 4 minute, 5 second, 8 hour of day (0-23).
+        /// replaces its date. Field ids are UDateTime's own (MONTH zero-based, HOUR 0-11,
+        /// HOUR_OF_DAY 0-23).
         /// </summary>
         public class CalendarManager
         {
-            private const int YEAR = 0;
-            private const int MONTH = 1;
-            private const int DATE = 2;
-            private const int HOUR = 3;
-            private const int MINUTE = 4;
-            private const int SECOND = 5;
-            private const int HOUR_OF_DAY = 8;
-
             public static CalendarManager manager = new CalendarManager();
 
             /// <summary>
@@ -143,19 +135,19 @@ namespace ValviVex
                 DateTime dt = getDate(cal).Value;
                 switch (field)
                 {
-                    case YEAR:
+                    case lanlarix.UDateTime.YEAR:
                         return cal.GetYear(dt);
-                    case MONTH:
+                    case lanlarix.UDateTime.MONTH:
                         return cal.GetMonth(dt) - 1;
-                    case DATE:
+                    case lanlarix.UDateTime.DATE:
                         return cal.GetDayOfMonth(dt);
-                    case HOUR:
+                    case lanlarix.UDateTime.HOUR:
                         return cal.GetHour(dt) % 12;
-                    case MINUTE:
+                    case lanlarix.UDateTime.MINUTE:
                         return cal.GetMinute(dt);
-                    case SECOND:
+                    case lanlarix.UDateTime.SECOND:
                         return cal.GetSecond(dt);
-                    case HOUR_OF_DAY:
+                    case lanlarix.UDateTime.HOUR_OF_DAY:
                         return cal.GetHour(dt);
                     default:
                         throw new ArgumentOutOfRangeException("field", field, "Unknown calendar field");

@@ -9,13 +9,13 @@ namespace ValviVex.lanlarix
 		/// Field ids passed to CalendarManager; MONTH is zero-based, so every month value below
 		/// adds 1.
 		/// </summary>
-		private const int YEAR = 0;
-		private const int MONTH = 1;
-		private const int DATE = 2;
-		private const int HOUR = 3;
-		private const int MINUTE = 4;
-		private const int SECOND = 5;
-		private const int HOUR_OF_DAY = 8;
+		internal const int YEAR = 0;
+		internal const int MONTH = 1;
+		internal const int DATE = 2;
+		internal const int HOUR = 3;
+		internal const int MINUTE = 4;
+		internal const int SECOND = 5;
+		internal const int HOUR_OF_DAY = 8;
 
 		/// <summary>
 		/// Current date as MMDD, e.g. March 7 gives "0307".

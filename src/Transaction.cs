@@ -25,6 +25,8 @@ namespace ValviVex
 			ACCT_FIRST_NAME = "";
 			CUST_LAST_NAME = "";
 			CUST_FIRST_NAME = "";
+			ADDRESS = "";
+			ZIP = "";
 			ACCT_NO = "";
 			EXP_DATE = "";
 			TXN_DATE = "";

@@ -213,7 +213,7 @@ namespace ValviVex
 		}
 
 		/// <summary>
-		/// Save the tip amount requested. Also update the authmsg field.
+		/// Save the tip amount requested. Also update the authmsg field and the amount.
 		/// Only applicable to SEND.
 		/// </summary>
 		public bool updateTip(int recno, string tip)
@@ -250,6 +250,7 @@ namespace ValviVex
 				sqstr="UPDATE ["+DTR.TABLE+"] SET [";
 				sqstr+=DTR.AUTH_MSG+"] = '"+cy.msg.scipher+"'";
 				sqstr+=", ["+DTR.IV+"] = '"+cy.msg.siv+"'";
+				sqstr+=", ["+DTR.AMOUNT+"] = '"+trxamt.ToString("f0")+"'";
 				sqstr+=" WHERE ["+DTR.RECNO+"] = "+recno;
 
 				emsg = recordChange(sqstr);

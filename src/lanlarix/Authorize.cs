@@ -859,7 +859,7 @@ namespace ValviVex.lanlarix
 		/// <summary>
 		/// Loads the transaction, changes the "[220]01" tag in the request to "[220]03", replaces
 		/// the response with a voice-style one, moves the transaction to the next batch, and
-		/// reopens it.
+		/// reopens it. TransactionRECNO then gives the converted record.
 		/// </summary>
 		public bool convertToVoiceAuth(int recno, string approvalcode)
 		{
@@ -881,6 +881,14 @@ namespace ValviVex.lanlarix
 			m_tr.TXN_AUTH = approvalcode;
 			m_tr.TXN_CODE = approvalcode;
 			m_tr.RECNO = recno;
+
+			// The converted record is added under a new record number, then the old one is deleted.
+			rtn = m_db.addSettlementDetail(ref m_tr,m_Usr);
+			if (rtn.Equals("OK"))
+			{
+				m_Transaction_RECNO = m_tr.RECNO;
+				rtn = m_db.deleteTransaction(recno);
+			}
 
 			if (rtn.Equals("OK")) 
 				return true;

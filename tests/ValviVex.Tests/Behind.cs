@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
+using HarmonyLib;
 using ValviVex.lanlarix;
 using ValviVex.lanlarix.Forms;
 using Xunit;
@@ -83,6 +84,30 @@ namespace ValviVex.Tests
         public static void HandMerchant(GenC gateway, MerchSettings ms)
         {
             Set(Get<object>(gateway, "m_svc"), "ms", ms);
+        }
+
+        private static MerchSettings handedGateway;
+        private static MerchantSettings handedWindow;
+
+        private static void HandGateway(object __instance) { Set(__instance, "ms", handedGateway); }
+        private static void HandWindow(object __instance) { Set(__instance, "curMerchSet", handedWindow); }
+
+        /// <summary>
+        /// Runs act while what reads the merchant through the licence check inside a job is handed
+        /// the merchant's records once the check has refused it: each gateway service the code
+        /// builds (Authorize.send builds one per send) as HandMerchant does, and the charge
+        /// window, whose curMerchRec setter reads the merchant again before each charge.
+        /// </summary>
+        public static void WithMerchant(dbAccess db, int merchrec, Action act)
+        {
+            Harmony h = new Harmony("ValviVex.Tests.Behind");
+            handedGateway = GatewayMerchantRecord(db, merchrec);
+            handedWindow = MerchantRecord(db, merchrec);
+            h.Patch(AccessTools.Constructor(typeof(svc.PT.SvcPayTechTIP), new[] { typeof(Configuration), typeof(dbAccess), typeof(Settings), typeof(int) }),
+                postfix: new HarmonyMethod(typeof(Behind), "HandGateway"));
+            h.Patch(AccessTools.PropertySetter(typeof(EPChargeNow).Assembly.GetType("ValviVex.lanlarix.Forms.bcChargeNow"), "curMerchRec"), postfix: new HarmonyMethod(typeof(Behind), "HandWindow"));
+            try { act(); }
+            finally { h.UnpatchAll(h.Id); }
         }
 
         /// <summary>One GEN request through GenC for the merchant; the GEN response.</summary>

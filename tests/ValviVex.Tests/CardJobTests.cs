@@ -101,12 +101,79 @@ namespace ValviVex.Tests
         }
 
         [Fact]
-        public void ASaleTheGatewayRefusesForTheLicenceIsStoredAsFailedInTheErrorBatch()
+        public void ASaleTheGatewayRefusesForTheLicenceIsStoredAsFailedAndConvertsToAVoiceAuth()
         {
             Transaction stored = Store("S", Card("4111111111111111", exp, "1250", "123"));
             Assert.Equal("FAILED", stored.STATUS);
             Assert.Equal("ERROR", stored.SETTLE_DETAILS.BATCH_NO);
             Assert.Contains("ME", stored.SETTLE_DETAILS.AUTH_RESP.Substring(14, 2));
+
+            // The code given over the phone: the sale is reopened in the next batch as a voice auth.
+            Authorize a = new Authorize();
+            a.init(db, 1);
+            Assert.True(a.convertToVoiceAuth(stored.RECNO, "VC4321"));
+            Assert.Null(db.getTransaction(stored.RECNO));
+            Transaction voice = db.getTransaction(a.TransactionRECNO);
+            Assert.Equal("OPEN", voice.STATUS);
+            Assert.Equal(db.getNextBatchNumber().ToString(), voice.SETTLE_DETAILS.BATCH_NO);
+            Assert.Contains("[220]03", voice.SETTLE_DETAILS.AUTH_MSG);
+            Assert.Equal("VC4321", voice.TXN_CODE);
+        }
+
+        [Fact]
+        public void RefundAndForcedAuthByRecordSendTheStoredCardThatHasNoZip()
+        {
+            // Behind Process's check: its merchant record, and the stored transaction's fields as
+            // Refund(recno) and ForcedAuth(recno) hand them to updateAuthInfo.
+            GenReqAuthCode ac = Card("4111111111111111", exp, "1250", "");
+            ac.VoiceAuthorization = "VC2468";
+            ValviVex.Plugins.Process p = new ValviVex.Plugins.Process();
+            p.init(db);
+            Set(p, "m_ms", MerchantRecord(db, 1));
+            Transaction t = p.getTransaction(Store("V", ac).RECNO);
+            object[] args = { t.ACCT_FIRST_NAME, t.ACCT_LAST_NAME, "4111111111111111", t.EXP_DATE, "", "", "", "", "", "", t.ZIP, t.REF_ID, 12.5f };
+            GenReqAuthCode sent = (GenReqAuthCode)typeof(ValviVex.Plugins.Process)
+                .GetMethod("updateAuthInfo", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p, args);
+            Assert.Equal("1250", sent.getValue(sent.Amount));
+        }
+
+        [Fact]
+        public void TheChargeWindowRefundsAuthorizesOnlyAndTakesAVoiceAuthInTheModeTheHostSets()
+        {
+            string[][] modes = {
+                new[] { "Refund", "PayNow - Refund", "OPEN", "[220]06" },
+                new[] { "AuthOnly", "PayNow - Auth only", "AUTHONLY", "[220]02" },
+                new[] { "VoiceAuth", "PayNow - Voice Auth", "OPEN", "[220]03" } };
+            WithMerchant(db, 1, () =>
+            {
+                foreach (string[] m in modes)
+                {
+                    EPChargeNow f = new EPChargeNow();
+                    f.init(1, 1);
+                    // Its Load refuses the merchant's key; behind the check the window is handed
+                    // the merchant record, then the host sets the mode.
+                    Answering(() => f.Show(), w => DialogResult.OK);
+                    Set(Get<object>(f, "bc"), "curMerchSet", MerchantRecord(db, 1));
+                    f.CM = (EPChargeNow.CHARGEMODE)Enum.Parse(typeof(EPChargeNow.CHARGEMODE), m[0]);
+                    f.InitializeForm();
+                    Assert.Equal(m[1], f.Text);
+                    f.setField("Card Number", "4111111111111111");
+                    f.setField("Card Type", "VI");
+                    f.setField("Expiration Date", exp);
+                    f.setField("Amount", "21.00");
+                    f.setField("First Name", "Ann");
+                    f.setField("Last Name", "Lee");
+                    Answering(() => ((Button)f.Controls.Find("btnfrmChargeAuthorize", true)[0]).PerformClick(), w =>
+                    {
+                        if (w is dlgVoiceAuth) { w.Controls.Find("txtApproval", true)[0].Text = "VC1357"; return DialogResult.OK; }
+                        return DialogResult.No;
+                    });
+                    Transaction stored = db.getTransaction(LastRecno());
+                    Assert.Equal(m[2], stored.STATUS);
+                    Assert.Contains(m[3], stored.SETTLE_DETAILS.AUTH_MSG);
+                    f.Dispose();
+                }
+            });
         }
 
         [Fact]

@@ -295,6 +295,7 @@ namespace ValviVex.Tests
             Assert.Equal("INV-1001", t.REF_ID);
             Assert.Equal("2.50", t.TIP);
             Assert.Equal("1250", ValviVex.evnerix.util.MsgUtil.getCode(t.SETTLE_DETAILS.AUTH_MSG, "40"));
+            Assert.Equal("1250", t.SETTLE_DETAILS.AMOUNT);
         }
 
         /// <summary>An open transaction for merchant 1 of 10.00, stored by the code's own insert.</summary>

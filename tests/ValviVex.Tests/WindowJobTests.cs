@@ -242,17 +242,45 @@ namespace ValviVex.Tests
         }
 
         [Fact]
-        public void ReservationsWindowListsTodaysReservationsWhenShown()
+        public void ACheckInIsListedAsAReservationAndChecksOutFromIt()
         {
-            Transaction tr = AddTransaction(new dbAccess(), "RES", "RES", "A13579");
-            using (Reservations w = new Reservations())
+            dbAccess db = new dbAccess();
+            string guest = "Guest" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            WithMerchant(db, 1, () =>
             {
-                w.Show();
-                ListView lv = (ListView)w.Controls.Find("lvfrmTransactions", true)[0];
-                ListViewItem item = lv.Items.Cast<ListViewItem>().Single(i => i.SubItems[7].Text == tr.RECNO.ToString());
-                Assert.Equal("RES", item.SubItems[6].Text);
-                Assert.Equal("12.50", item.SubItems[5].Text);
-            }
+                // Behind the windows' own check, each is handed the merchant record.
+                Lodging checkin = new Lodging(new FieldFlags(), "CI");
+                Set(checkin, "curMerchSet", MerchantRecord(db, 1));
+                checkin.setField("Card Number", "4111111111111111");
+                checkin.setField("Card Type", "VI");
+                checkin.setField("Expiration Date", DateTime.Today.AddYears(2).ToString("MMyy"));
+                checkin.setField("Amount", "150.00");
+                checkin.setField("First Name", "Ann");
+                checkin.setField("Last Name", guest);
+                checkin.Show();
+                Assert.Contains("APPROV", Answering(() => ((Button)checkin.Controls.Find("btnfrmChargeCheckIn", true)[0]).PerformClick(), w => DialogResult.No).Single().ToUpper());
+
+                Lodging checkout = new Lodging(new FieldFlags(), "CI");
+                Set(checkout, "curMerchSet", MerchantRecord(db, 1));
+                using (Reservations w = new Reservations())
+                {
+                    w.chgform = checkout;
+                    w.Show();
+                    ListView lv = (ListView)w.Controls.Find("lvfrmTransactions", true)[0];
+                    ListViewItem item = lv.Items.Cast<ListViewItem>().Single(i => i.SubItems[2].Text == guest);
+                    Assert.Equal("RES", item.SubItems[6].Text);
+                    Assert.Equal("150.00", item.SubItems[5].Text);
+                    item.Selected = true;
+                    lv.ContextMenuStrip.Items["addChargesToolStripMenuItem"].PerformClick();
+                    lv.ContextMenuStrip.Items["checkOutToolStripMenuItem"].PerformClick();
+                }
+                checkout.setField("Amount", "180.00");
+                checkout.Show();
+                Assert.Contains("APPROV", Answering(() => ((Button)checkout.Controls.Find("btnfrmChargeCheckOut", true)[0]).PerformClick(), w => DialogResult.No).Single().ToUpper());
+                Assert.Equal(guest, checkout.transaction.CUST_LAST_NAME);
+                Assert.Equal("OPEN", checkout.transaction.STATUS);
+                Assert.Equal("18000", checkout.transaction.SETTLE_DETAILS.AMOUNT);
+            });
         }
 
         [Fact]

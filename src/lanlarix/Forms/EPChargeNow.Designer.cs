@@ -172,6 +172,16 @@ namespace ValviVex.lanlarix.Forms
             EPLookup
         }
 
+        public enum CHARGEMODE
+        {
+            Sale = 1,
+            Refund,
+            AuthOnly,
+            VoiceAuth,
+            PinDebit,
+            ACH
+        }
+
         public enum PAYMENTTYPE
         {
             CreditCard = 1,
@@ -183,6 +193,20 @@ namespace ValviVex.lanlarix.Forms
             On = 1,
             Off = 2
         };
+
+        public CHARGEMODE CM
+        {
+            set
+            {
+                bc.CM = (bcChargeNow.CHARGEMODE)value;
+            }
+
+            get
+            {
+                return (CHARGEMODE)bc.CM;
+            }
+
+        }
 
         public PAYMENTMODE PM
         {

@@ -1611,9 +1611,6 @@ namespace ValviVex.lanlarix.Forms
 			Close();
 		}
 
-		/// <summary>
-		/// This builds the request and the open transaction but sends nothing.
-		/// </summary>
 		private void btnfrmChargeCheckOut_Click(object sender, System.EventArgs e)
 		{
 			if (!validateInputs()) return;
@@ -1621,6 +1618,10 @@ namespace ValviVex.lanlarix.Forms
 			Transaction tr = new Transaction();
 			ac = updateAuthInfo();
 			tr = updateAuthInfo2("OPEN");
+            string rtn = AuthorizeCharge(ac, tr, "S");
+			m_transaction = dbx.getTransaction(curMerchRec, ac.getValue(ac.TransactionSeqNumber), dbx.getNextBatchNumber().ToString());
+			AuthorizeResponse(rtn, ac, tr);
+			Close();
 		}
 
 		private void btnfrmChargeOpenReservation_Click(object sender, System.EventArgs e)
@@ -1640,6 +1641,8 @@ namespace ValviVex.lanlarix.Forms
 			ac = updateAuthInfo();
 			tr = updateAuthInfo2("RES");
             string rtn = AuthorizeCharge(ac, tr, "A");
+			// send stores an approved check-in as AUTHONLY; it is kept as a reservation.
+			if (tr.STATUS.Equals("AUTHONLY")) dbx.statusTransactions(tr.RECNO, "RES");
 			m_transaction = dbx.getTransaction(curMerchRec, ac.getValue(ac.TransactionSeqNumber), dbx.getNextBatchNumber().ToString());
 			AuthorizeResponse(rtn, ac, tr);
 			Close();

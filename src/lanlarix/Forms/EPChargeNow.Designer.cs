@@ -32,6 +32,7 @@ namespace ValviVex.lanlarix.Forms
         {
             bc.frm = this;
             bc.frmCharge = pnlCharge;
+            bc.frmGardaTro = pnlGardaTro;
             bc.txtGardaTroDescr = null;
 			
 			//ACH Columns
@@ -159,6 +160,18 @@ namespace ValviVex.lanlarix.Forms
             bc.lnkPreAuth = lnkPreAuth;
 			bc.lblACHAccountType = lblACHAccountType;
             bc.lblACHAccountNo2 = lblACHAccountNo2;
+
+			//GardaTro lookup
+			bc.lblfrmGardaTroTitle = lblfrmGardaTroTitle;
+			bc.txtfrmGardaTroSearchBy = txtfrmGardaTroSearchBy;
+			bc.txtfrmGardaTroSearchValue = txtfrmGardaTroSearchValue;
+			bc.txtfrmGardaTroType = txtfrmGardaTroType;
+			bc.txtfrmGardaTroStatus = txtfrmGardaTroStatus;
+			bc.txtfrmGardaTroFromDate = txtfrmGardaTroFromDate;
+			bc.txtfrmGardaTroToDate = txtfrmGardaTroToDate;
+			bc.lvfrmGardaTro = lvfrmGardaTro;
+			bc.btnfrmGardaTroHelp = btnfrmGardaTroHelp;
+			bc.EPActionMenu = EPActionMenu;
         }
 
         public enum PAYMENTMODE
@@ -593,6 +606,111 @@ namespace ValviVex.lanlarix.Forms
             bc.txt_frmChargeZipCode_Leave();
         }
 
+        private void btnfrmGardaTroSearch_Click(object sender, EventArgs e)
+        {
+            bc.btn_frmGardaTroSearch_Click();
+        }
+
+        private void btnfrmGardaTroReport_Click(object sender, EventArgs e)
+        {
+            bc.btn_frmGardaTroReport_Click();
+        }
+
+        private void btnfrmGardaTroHelp_Click(object sender, EventArgs e)
+        {
+            bc.btn_frmGardaTroHelp_Click();
+        }
+
+        private void txtfrmGardaTroType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            bc.txt_frmGardaTroType_SelectedIndexChanged();
+        }
+
+        private void txtfrmGardaTroStatus_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            bc.txt_frmGardaTroStatus_SelectedIndexChanged();
+        }
+
+        private void txtfrmGardaTroFromDate_ValueChanged(object sender, EventArgs e)
+        {
+            bc.txt_frmGardaTroFromDate_ValueChanged();
+        }
+
+        private void txtfrmGardaTroToDate_ValueChanged(object sender, EventArgs e)
+        {
+            bc.txt_frmGardaTroToDate_ValueChanged();
+        }
+
+        private void pnlGardaTro_VisibleChanged(object sender, EventArgs e)
+        {
+            bc.frm_GardaTro_VisibleChanged();
+        }
+
+        private void EPActionMenu_Opening(object sender, CancelEventArgs e)
+        {
+            bc.EP_ActionMenu_Opening();
+        }
+
+        private void AuthorizeItem_Click(object sender, EventArgs e)
+        {
+            bc.AuthorizeItem_Click();
+        }
+
+        private void AuthReceiptItem_Click(object sender, EventArgs e)
+        {
+            bc.AuthReceiptItem_Click();
+        }
+
+        private void DetailItem_Click(object sender, EventArgs e)
+        {
+            bc.DetailItem_Click();
+        }
+
+        private void CancelItem_Click(object sender, EventArgs e)
+        {
+            bc.CancelItem_Click();
+        }
+
+        private void ActivateItem_Click(object sender, EventArgs e)
+        {
+            bc.ActivateItem_Click();
+        }
+
+        private void InActivateItem_Click(object sender, EventArgs e)
+        {
+            bc.InActivateItem_Click();
+        }
+
+        private void ConsentItem_Click(object sender, EventArgs e)
+        {
+            bc.ConsentItem_Click();
+        }
+
+        private void RescheduleItem_Click(object sender, EventArgs e)
+        {
+            bc.RescheduleItem_Click();
+        }
+
+        private void HoldItem_Click(object sender, EventArgs e)
+        {
+            bc.HoldItem_Click();
+        }
+
+        private void ResumeItem_Click(object sender, EventArgs e)
+        {
+            bc.ResumeItem_Click();
+        }
+
+        private void DetailGardaTroReport_Click(object sender, EventArgs e)
+        {
+            bc.DetailGardaTroReport_Click();
+        }
+
+        private void PaymentHistory_Click(object sender, EventArgs e)
+        {
+            bc.PaymentHistory_Click();
+        }
+
 		//Form overrides dispose to clean up the component list.
 		[System.Diagnostics.DebuggerNonUserCode()] 
 		protected override void Dispose(bool disposing)
@@ -777,6 +895,52 @@ namespace ValviVex.lanlarix.Forms
 			this.btnfrmChargeClear = new System.Windows.Forms.Button();
 			this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
 			this.lblfrmChargeWarning = new System.Windows.Forms.Label();
+			this.pnlGardaTro = new System.Windows.Forms.Panel();
+			this.btnfrmGardaTroHelp = new System.Windows.Forms.Button();
+			this.lblfrmGardaTroTitle = new System.Windows.Forms.Label();
+			this.lblSearchBy = new System.Windows.Forms.Label();
+			this.txtfrmGardaTroSearchBy = new System.Windows.Forms.ComboBox();
+			this.lblSearchValue = new System.Windows.Forms.Label();
+			this.txtfrmGardaTroSearchValue = new System.Windows.Forms.TextBox();
+			this.lblType = new System.Windows.Forms.Label();
+			this.txtfrmGardaTroType = new System.Windows.Forms.ComboBox();
+			this.lblStatus = new System.Windows.Forms.Label();
+			this.txtfrmGardaTroStatus = new System.Windows.Forms.ComboBox();
+			this.lblFromDate = new System.Windows.Forms.Label();
+			this.txtfrmGardaTroFromDate = new System.Windows.Forms.DateTimePicker();
+			this.lblToDate = new System.Windows.Forms.Label();
+			this.txtfrmGardaTroToDate = new System.Windows.Forms.DateTimePicker();
+			this.btnfrmGardaTroSearch = new System.Windows.Forms.Button();
+			this.btnfrmGardaTroReport = new System.Windows.Forms.Button();
+			this.lvfrmGardaTro = new System.Windows.Forms.ListView();
+			this.EPFNAME = new System.Windows.Forms.ColumnHeader();
+			this.EPLNAME = new System.Windows.Forms.ColumnHeader();
+			this.EPREFID = new System.Windows.Forms.ColumnHeader();
+			this.EPTYPE = new System.Windows.Forms.ColumnHeader();
+			this.EPACCT = new System.Windows.Forms.ColumnHeader();
+			this.EPSTATUS = new System.Windows.Forms.ColumnHeader();
+			this.EPSTART = new System.Windows.Forms.ColumnHeader();
+			this.EPEND = new System.Windows.Forms.ColumnHeader();
+			this.EPAMOUNT = new System.Windows.Forms.ColumnHeader();
+			this.EPDAYS = new System.Windows.Forms.ColumnHeader();
+			this.EPPAYMENTS = new System.Windows.Forms.ColumnHeader();
+			this.EPAFNAME = new System.Windows.Forms.ColumnHeader();
+			this.EPALNAME = new System.Windows.Forms.ColumnHeader();
+			this.EPSERVICE = new System.Windows.Forms.ColumnHeader();
+			this.EPCONSENTID = new System.Windows.Forms.ColumnHeader();
+			this.EPActionMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+			this.AuthorizeItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.AuthReceiptItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.DetailItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.CancelItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.ActivateItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.InActivateItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.ConsentItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.RescheduleItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.HoldItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.ResumeItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.DetailGardaTroReport = new System.Windows.Forms.ToolStripMenuItem();
+			this.PaymentHistory = new System.Windows.Forms.ToolStripMenuItem();
 			this.pnlCharge.SuspendLayout();
 			this.pnlACH.SuspendLayout();
             this.grpDL.SuspendLayout();
@@ -792,6 +956,8 @@ namespace ValviVex.lanlarix.Forms
 			this.grpTerms.SuspendLayout();
 			this.grpEPLimit.SuspendLayout();
 			this.grpEPRecur.SuspendLayout();
+			this.pnlGardaTro.SuspendLayout();
+			this.EPActionMenu.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize) (this.grdfrmChargeSchedule)).BeginInit();
 			this.SuspendLayout();
 			//
@@ -2752,6 +2918,370 @@ namespace ValviVex.lanlarix.Forms
 			this.lblfrmChargeWarning.Text = "**Warning** You didn\'t provide a ZipCode";
 			this.lblfrmChargeWarning.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			//
+			//pnlGardaTro
+			//
+			this.pnlGardaTro.BackColor = System.Drawing.SystemColors.ControlLight;
+			this.pnlGardaTro.Controls.Add(this.btnfrmGardaTroHelp);
+			this.pnlGardaTro.Controls.Add(this.lblfrmGardaTroTitle);
+			this.pnlGardaTro.Controls.Add(this.lblSearchBy);
+			this.pnlGardaTro.Controls.Add(this.txtfrmGardaTroSearchBy);
+			this.pnlGardaTro.Controls.Add(this.lblSearchValue);
+			this.pnlGardaTro.Controls.Add(this.txtfrmGardaTroSearchValue);
+			this.pnlGardaTro.Controls.Add(this.lblType);
+			this.pnlGardaTro.Controls.Add(this.txtfrmGardaTroType);
+			this.pnlGardaTro.Controls.Add(this.lblStatus);
+			this.pnlGardaTro.Controls.Add(this.txtfrmGardaTroStatus);
+			this.pnlGardaTro.Controls.Add(this.lblFromDate);
+			this.pnlGardaTro.Controls.Add(this.txtfrmGardaTroFromDate);
+			this.pnlGardaTro.Controls.Add(this.lblToDate);
+			this.pnlGardaTro.Controls.Add(this.txtfrmGardaTroToDate);
+			this.pnlGardaTro.Controls.Add(this.btnfrmGardaTroSearch);
+			this.pnlGardaTro.Controls.Add(this.btnfrmGardaTroReport);
+			this.pnlGardaTro.Controls.Add(this.lvfrmGardaTro);
+			this.pnlGardaTro.Location = new System.Drawing.Point(0, 0);
+			this.pnlGardaTro.Margin = new System.Windows.Forms.Padding(0);
+			this.pnlGardaTro.Name = "pnlGardaTro";
+			this.pnlGardaTro.Size = new System.Drawing.Size(482, 722);
+			this.pnlGardaTro.TabIndex = 16;
+			this.pnlGardaTro.Visible = false;
+			this.pnlGardaTro.VisibleChanged += new System.EventHandler(this.pnlGardaTro_VisibleChanged);
+			//
+			//btnfrmGardaTroHelp
+			//
+			this.btnfrmGardaTroHelp.BackColor = System.Drawing.Color.Transparent;
+			this.btnfrmGardaTroHelp.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.btnfrmGardaTroHelp.ForeColor = System.Drawing.SystemColors.ControlLight;
+			this.btnfrmGardaTroHelp.Image = global::ValviVex.Properties.Resources.bi_0010_24;
+			this.btnfrmGardaTroHelp.Location = new System.Drawing.Point(7, 0);
+			this.btnfrmGardaTroHelp.Name = "btnfrmGardaTroHelp";
+			this.btnfrmGardaTroHelp.Size = new System.Drawing.Size(33, 32);
+			this.btnfrmGardaTroHelp.TabIndex = 0;
+			this.toolTip1.SetToolTip(this.btnfrmGardaTroHelp, "Display Help for this form.");
+			this.btnfrmGardaTroHelp.UseVisualStyleBackColor = false;
+			this.btnfrmGardaTroHelp.Click += new System.EventHandler(this.btnfrmGardaTroHelp_Click);
+			//
+			//lblfrmGardaTroTitle
+			//
+			this.lblfrmGardaTroTitle.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.0f, ((FontStyle) (((FontStyle.Bold | FontStyle.Italic) | FontStyle.Underline))), GraphicsUnit.Point, ((byte) (0)));
+			this.lblfrmGardaTroTitle.ForeColor = System.Drawing.SystemColors.ActiveCaption;
+			this.lblfrmGardaTroTitle.Location = new System.Drawing.Point(45, 4);
+			this.lblfrmGardaTroTitle.Name = "lblfrmGardaTroTitle";
+			this.lblfrmGardaTroTitle.Size = new System.Drawing.Size(300, 24);
+			this.lblfrmGardaTroTitle.TabIndex = 1;
+			this.lblfrmGardaTroTitle.Text = "GardaTros";
+			this.lblfrmGardaTroTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			//
+			//lblSearchBy
+			//
+			this.lblSearchBy.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.lblSearchBy.Location = new System.Drawing.Point(12, 43);
+			this.lblSearchBy.Name = "lblSearchBy";
+			this.lblSearchBy.Size = new System.Drawing.Size(60, 13);
+			this.lblSearchBy.TabIndex = 3;
+			this.lblSearchBy.Text = "Search By";
+			this.lblSearchBy.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			//
+			//txtfrmGardaTroSearchBy
+			//
+			this.txtfrmGardaTroSearchBy.FormattingEnabled = true;
+			this.txtfrmGardaTroSearchBy.Location = new System.Drawing.Point(78, 40);
+			this.txtfrmGardaTroSearchBy.Name = "txtfrmGardaTroSearchBy";
+			this.txtfrmGardaTroSearchBy.Size = new System.Drawing.Size(120, 21);
+			this.txtfrmGardaTroSearchBy.TabIndex = 4;
+			//
+			//lblSearchValue
+			//
+			this.lblSearchValue.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.lblSearchValue.Location = new System.Drawing.Point(202, 43);
+			this.lblSearchValue.Name = "lblSearchValue";
+			this.lblSearchValue.Size = new System.Drawing.Size(60, 13);
+			this.lblSearchValue.TabIndex = 5;
+			this.lblSearchValue.Text = "Value";
+			this.lblSearchValue.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			//
+			//txtfrmGardaTroSearchValue
+			//
+			this.txtfrmGardaTroSearchValue.Location = new System.Drawing.Point(266, 40);
+			this.txtfrmGardaTroSearchValue.Name = "txtfrmGardaTroSearchValue";
+			this.txtfrmGardaTroSearchValue.Size = new System.Drawing.Size(120, 20);
+			this.txtfrmGardaTroSearchValue.TabIndex = 6;
+			//
+			//lblType
+			//
+			this.lblType.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.lblType.Location = new System.Drawing.Point(12, 70);
+			this.lblType.Name = "lblType";
+			this.lblType.Size = new System.Drawing.Size(60, 13);
+			this.lblType.TabIndex = 7;
+			this.lblType.Text = "Type";
+			this.lblType.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			//
+			//txtfrmGardaTroType
+			//
+			this.txtfrmGardaTroType.FormattingEnabled = true;
+			this.txtfrmGardaTroType.Location = new System.Drawing.Point(78, 67);
+			this.txtfrmGardaTroType.Name = "txtfrmGardaTroType";
+			this.txtfrmGardaTroType.Size = new System.Drawing.Size(120, 21);
+			this.txtfrmGardaTroType.TabIndex = 8;
+			this.txtfrmGardaTroType.SelectedIndexChanged += new System.EventHandler(this.txtfrmGardaTroType_SelectedIndexChanged);
+			//
+			//lblStatus
+			//
+			this.lblStatus.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.lblStatus.Location = new System.Drawing.Point(202, 70);
+			this.lblStatus.Name = "lblStatus";
+			this.lblStatus.Size = new System.Drawing.Size(60, 13);
+			this.lblStatus.TabIndex = 9;
+			this.lblStatus.Text = "Status";
+			this.lblStatus.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			//
+			//txtfrmGardaTroStatus
+			//
+			this.txtfrmGardaTroStatus.FormattingEnabled = true;
+			this.txtfrmGardaTroStatus.Items.AddRange(new object[] {
+			"",
+			"Active",
+			"InActive",
+			"On Hold",
+			"Expired",
+			"Cancelled"});
+			this.txtfrmGardaTroStatus.Location = new System.Drawing.Point(266, 67);
+			this.txtfrmGardaTroStatus.Name = "txtfrmGardaTroStatus";
+			this.txtfrmGardaTroStatus.Size = new System.Drawing.Size(120, 21);
+			this.txtfrmGardaTroStatus.TabIndex = 10;
+			this.txtfrmGardaTroStatus.SelectedIndexChanged += new System.EventHandler(this.txtfrmGardaTroStatus_SelectedIndexChanged);
+			//
+			//lblFromDate
+			//
+			this.lblFromDate.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.lblFromDate.Location = new System.Drawing.Point(12, 97);
+			this.lblFromDate.Name = "lblFromDate";
+			this.lblFromDate.Size = new System.Drawing.Size(60, 13);
+			this.lblFromDate.TabIndex = 11;
+			this.lblFromDate.Text = "From";
+			this.lblFromDate.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			//
+			//txtfrmGardaTroFromDate
+			//
+			this.txtfrmGardaTroFromDate.CustomFormat = "MM/dd/yyyy";
+			this.txtfrmGardaTroFromDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+			this.txtfrmGardaTroFromDate.Location = new System.Drawing.Point(78, 94);
+			this.txtfrmGardaTroFromDate.Name = "txtfrmGardaTroFromDate";
+			this.txtfrmGardaTroFromDate.Size = new System.Drawing.Size(87, 20);
+			this.txtfrmGardaTroFromDate.TabIndex = 12;
+			this.txtfrmGardaTroFromDate.ValueChanged += new System.EventHandler(this.txtfrmGardaTroFromDate_ValueChanged);
+			//
+			//lblToDate
+			//
+			this.lblToDate.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.lblToDate.Location = new System.Drawing.Point(202, 97);
+			this.lblToDate.Name = "lblToDate";
+			this.lblToDate.Size = new System.Drawing.Size(60, 13);
+			this.lblToDate.TabIndex = 13;
+			this.lblToDate.Text = "To";
+			this.lblToDate.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			//
+			//txtfrmGardaTroToDate
+			//
+			this.txtfrmGardaTroToDate.CustomFormat = "MM/dd/yyyy";
+			this.txtfrmGardaTroToDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+			this.txtfrmGardaTroToDate.Location = new System.Drawing.Point(266, 94);
+			this.txtfrmGardaTroToDate.Name = "txtfrmGardaTroToDate";
+			this.txtfrmGardaTroToDate.Size = new System.Drawing.Size(87, 20);
+			this.txtfrmGardaTroToDate.TabIndex = 14;
+			this.txtfrmGardaTroToDate.ValueChanged += new System.EventHandler(this.txtfrmGardaTroToDate_ValueChanged);
+			//
+			//btnfrmGardaTroSearch
+			//
+			this.btnfrmGardaTroSearch.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.0f);
+			this.btnfrmGardaTroSearch.Location = new System.Drawing.Point(396, 38);
+			this.btnfrmGardaTroSearch.Name = "btnfrmGardaTroSearch";
+			this.btnfrmGardaTroSearch.Size = new System.Drawing.Size(78, 25);
+			this.btnfrmGardaTroSearch.TabIndex = 15;
+			this.btnfrmGardaTroSearch.Text = "SEARCH";
+			this.toolTip1.SetToolTip(this.btnfrmGardaTroSearch, "Search the consents on file.");
+			this.btnfrmGardaTroSearch.UseVisualStyleBackColor = true;
+			this.btnfrmGardaTroSearch.Click += new System.EventHandler(this.btnfrmGardaTroSearch_Click);
+			//
+			//btnfrmGardaTroReport
+			//
+			this.btnfrmGardaTroReport.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.0f);
+			this.btnfrmGardaTroReport.Location = new System.Drawing.Point(396, 92);
+			this.btnfrmGardaTroReport.Name = "btnfrmGardaTroReport";
+			this.btnfrmGardaTroReport.Size = new System.Drawing.Size(78, 25);
+			this.btnfrmGardaTroReport.TabIndex = 16;
+			this.btnfrmGardaTroReport.Text = "REPORT";
+			this.toolTip1.SetToolTip(this.btnfrmGardaTroReport, "Report of the consents listed.");
+			this.btnfrmGardaTroReport.UseVisualStyleBackColor = true;
+			this.btnfrmGardaTroReport.Click += new System.EventHandler(this.btnfrmGardaTroReport_Click);
+			//
+			//lvfrmGardaTro
+			//
+			this.lvfrmGardaTro.Anchor = ((AnchorStyles) ((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
+			this.lvfrmGardaTro.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+				this.EPFNAME,
+				this.EPLNAME,
+				this.EPREFID,
+				this.EPTYPE,
+				this.EPACCT,
+				this.EPSTATUS,
+				this.EPSTART,
+				this.EPEND,
+				this.EPAMOUNT,
+				this.EPDAYS,
+				this.EPPAYMENTS,
+				this.EPAFNAME,
+				this.EPALNAME,
+				this.EPSERVICE,
+				this.EPCONSENTID});
+			this.lvfrmGardaTro.ContextMenuStrip = this.EPActionMenu;
+			this.lvfrmGardaTro.FullRowSelect = true;
+			this.lvfrmGardaTro.GridLines = true;
+			this.lvfrmGardaTro.HideSelection = false;
+			this.lvfrmGardaTro.Location = new System.Drawing.Point(8, 125);
+			this.lvfrmGardaTro.MultiSelect = false;
+			this.lvfrmGardaTro.Name = "lvfrmGardaTro";
+			this.lvfrmGardaTro.Size = new System.Drawing.Size(466, 588);
+			this.lvfrmGardaTro.TabIndex = 17;
+			this.lvfrmGardaTro.UseCompatibleStateImageBehavior = false;
+			this.lvfrmGardaTro.View = System.Windows.Forms.View.Details;
+			//
+			//column headers
+			//
+			this.EPFNAME.Text = "First Name";
+			this.EPFNAME.Width = 75;
+			this.EPLNAME.Text = "Last Name";
+			this.EPLNAME.Width = 75;
+			this.EPREFID.Text = "Reference ID";
+			this.EPREFID.Width = 80;
+			this.EPTYPE.Text = "Type";
+			this.EPTYPE.Width = 75;
+			this.EPACCT.Text = "Account";
+			this.EPACCT.Width = 70;
+			this.EPSTATUS.Text = "Status";
+			this.EPSTATUS.Width = 55;
+			this.EPSTART.Text = "Start Date";
+			this.EPSTART.Width = 70;
+			this.EPEND.Text = "End Date";
+			this.EPEND.Width = 70;
+			this.EPAMOUNT.Text = "Amount";
+			this.EPAMOUNT.Width = 60;
+			this.EPDAYS.Text = "Days";
+			this.EPDAYS.Width = 40;
+			this.EPPAYMENTS.Text = "Payments";
+			this.EPPAYMENTS.Width = 60;
+			this.EPAFNAME.Text = "Acct First Name";
+			this.EPAFNAME.Width = 90;
+			this.EPALNAME.Text = "Acct Last Name";
+			this.EPALNAME.Width = 90;
+			this.EPSERVICE.Text = "Service";
+			this.EPSERVICE.Width = 90;
+			this.EPCONSENTID.Text = "Consent ID";
+			this.EPCONSENTID.Width = 65;
+			//
+			//EPActionMenu
+			//
+			this.EPActionMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				this.AuthorizeItem,
+				this.AuthReceiptItem,
+				this.DetailItem,
+				this.CancelItem,
+				this.ActivateItem,
+				this.InActivateItem,
+				this.ConsentItem,
+				this.RescheduleItem,
+				this.HoldItem,
+				this.ResumeItem,
+				this.DetailGardaTroReport,
+				this.PaymentHistory});
+			this.EPActionMenu.Name = "EPActionMenu";
+			this.EPActionMenu.Size = new System.Drawing.Size(183, 268);
+			this.EPActionMenu.Opening += new System.ComponentModel.CancelEventHandler(this.EPActionMenu_Opening);
+			//
+			//AuthorizeItem
+			//
+			this.AuthorizeItem.Name = "AuthorizeItem";
+			this.AuthorizeItem.Size = new System.Drawing.Size(182, 22);
+			this.AuthorizeItem.Text = "Authorize";
+			this.AuthorizeItem.Click += new System.EventHandler(this.AuthorizeItem_Click);
+			//
+			//AuthReceiptItem
+			//
+			this.AuthReceiptItem.Name = "AuthReceiptItem";
+			this.AuthReceiptItem.Size = new System.Drawing.Size(182, 22);
+			this.AuthReceiptItem.Text = "Authorize with Receipt";
+			this.AuthReceiptItem.Click += new System.EventHandler(this.AuthReceiptItem_Click);
+			//
+			//DetailItem
+			//
+			this.DetailItem.Name = "DetailItem";
+			this.DetailItem.Size = new System.Drawing.Size(182, 22);
+			this.DetailItem.Text = "Details";
+			this.DetailItem.Click += new System.EventHandler(this.DetailItem_Click);
+			//
+			//CancelItem
+			//
+			this.CancelItem.Name = "CancelItem";
+			this.CancelItem.Size = new System.Drawing.Size(182, 22);
+			this.CancelItem.Text = "Cancel";
+			this.CancelItem.Click += new System.EventHandler(this.CancelItem_Click);
+			//
+			//ActivateItem
+			//
+			this.ActivateItem.Name = "ActivateItem";
+			this.ActivateItem.Size = new System.Drawing.Size(182, 22);
+			this.ActivateItem.Text = "Activate";
+			this.ActivateItem.Click += new System.EventHandler(this.ActivateItem_Click);
+			//
+			//InActivateItem
+			//
+			this.InActivateItem.Name = "InActivateItem";
+			this.InActivateItem.Size = new System.Drawing.Size(182, 22);
+			this.InActivateItem.Text = "InActivate";
+			this.InActivateItem.Click += new System.EventHandler(this.InActivateItem_Click);
+			//
+			//ConsentItem
+			//
+			this.ConsentItem.Name = "ConsentItem";
+			this.ConsentItem.Size = new System.Drawing.Size(182, 22);
+			this.ConsentItem.Text = "Print Consent";
+			this.ConsentItem.Click += new System.EventHandler(this.ConsentItem_Click);
+			//
+			//RescheduleItem
+			//
+			this.RescheduleItem.Name = "RescheduleItem";
+			this.RescheduleItem.Size = new System.Drawing.Size(182, 22);
+			this.RescheduleItem.Text = "Reschedule";
+			this.RescheduleItem.Click += new System.EventHandler(this.RescheduleItem_Click);
+			//
+			//HoldItem
+			//
+			this.HoldItem.Name = "HoldItem";
+			this.HoldItem.Size = new System.Drawing.Size(182, 22);
+			this.HoldItem.Text = "Hold";
+			this.HoldItem.Click += new System.EventHandler(this.HoldItem_Click);
+			//
+			//ResumeItem
+			//
+			this.ResumeItem.Name = "ResumeItem";
+			this.ResumeItem.Size = new System.Drawing.Size(182, 22);
+			this.ResumeItem.Text = "Resume";
+			this.ResumeItem.Click += new System.EventHandler(this.ResumeItem_Click);
+			//
+			//DetailGardaTroReport
+			//
+			this.DetailGardaTroReport.Name = "DetailGardaTroReport";
+			this.DetailGardaTroReport.Size = new System.Drawing.Size(182, 22);
+			this.DetailGardaTroReport.Text = "Detail Report";
+			this.DetailGardaTroReport.Click += new System.EventHandler(this.DetailGardaTroReport_Click);
+			//
+			//PaymentHistory
+			//
+			this.PaymentHistory.Name = "PaymentHistory";
+			this.PaymentHistory.Size = new System.Drawing.Size(182, 22);
+			this.PaymentHistory.Text = "Payment History";
+			this.PaymentHistory.Click += new System.EventHandler(this.PaymentHistory_Click);
+			//
 			//ChargeNow
 			//
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6.0f, 13.0f);
@@ -2759,6 +3289,7 @@ namespace ValviVex.lanlarix.Forms
 			this.BackColor = System.Drawing.SystemColors.ControlLight;
 			this.ClientSize = new System.Drawing.Size(482, 722);
 			this.Controls.Add(this.pnlCharge);
+			this.Controls.Add(this.pnlGardaTro);
 			this.Icon = (Icon) resources.GetObject("$this.Icon");
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
@@ -2793,6 +3324,9 @@ namespace ValviVex.lanlarix.Forms
 			this.grpEPLimit.PerformLayout();
 			this.grpEPRecur.ResumeLayout(false);
 			this.grpEPRecur.PerformLayout();
+			this.pnlGardaTro.ResumeLayout(false);
+			this.pnlGardaTro.PerformLayout();
+			this.EPActionMenu.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize) (this.grdfrmChargeSchedule)).EndInit();
 			this.ResumeLayout(false);
 		}
@@ -2961,6 +3495,52 @@ namespace ValviVex.lanlarix.Forms
         internal Label lblACHAccountNo2;
 		internal System.Windows.Forms.TextBox txtACHAccountNo2;
 		private Label lblfrmChargeWarning;
+		private Panel pnlGardaTro;
+		private Button btnfrmGardaTroHelp;
+		internal System.Windows.Forms.Label lblfrmGardaTroTitle;
+		internal System.Windows.Forms.Label lblSearchBy;
+		internal System.Windows.Forms.ComboBox txtfrmGardaTroSearchBy;
+		internal System.Windows.Forms.Label lblSearchValue;
+		internal System.Windows.Forms.TextBox txtfrmGardaTroSearchValue;
+		internal System.Windows.Forms.Label lblType;
+		internal System.Windows.Forms.ComboBox txtfrmGardaTroType;
+		internal System.Windows.Forms.Label lblStatus;
+		internal System.Windows.Forms.ComboBox txtfrmGardaTroStatus;
+		internal System.Windows.Forms.Label lblFromDate;
+		internal System.Windows.Forms.DateTimePicker txtfrmGardaTroFromDate;
+		internal System.Windows.Forms.Label lblToDate;
+		internal System.Windows.Forms.DateTimePicker txtfrmGardaTroToDate;
+		internal System.Windows.Forms.Button btnfrmGardaTroSearch;
+		internal System.Windows.Forms.Button btnfrmGardaTroReport;
+		internal System.Windows.Forms.ListView lvfrmGardaTro;
+		private ColumnHeader EPFNAME;
+		private ColumnHeader EPLNAME;
+		private ColumnHeader EPREFID;
+		private ColumnHeader EPTYPE;
+		private ColumnHeader EPACCT;
+		private ColumnHeader EPSTATUS;
+		private ColumnHeader EPSTART;
+		private ColumnHeader EPEND;
+		private ColumnHeader EPAMOUNT;
+		private ColumnHeader EPDAYS;
+		private ColumnHeader EPPAYMENTS;
+		private ColumnHeader EPAFNAME;
+		private ColumnHeader EPALNAME;
+		private ColumnHeader EPSERVICE;
+		private ColumnHeader EPCONSENTID;
+		internal System.Windows.Forms.ContextMenuStrip EPActionMenu;
+		internal System.Windows.Forms.ToolStripMenuItem AuthorizeItem;
+		internal System.Windows.Forms.ToolStripMenuItem AuthReceiptItem;
+		internal System.Windows.Forms.ToolStripMenuItem DetailItem;
+		internal System.Windows.Forms.ToolStripMenuItem CancelItem;
+		internal System.Windows.Forms.ToolStripMenuItem ActivateItem;
+		internal System.Windows.Forms.ToolStripMenuItem InActivateItem;
+		internal System.Windows.Forms.ToolStripMenuItem ConsentItem;
+		internal System.Windows.Forms.ToolStripMenuItem RescheduleItem;
+		internal System.Windows.Forms.ToolStripMenuItem HoldItem;
+		internal System.Windows.Forms.ToolStripMenuItem ResumeItem;
+		internal System.Windows.Forms.ToolStripMenuItem DetailGardaTroReport;
+		internal System.Windows.Forms.ToolStripMenuItem PaymentHistory;
 		private System.ComponentModel.IContainer components = null;
 	}
 }

@@ -98,9 +98,9 @@ namespace ValviVex.ACHNOW {
         /// that is the UI thread, when the call is started from it.
         /// </summary>
         private void OnAchNowInsertTELTransactionOperationCompleted(object arg) {
-            // If ae is null when the call completes, the outcome, including any error, is dropped
-            // without notice. Whatever is assigned to ae must be in place before completion, not
-            // before the start.
+            // If AchNowInsertTELTransactionCompleted has no handler when the call completes, the
+            // outcome, including any error, is dropped without notice. A handler must be in place
+            // before completion, not before the start.
             if ((this.AchNowInsertTELTransactionCompleted != null)) {
                 // The argument is always the InvokeCompletedEventArgs built by the base class for
                 // this operation, so the direct cast holds as long as this method is only wired
@@ -187,8 +187,8 @@ namespace ValviVex.ACHNOW {
         }
         
         /// <summary>
-        /// Completion is reported to af only when it is non-null. Otherwise the result and any
-        /// error are discarded.
+        /// Completion is reported to AchNowInsertRCKTransactionCompleted only when it has a handler.
+        /// Otherwise the result and any error are discarded.
         /// </summary>
         private void OnAchNowInsertRCKTransactionOperationCompleted(object arg) {
             if ((this.AchNowInsertRCKTransactionCompleted != null)) {
@@ -270,7 +270,7 @@ namespace ValviVex.ACHNOW {
         }
         
         /// <summary>
-        /// Completion is reported to ag only when it is non-null.
+        /// Completion is reported to AchNowInsertWEBTransactionCompleted only when it has a handler.
         /// </summary>
         private void OnAchNowInsertWEBTransactionOperationCompleted(object arg) {
             if ((this.AchNowInsertWEBTransactionCompleted != null)) {
@@ -354,7 +354,7 @@ namespace ValviVex.ACHNOW {
         }
         
         /// <summary>
-        /// Completion is reported to ah only when it is non-null.
+        /// Completion is reported to AchNowInsertPOPTransactionCompleted only when it has a handler.
         /// </summary>
         private void OnAchNowInsertPOPTransactionOperationCompleted(object arg) {
             if ((this.AchNowInsertPOPTransactionCompleted != null)) {
@@ -436,7 +436,7 @@ namespace ValviVex.ACHNOW {
         }
         
         /// <summary>
-        /// Completion is reported to ai only when it is non-null.
+        /// Completion is reported to AchNowInsertPPDTransactionCompleted only when it has a handler.
         /// </summary>
         private void OnAchNowInsertPPDTransactionOperationCompleted(object arg) {
             if ((this.AchNowInsertPPDTransactionCompleted != null)) {
@@ -518,7 +518,7 @@ namespace ValviVex.ACHNOW {
         }
         
         /// <summary>
-        /// Completion is reported to aj only when it is non-null.
+        /// Completion is reported to AchNowInsertCCDTransactionCompleted only when it has a handler.
         /// </summary>
         private void OnAchNowInsertCCDTransactionOperationCompleted(object arg) {
             if ((this.AchNowInsertCCDTransactionCompleted != null)) {

@@ -4,7 +4,7 @@ using System.IO.Ports;
 using System.Threading;
 
 using ValviVex.tlog;
-using ValviVex.EvneRix.util;
+using Modem = ValviVex.EvneRix.util.ControlChar;
 
 namespace ValviVex.Voicemode
 {
@@ -368,7 +368,7 @@ namespace ValviVex.Voicemode
 
                 int iAttempt = 1; // Initial transmit attempt
                 // Sends at most 3 times: the initial send plus up to 2 resends after NAK.
-                while (GetResponse() == ControlChar.NAK && iAttempt < 3)
+                while (GetResponse() == Modem.NAK && iAttempt < 3)
                 {
                     iAttempt++;
                     tlog.debug("Received NAK, resending last request (attempt #" + iAttempt + ")", tlog.DebugLevel);
@@ -377,21 +377,21 @@ namespace ValviVex.Voicemode
 
                 msgresp = strResponse;
                 // A packet response is acknowledged; a bare ACK, NAK or EOT is not.
-                if (strResponse.Substring(0, 1) == ControlChar.STX)
+                if (strResponse.Substring(0, 1) == Modem.STX)
                 {
-                    sendControlChar(ControlChar.ACK);
+                    sendControlChar(Modem.ACK);
                 }
 
-                if (strResponse != ControlChar.ACK)
+                if (strResponse != Modem.ACK)
                 {
                     string[] arrayControlChars = new string[3];
-                    arrayControlChars[0] = ControlChar.EOT;
+                    arrayControlChars[0] = Modem.EOT;
                     arrayControlChars[1] = "\u0005";
-                    arrayControlChars[2] = ControlChar.NAK;
+                    arrayControlChars[2] = Modem.NAK;
                     // Waits for the host's closing control character; EOT means the host ended the
                     // call, so the port is closed.
                     string strControlChar = receiveToControlChar(arrayControlChars, host.DataTimeout); // Last chance for some cleanup
-                    if (strControlChar == ControlChar.EOT)
+                    if (strControlChar == Modem.EOT)
                     {
                         if (port.IsOpen) port.Close();
                         tlog.debug("Modem connection closed by host.", tlog.DebugLevel);
@@ -418,18 +418,18 @@ namespace ValviVex.Voicemode
             string receivedChar = null;
 
             string[] chars = new string[4];
-            chars[0] = ControlChar.STX;
-            chars[1] = ControlChar.ACK;
-            chars[2] = ControlChar.NAK;
-            chars[3] = ControlChar.EOT;
+            chars[0] = Modem.STX;
+            chars[1] = Modem.ACK;
+            chars[2] = Modem.NAK;
+            chars[3] = Modem.EOT;
             receivedChar = receiveToControlChar(chars, host.DataTimeout);
 
-            if (receivedChar == ControlChar.STX)
+            if (receivedChar == Modem.STX)
             {
                 // The packet is rebuilt as STX + body through ETX + one LRC character.
-                strResponse = ControlChar.STX;
+                strResponse = Modem.STX;
                 chars = new string[1];
-                chars[0] = ControlChar.ETX;
+                chars[0] = Modem.ETX;
                 receiveToControlChar(chars, host.DataTimeout);
                 strResponse += strResponseBuffOut;
                 strResponse += receiveChars(1); // Grab LRC
@@ -571,8 +571,8 @@ namespace ValviVex.Voicemode
                 // XORs character codes between STX and ETX; e.g. for content 'A'(41H) 'B'(42H) the
                 // XOR is 03H. Missing markers or a short string throw, surfaced as
                 // TransportException.
-                int indexStart = strContent.IndexOf(ControlChar.STX);
-                int indexEnd = strContent.IndexOf(ControlChar.ETX);
+                int indexStart = strContent.IndexOf(Modem.STX);
+                int indexEnd = strContent.IndexOf(Modem.ETX);
                 lrc = strContent[indexStart + 1];
                 for (int i = indexStart + 1; i < indexEnd; i++)
                 {

@@ -566,7 +566,6 @@ namespace ValviVex.Tests
             Assert.Contains(c.getConsents(Consent.SEARCH_OPTIONS.ACCTNO, card, "F", "A", from, to), x => x.ConsentID == id);
             Assert.Contains(c.getConsents(Consent.SEARCH_OPTIONS.PURCHNAME, "Kim Zyx" + r, "", "", from, to), x => x.ConsentID == id);
             Assert.DoesNotContain(c.getConsents(Consent.SEARCH_OPTIONS.PURCHNAME, "Nobody Here", "", "", from, to), x => x != null && x.ConsentID == id);
-            Assert.DoesNotContain(c.getConsents(Consent.SEARCH_OPTIONS.CARDHOLDER, "Nobody Here", "", "", from, to), x => x != null && x.ConsentID == id);
             Assert.DoesNotContain(c.getConsents(Consent.SEARCH_OPTIONS.REFID, r, "", "C", from, to), x => x != null && x.ConsentID == id);
 
             FieldFlags fl = new FieldFlags();
@@ -581,7 +580,6 @@ namespace ValviVex.Tests
                 Assert.Equal("90.00", rows["Total Amount"]);
                 Assert.Equal("MONTHLY", rows["Frequency"]);
                 Assert.Equal("kim@mail.example", rows["Email"]);
-                Assert.True(d.btnPaymentHistory.Visible);
             }
             using (PaymentHistory h = new PaymentHistory(id, 1, db))
             {

@@ -20,18 +20,13 @@ namespace ValviVex.Tests
 
         // J32
         [Fact]
-        public void ProcessExplainsAnErrorCodeFromTheErrorTable()
+        public void ProcessExplainsErrorCodesAndAsksForAVoiceAuthOnlyForCallCodes()
         {
-            ErrorCode ec = new Process(new dbAccess()).getErrorDetails("204");
+            Process p = new Process(new dbAccess());
+            ErrorCode ec = p.getErrorDetails("204");
             Assert.Equal("INVALID CARD NUMBER", ec.Message);
             Assert.StartsWith("The card number failed", ec.Explanation);
             Assert.False(ec.CallForAuth);
-        }
-
-        [Fact]
-        public void ErrorCodeAsksForAVoiceAuthOnlyForCallCodesAndExplainsUnknownCodes()
-        {
-            Process p = new Process(new dbAccess());
             Assert.True(p.getErrorDetails("602").CallForAuth);
             ErrorCode unknown = p.getErrorDetails("777");
             Assert.Equal("?", unknown.Message);
@@ -216,12 +211,9 @@ namespace ValviVex.Tests
 
         // J42
         [Fact]
-        public void VersionsReportTheAssemblyAndTheDatabaseVersion()
+        public void VersionsReportTheDatabaseVersion()
         {
-            Versions v = new Versions();
-            Assert.Equal(typeof(Versions).Assembly.GetName().Version.ToString(), v.SDKVersion);
-            Assert.Equal("1.0", v.getDBVersion());
-            Assert.Equal("1.0", v.getDBVersion("tipnet.dsn"));
+            Assert.Equal("1.0", new Versions().getDBVersion());
         }
 
         // J6

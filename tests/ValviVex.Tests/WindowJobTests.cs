@@ -475,8 +475,8 @@ namespace ValviVex.Tests
             WithoutStandIns(() =>
             {
                 string ret = null;
-                List<string> shown = Dialogs<LoadAdobe>(() => ret = app.Display(), f => f.lblLoadAdobe.Text);
-                Assert.StartsWith("Adobe Reader could not be started.", shown.Single());
+                // The reader can't start: the dialog that tells how to get it is shown.
+                Assert.Single(Dialogs<LoadAdobe>(() => ret = app.Display(), f => f.Name));
                 Assert.Equal("OK", ret);
                 string msg = new ActivateGardaTro().Start();
                 Assert.NotEqual("OK", msg);

@@ -57,7 +57,6 @@ public class GardaTroDetails : System.Windows.Forms.Form
   public System.Windows.Forms.ListView lvDetails;
   internal System.Windows.Forms.ColumnHeader colItem;
   internal System.Windows.Forms.ColumnHeader colValue;
-  public System.Windows.Forms.Button btnPaymentHistory;
   public System.Windows.Forms.Button Close_Button;
 #endregion
 
@@ -66,16 +65,6 @@ public class GardaTroDetails : System.Windows.Forms.Form
 		this.Close();
 	}
 
-	private void btnPaymentHistory_Click(Object eventSender, System.EventArgs eventArgs)
-	{
-		PaymentHistory f = new PaymentHistory(m_cnstid, m_merchrec, dbx);
-		f.ShowDialog();
-		f = null;
-	}
-
-	/// <summary>
-	/// Payment history is offered for recurring consents only, the ones that have a schedule.
-	/// </summary>
 	private void GardaTroDetails_Load(Object eventSender, System.EventArgs eventArgs)
 	{
 		GardaTro ep = new GardaTro(dbx, m_merchrec);
@@ -125,7 +114,6 @@ public class GardaTroDetails : System.Windows.Forms.Form
 			if (m_flg.isEmail) addRow("Email", ep.Recurring.Email);
 			if (m_flg.isPhone) addRow("Phone", ep.Recurring.Phone);
 		}
-		btnPaymentHistory.Visible = ep.Type.Equals("F") || ep.Type.Equals("V");
 		ep = null;
 	}
 
@@ -155,7 +143,6 @@ public class GardaTroDetails : System.Windows.Forms.Form
 		this.lvDetails = new System.Windows.Forms.ListView();
 		this.colItem = new System.Windows.Forms.ColumnHeader();
 		this.colValue = new System.Windows.Forms.ColumnHeader();
-		this.btnPaymentHistory = new System.Windows.Forms.Button();
 		this.Close_Button = new System.Windows.Forms.Button();
 		this.SuspendLayout();
 		// 
@@ -188,17 +175,6 @@ public class GardaTroDetails : System.Windows.Forms.Form
 		this.colValue.Text = "Value";
 		this.colValue.Width = 255;
 		// 
-		// btnPaymentHistory
-		// 
-		this.btnPaymentHistory.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-		this.btnPaymentHistory.Location = new System.Drawing.Point(226, 402);
-		this.btnPaymentHistory.Name = "btnPaymentHistory";
-		this.btnPaymentHistory.Size = new System.Drawing.Size(107, 23);
-		this.btnPaymentHistory.TabIndex = 1;
-		this.btnPaymentHistory.Text = "Payment History";
-		this.btnPaymentHistory.UseVisualStyleBackColor = true;
-		this.btnPaymentHistory.Click += new System.EventHandler(this.btnPaymentHistory_Click);
-		// 
 		// Close_Button
 		// 
 		this.Close_Button.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
@@ -216,7 +192,6 @@ public class GardaTroDetails : System.Windows.Forms.Form
 		this.CancelButton = this.Close_Button;
 		this.ClientSize = new System.Drawing.Size(424, 437);
 		this.Controls.Add(this.lvDetails);
-		this.Controls.Add(this.btnPaymentHistory);
 		this.Controls.Add(this.Close_Button);
 		this.Name = "GardaTroDetails";
 		this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;

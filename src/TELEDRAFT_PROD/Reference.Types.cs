@@ -189,6 +189,72 @@ namespace ValviVex.TELEDRAFT_PROD {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="http://capitalpath.com/teledraft/soapv2/types")]
     public class GetTransactionResponse {
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string TransactionID {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string MerchantTransactionID {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string Name {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string RoutingNumber {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string AccountNumber {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string AcctTypeCD {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public System.Nullable<decimal> CheckAmount {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string CreditDebit {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string StatusCD {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string ResponseCD {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string ResponseDesc {
+            get;
+            set;
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.1433")]

@@ -228,7 +228,11 @@ namespace ValviVex.Tests
             gti.Credentials.username = Merchant(1).ACH_USERNAME;
             gti.Credentials.password = Merchant(1).ACH_PASSWORD;
             gti.TransactionID = t.TXN_CODE;
-            Assert.NotNull(Call(new Teledraft(), "getTransaction", gti));
+            GetTransactionResponse gtr = (GetTransactionResponse)Call(new Teledraft(), "getTransaction", gti);
+            Assert.Equal("Pending", gtr.StatusCD);
+            Assert.Equal("0000", gtr.ResponseCD);
+            Assert.Equal(reference, gtr.MerchantTransactionID);
+            Assert.Equal(16.00m, gtr.CheckAmount);
         }
 
         [Fact]

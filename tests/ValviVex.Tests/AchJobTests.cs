@@ -1,6 +1,9 @@
 using System;
 using System.Configuration;
 using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using ValviVex.lanlarix;
@@ -252,6 +255,46 @@ namespace ValviVex.Tests
             Assert.Equal(new int[] { a.TRN.RECNO }, Array.ConvertAll(List(stem, "ACHSETTLED"), x => x.RECNO));
             Assert.Equal(new int[] { b.TRN.RECNO }, Array.ConvertAll(List(stem, "ACHDELETED"), x => x.RECNO));
             Assert.Equal("1700", List(stem, "ACHSETTLED")[0].SETTLE_DETAILS.AMOUNT);
+        }
+
+        /// <summary>
+        /// The ACH settlement window, handed its merchant behind the check, lists the open items;
+        /// with Teledraft as provider a right-click offers the item's status. Its click reads the
+        /// merchant again in Teledraft.getTransaction and is refused there, as deleteCheck is.
+        /// </summary>
+        [Fact]
+        public void J16_AchSettlementMenuOffersTheTeledraftStatusOfAnOpenItem()
+        {
+            VanGuard v = Behind(new VanGuard(), 1);
+            Assert.Equal("Success", v.send(WindowCheck(NewRef(), "16.00")));
+            string was = db.getSettingValue("ACH_PROVIDER");
+            db.setSettingValue("ACH_PROVIDER", "TELEDRAFT");
+            try
+            {
+                using (ListTransactions w = new ListTransactions())
+                {
+                    w.init(db, 1, 1);
+                    w.AM = ListTransactions.ACTIONMODE.ACHSettlement;
+                    w.Show();
+                    Set(w, "curMerchSet", Merchant(1));
+                    Set(w, "curMerchGood", true);
+                    typeof(ListTransactions).GetMethod("loadList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w, new object[] { "ACHOPEN" });
+                    ListView lv = Get<ListView>(w, "lvfrmTransactions");
+                    lv.Items.Cast<ListViewItem>().Single(i => i.SubItems[11].Text == v.TRN.RECNO.ToString()).Selected = true;
+
+                    ContextMenuStrip menu = Get<ContextMenuStrip>(w, "TrnActionMenu");
+                    menu.Show(lv, Point.Empty);
+                    Assert.True(menu.Items["checkstatus"].Visible);
+                    Assert.True(menu.Items["ACHdelete"].Visible);
+                    Assert.False(menu.Items["Void"].Visible);
+                    Assert.Throws<NullReferenceException>(() => menu.Items["checkstatus"].PerformClick());
+                    menu.Close();
+                }
+            }
+            finally
+            {
+                db.setSettingValue("ACH_PROVIDER", was);
+            }
         }
 
         #region Helpers

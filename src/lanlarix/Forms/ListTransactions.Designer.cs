@@ -198,6 +198,7 @@ namespace ValviVex.lanlarix.Forms
             Void = new ToolStripMenuItem();
             ACHmodify = new ToolStripMenuItem();
             ACHdelete = new ToolStripMenuItem();
+            checkstatus = new ToolStripMenuItem();
             Credit = new ToolStripMenuItem();
             this.Settle = new ToolStripMenuItem();
             trandetailreport = new ToolStripMenuItem();
@@ -780,6 +781,7 @@ namespace ValviVex.lanlarix.Forms
                 Void,
                 ACHmodify,
                 ACHdelete,
+                checkstatus,
                 Credit,
                 this.Settle,
                 trandetailreport,
@@ -810,6 +812,13 @@ namespace ValviVex.lanlarix.Forms
             ACHdelete.Size = new Size(167, 22);
             ACHdelete.Text = "Delete ACH";
             ACHdelete.Click += new EventHandler(ACHdelete_Click);
+            // 
+            // checkstatus
+            // 
+            checkstatus.Name = "checkstatus";
+            checkstatus.Size = new Size(167, 22);
+            checkstatus.Text = "Check ACH Status";
+            checkstatus.Click += new EventHandler(checkstatus_Click);
             // 
             // Credit
             // 
@@ -1319,6 +1328,7 @@ namespace ValviVex.lanlarix.Forms
         private Button btnVoided;
         private Button btnOpen;
         private ToolStripMenuItem ACHdelete;
+        private ToolStripMenuItem checkstatus;
         private ToolStripMenuItem ACHmodify;
         private ToolTip toolTip1;
         private Button btnfrmRecurringHelp;
@@ -3120,6 +3130,15 @@ namespace ValviVex.lanlarix.Forms
             {
                 MessageBox.Show(ret);
             }
+        }
+
+        private void checkstatus_Click(object sender, EventArgs e)
+        {
+            int RECNO = Convert.ToInt32(lvfrmTransactions.SelectedItems[0].SubItems[11].Text);
+            Teledraft lc = new Teledraft();
+            lc.init(dbx, curMerchRec);
+            ValviVex.TELEDRAFT_PROD.GetTransactionResponse gtr = lc.getTransaction(RECNO);
+            MessageBox.Show("ACH Status: " + gtr.StatusCD + "\n\n" + gtr.ResponseCD + " - " + gtr.ResponseDesc);
         }
 
         private void btnfrmTransacationsHelp_Click(object sender, EventArgs e)

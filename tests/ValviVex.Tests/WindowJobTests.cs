@@ -494,5 +494,28 @@ namespace ValviVex.Tests
             Assert.Equal("B5500000000000004^SMITH^2501101", cs.Track1);
             Assert.Equal("5500000000000004=2501101", cs.Track2);
         }
+
+        /// <summary>
+        /// The merchant window in Locations mode fills the boxes from the selected location, and
+        /// UPDATE stores them back as they stand.
+        /// </summary>
+        [Fact]
+        public void MerchantLocationSelectedIsStoredBackWithItsState()
+        {
+            dbAccess db = new dbAccess();
+            using (MerchantSetup w = new MerchantSetup())
+            {
+                w.init(db);
+                w.MOPT = MerchantSetup.MOPTION.Locations;
+                w.Show();
+                ListView lv = (ListView)w.Controls.Find("lvfrmMerchant", true)[0];
+                lv.Items.Cast<ListViewItem>().Single(i => i.SubItems[0].Text == "2").Selected = true;
+                Assert.Equal("IL", w.Controls.Find("txtfrmMerchLocState", true)[0].Text);
+                Button update = (Button)w.Controls.Find("btnfrmMerchLocUpdate", true)[0];
+                Assert.Equal("Merchant Location updated successfully", Answering(() => update.PerformClick(), f => DialogResult.OK).Single());
+            }
+            Assert.Equal("IL", db.getMerchantLocation(2).STATE);
+        }
+
     }
 }

@@ -367,6 +367,7 @@ namespace ValviVex.lanlarix.Forms
 						txtfrmMerchLocLocation.Text = loc.LOCATION;
 						txtfrmMerchLocAddress.Text = loc.ADDRESS;
 						txtfrmMerchLocCity.Text = loc.CITY;
+						txtfrmMerchLocState.Text = loc.STATE;
 						txtfrmMerchLocZip.Text = loc.ZIP;
 						txtfrmMerchLocPhone.Text = loc.PHONE;
 						txtfrmMerchLocEmail.Text = loc.EMAIL;

@@ -517,5 +517,28 @@ namespace ValviVex.Tests
             Assert.Equal("IL", db.getMerchantLocation(2).STATE);
         }
 
+        /// <summary>
+        /// The Failed and Complete buttons run InitializeForm, which a host may also call before
+        /// the window is shown: the From date is then blank and starts at the first settlement.
+        /// </summary>
+        [Fact]
+        public void SettlementHistoryListsFromTheFirstSettlement()
+        {
+            dbAccess db = new dbAccess();
+            SettleHistory h = new SettleHistory();
+            h.BATCH_NO = db.getNextBatchNumber().ToString();
+            h.SETTLEMENT_RESP = "1-DECLINED " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            h.SETTLEMENT_STATUS = "Failed";
+            Assert.Equal("OK", db.addSettlementHistory(h, "tester"));
+            using (SettlementHistory w = new SettlementHistory())
+            {
+                w.init(db, 1);
+                w.SM = SettlementHistory.SETTLEMODE.Failed;
+                w.InitializeForm();
+                Assert.Equal(db.getMinSettlementDate(), ((DateTimePicker)w.Controls.Find("txtfrmHistoryFromDate", true)[0]).Value);
+                ListView lv = (ListView)w.Controls.Find("lvfrmSettleHistory", true)[0];
+                Assert.Equal("Failed", lv.Items.Cast<ListViewItem>().Single(i => i.SubItems[4].Text == h.SETTLEMENT_RESP).SubItems[2].Text);
+            }
+        }
     }
 }

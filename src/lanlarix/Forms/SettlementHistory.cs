@@ -640,7 +640,7 @@ namespace ValviVex.lanlarix.Forms
             if (txtfrmHistoryFromDate.Text.Equals(""))
             {
                 DateTime mindate = dbx.getMinSettlementDate();
-                txtfrmHistoryFromDate.Text = mindate.ToShortDateString();
+                txtfrmHistoryFromDate.Value = mindate;
             }
             curHistoryOpt = opt;
             // The search runs straight away so the list follows the chosen mode. Assigning the

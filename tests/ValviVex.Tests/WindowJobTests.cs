@@ -522,5 +522,51 @@ namespace ValviVex.Tests
             Assert.Equal("B5500000000000004^SMITH^2501101", cs.Track1);
             Assert.Equal("5500000000000004=2501101", cs.Track2);
         }
+
+        /// <summary>
+        /// The merchant window in Locations mode fills the boxes from the selected location, and
+        /// UPDATE stores them back as they stand.
+        /// </summary>
+        [Fact]
+        public void MerchantLocationSelectedIsStoredBackWithItsState()
+        {
+            dbAccess db = new dbAccess();
+            using (MerchantSetup w = new MerchantSetup())
+            {
+                w.init(db);
+                w.MOPT = MerchantSetup.MOPTION.Locations;
+                w.Show();
+                ListView lv = (ListView)w.Controls.Find("lvfrmMerchant", true)[0];
+                lv.Items.Cast<ListViewItem>().Single(i => i.SubItems[0].Text == "2").Selected = true;
+                Assert.Equal("IL", w.Controls.Find("txtfrmMerchLocState", true)[0].Text);
+                Button update = (Button)w.Controls.Find("btnfrmMerchLocUpdate", true)[0];
+                Assert.Equal("Merchant Location updated successfully", Answering(() => update.PerformClick(), f => DialogResult.OK).Single());
+            }
+            Assert.Equal("IL", db.getMerchantLocation(2).STATE);
+        }
+
+        /// <summary>
+        /// The Failed and Complete buttons run InitializeForm, which a host may also call before
+        /// the window is shown: the From date is then blank and starts at the first settlement.
+        /// </summary>
+        [Fact]
+        public void SettlementHistoryListsFromTheFirstSettlement()
+        {
+            dbAccess db = new dbAccess();
+            SettleHistory h = new SettleHistory();
+            h.BATCH_NO = db.getNextBatchNumber().ToString();
+            h.SETTLEMENT_RESP = "1-DECLINED " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            h.SETTLEMENT_STATUS = "Failed";
+            Assert.Equal("OK", db.addSettlementHistory(h, "tester"));
+            using (SettlementHistory w = new SettlementHistory())
+            {
+                w.init(db, 1);
+                w.SM = SettlementHistory.SETTLEMODE.Failed;
+                w.InitializeForm();
+                Assert.Equal(db.getMinSettlementDate(), ((DateTimePicker)w.Controls.Find("txtfrmHistoryFromDate", true)[0]).Value);
+                ListView lv = (ListView)w.Controls.Find("lvfrmSettleHistory", true)[0];
+                Assert.Equal("Failed", lv.Items.Cast<ListViewItem>().Single(i => i.SubItems[4].Text == h.SETTLEMENT_RESP).SubItems[2].Text);
+            }
+        }
     }
 }

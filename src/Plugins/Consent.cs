@@ -732,6 +732,8 @@ namespace ValviVex.Plugins
             if (user.Trim().Equals(""))
                 user = curuser;
 
+            m_ep.User = user;
+
             // Spaces are removed so that numbers typed in groups, such as "4111 1111 ...", are
             // stored as one unbroken string.
             m_ep.CardInfo.AcctNo = CardNo.Trim().Replace(" ", "");;

@@ -121,6 +121,8 @@ namespace ValviVex.Tests
             Assert.Equal(new[] { "O", "A", "F", "V" }, new[] { o.ConsentType, a.ConsentType, f.ConsentType, v.ConsentType });
             Assert.All(new[] { o, a, f, v }, x => Assert.Equal("A", x.Status));
             Assert.All(new[] { o, a, f, v }, x => Assert.Equal(r, x.ReferenceID));
+            Assert.All(new[] { one, annual, fixd, vari }, id =>
+                Assert.Equal("tester", Rows("SELECT LAST_CHANGED_BY FROM EP_CONSENT WHERE CONSENTID = ?", id).Single()[0]));
             Assert.Equal(50f, o.MaxAmount);
             Assert.Equal(30, o.Days);
             Assert.Equal(start, o.StartDate);

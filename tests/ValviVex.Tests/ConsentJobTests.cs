@@ -657,5 +657,32 @@ namespace ValviVex.Tests
         }
 
         #endregion
+
+        #region J19 a variable consent saved in the charge window
+
+        [Fact]
+        public void ChargeWindowSavesAVariableScheduleWhoseLastPaymentIsThePaymentAmount()
+        {
+            string r = NewRef();
+            using (EPChargeNow w = new EPChargeNow())
+            {
+                ShowChargeWindow(w, EPChargeNow.PAYMENTMODE.Variable, false);
+                BehindTheCheck(w, MerchantRecord(db, 1));
+                FillCard(w, NewCard(), r);
+                Get<TextBox>(w, "txtfrmChargeTtlAmount").Text = "45.00";
+                Get<TextBox>(w, "txtfrmChargeNoPayments").Text = "3";
+                Get<CheckBox>(w, "ckfrmChargeLastPayment").Checked = false;
+                Raise(w, "txtfrmChargeNoPayments_Leave", EventArgs.Empty);
+                Get<ComboBox>(w, "txtfrmChargePeriod").SelectedIndex = 3;
+                List<string> said = Answering(() => Get<Button>(w, "btnfrmChargeAuthorize").PerformClick(), f => DialogResult.No);
+                Assert.Contains(said, m => m.StartsWith("Recur Variable consent successfully recorded."));
+            }
+            List<string[]> cn = Rows("SELECT CONSENTID, CONSENT_TYPE, LAST_PAYMENT FROM EP_CONSENT WHERE REFERENCE_ID = ?", r);
+            Assert.Equal("V", cn.Single()[1]);
+            Assert.Equal(45f, Convert.ToSingle(cn[0][2]));
+            Assert.Equal(new[] { 45f, 45f, 45f }, Schedule(Convert.ToInt32(cn[0][0])).Select(x => x.Amount));
+        }
+
+        #endregion
     }
 }

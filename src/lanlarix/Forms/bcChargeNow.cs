@@ -3991,9 +3991,10 @@ namespace ValviVex.lanlarix.Forms
                 txtfrmChargePhone.Text = txtACHPhone.Text;
             }
             ep.Recurring.NoPayments = nop;
-            // For a variable schedule, the total-amount box is stored as the payment amount, and
-            // no total or last payment is set.
+            // For a variable schedule, the total-amount box is stored as the payment amount and as
+            // the last payment, as calcPayments sets them; no total is set.
             ep.Recurring.PaymentAmount = Convert.ToSingle(txtfrmChargeTtlAmount.Text);
+            ep.Recurring.LastPayment = ep.Recurring.PaymentAmount;
             ep.Recurring.Period = txtfrmChargePeriod.SelectedIndex + (1);
             ep.Merchrec = curMerchRec;
             ep.User = User;

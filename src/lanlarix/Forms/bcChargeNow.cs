@@ -3898,8 +3898,8 @@ namespace ValviVex.lanlarix.Forms
             // The location is coerced to at least 1 before the receipt is built.
             if (curMerchantLocID < 1) curMerchantLocID = 1;
             Receipt r = new Receipt(dbx, curMerchantLocID);
-            r.flgs = flg;
             r = getGardaTroReportInfo(ep);
+            r.flgs = flg;
             if (isCombo)
             {
                 if (!r.consent("X", ep.PaymentType, (1), printblank)) MessageBox.Show("Printer device failure.");

@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using ValviVex.lanlarix;
+using ValviVex.lanlarix.DataBase;
 using ValviVex.Plugins;
 using ValviVex.tlog;
 using Xunit;
@@ -12,7 +13,7 @@ namespace ValviVex.Tests
     /// <summary>
     /// The jobs that need only the database: error codes, merchants and their locations, the
     /// merchant XML export and import, the BIN table, settings, versions, database maintenance,
-    /// void, manual batch close-out, tip and reference id.
+    /// the tables of a new database, void, manual batch close-out, tip and reference id.
     /// </summary>
     public class DatabaseJobTests
     {
@@ -295,6 +296,26 @@ namespace ValviVex.Tests
             Assert.Equal("INV-1001", t.REF_ID);
             Assert.Equal("2.50", t.TIP);
             Assert.Equal("1250", ValviVex.evnerix.util.MsgUtil.getCode(t.SETTLE_DETAILS.AUTH_MSG, "40"));
+        }
+
+        // J38: BuildDB's file DSNs name the Access driver (followed through the code); the
+        // tables it builds and copies, in a new SQLite database opened by connection string.
+        [Fact]
+        public void DatabaseBuildReportsOkWhenEveryTableIsCreatedAndCopiesTheTables()
+        {
+            string source = "DRIVER=SQLite3;Database=" + Environment.GetEnvironmentVariable("VALVIVEX_DB");
+            string target = "DRIVER=SQLite3;Database=" + Path.Combine(Path.GetTempPath(), "build-" + Guid.NewGuid().ToString("N") + ".db");
+            BuildAccess ba = new BuildAccess();
+            Assert.Equal("OK", ba.buildTables(target, "DSN"));
+            Assert.Equal("OK", ba.initializeTables(source, target, "DSN"));
+            dbAccess o = new dbAccess(), i = new dbAccess();
+            o.init(source, "DSN");
+            i.init(target, "DSN");
+            Assert.Equal(o.getTable("MERCHANT_LOCATIONS").Tables[0].Rows.Count, i.getTable("MERCHANT_LOCATIONS").Tables[0].Rows.Count);
+
+            // The tables exist now: every CREATE fails and each failure is reported.
+            string again = ba.buildTables(target, "DSN");
+            Assert.Equal(12, again.Split(new[] { "ERROR: Unable to make record change" }, StringSplitOptions.None).Length - 1);
         }
 
         /// <summary>An open transaction for merchant 1 of 10.00, stored by the code's own insert.</summary>

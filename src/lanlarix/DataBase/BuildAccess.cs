@@ -128,11 +128,16 @@ namespace ValviVex.lanlarix.DataBase
  
 		public string buildTables(string dsn,string dsnpath)
 		{
-            string result = "";
+            string result = "OK";
+            string r;
 			dbAccess db=new dbAccess();
             db.init(dsn, dsnpath);
+            // Only the failures are added, so the result is "OK" when every table was created.
             foreach(string sqlBuild in sqlBuildTables)
-                result+=db.recordChange(sqlBuild);
+            {
+                r = db.recordChange(sqlBuild);
+                if (!r.Equals("OK")) result+=r;
+            }
 
             return result;
 		}

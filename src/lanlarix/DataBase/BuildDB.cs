@@ -146,11 +146,13 @@ namespace ValviVex.lanlarix.DataBase
 
 		private void btnBuild_Click(object sender, System.EventArgs e)
 		{
-			// The source is registered as "olddsn" and the target as "newdsn". Tables are created
-			// in the target first; initializeTables gets both and runs only if creation returned
-			// exactly "OK".
-			string retval = ba.buildDSN(txtSource.Text.Trim(), "olddsn");	// out dsn
-			string result = ba.buildDSN(txtTarget.Text.Trim(), "newdsn");	// in dsn
+			// The source is registered as "olddsn.dsn" and the target as "newdsn.dsn", written in
+			// dsnpath where they are opened. Tables are created in the target first;
+			// initializeTables gets both and runs only if creation returned exactly "OK".
+			string retval = "olddsn.dsn";	// out dsn
+			string result = "newdsn.dsn";	// in dsn
+			ba.buildDSN(txtSource.Text.Trim(), dsnpath + "\\" + retval);
+			ba.buildDSN(txtTarget.Text.Trim(), dsnpath + "\\" + result);
             string x = ba.buildTables(result,dsnpath);
 			if (x.Equals("OK")) {
 				// good

@@ -3898,8 +3898,8 @@ namespace ValviVex.lanlarix.Forms
             // The location is coerced to at least 1 before the receipt is built.
             if (curMerchantLocID < 1) curMerchantLocID = 1;
             Receipt r = new Receipt(dbx, curMerchantLocID);
-            r.flgs = flg;
             r = getGardaTroReportInfo(ep);
+            r.flgs = flg;
             if (isCombo)
             {
                 if (!r.consent("X", ep.PaymentType, (1), printblank)) MessageBox.Show("Printer device failure.");
@@ -3991,9 +3991,10 @@ namespace ValviVex.lanlarix.Forms
                 txtfrmChargePhone.Text = txtACHPhone.Text;
             }
             ep.Recurring.NoPayments = nop;
-            // For a variable schedule, the total-amount box is stored as the payment amount, and
-            // no total or last payment is set.
+            // For a variable schedule, the total-amount box is stored as the payment amount and as
+            // the last payment, as calcPayments sets them; no total is set.
             ep.Recurring.PaymentAmount = Convert.ToSingle(txtfrmChargeTtlAmount.Text);
+            ep.Recurring.LastPayment = ep.Recurring.PaymentAmount;
             ep.Recurring.Period = txtfrmChargePeriod.SelectedIndex + (1);
             ep.Merchrec = curMerchRec;
             ep.User = User;

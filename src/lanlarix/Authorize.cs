@@ -858,8 +858,8 @@ namespace ValviVex.lanlarix
 
 		/// <summary>
 		/// Loads the transaction, changes the "[220]01" tag in the request to "[220]03", replaces
-		/// the response with a voice-style one, moves the transaction to the next batch, and
-		/// reopens it. TransactionRECNO then gives the converted record.
+		/// the response with a voice-style one, moves the transaction to the next batch under that
+		/// batch's next sequence number, and reopens it. TransactionRECNO then gives the converted record.
 		/// </summary>
 		public bool convertToVoiceAuth(int recno, string approvalcode)
 		{
@@ -877,6 +877,7 @@ namespace ValviVex.lanlarix
 			m_tr.SETTLE_DETAILS.AUTH_MSG = m_tr.SETTLE_DETAILS.AUTH_MSG.Replace("[220]01","[220]03");		// replace voucher indicator with voice type
             m_tr.SETTLE_DETAILS.AUTH_RESP = ReturnMessage;
             m_tr.SETTLE_DETAILS.BATCH_NO = m_db.getNextBatchNumber().ToString();
+            m_tr.SETTLE_DETAILS.SEQ_NO = m_db.getNextSeqNumber(m_db.getNextBatchNumber()).ToString("000");
 			m_tr.STATUS = "OPEN";
 			m_tr.TXN_AUTH = approvalcode;
 			m_tr.TXN_CODE = approvalcode;

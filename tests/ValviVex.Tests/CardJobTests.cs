@@ -104,6 +104,7 @@ namespace ValviVex.Tests
         public void ASaleTheGatewayRefusesForTheLicenceIsStoredAsFailedAndConvertsToAVoiceAuth()
         {
             Transaction stored = Store("S", Card("4111111111111111", exp, "1250", "123"));
+            Transaction second = Store("S", Card("4111111111111111", exp, "1300", "123"));
             Assert.Equal("FAILED", stored.STATUS);
             Assert.Equal("ERROR", stored.SETTLE_DETAILS.BATCH_NO);
             Assert.Contains("ME", stored.SETTLE_DETAILS.AUTH_RESP.Substring(14, 2));
@@ -118,6 +119,12 @@ namespace ValviVex.Tests
             Assert.Equal(db.getNextBatchNumber().ToString(), voice.SETTLE_DETAILS.BATCH_NO);
             Assert.Contains("[220]03", voice.SETTLE_DETAILS.AUTH_MSG);
             Assert.Equal("VC4321", voice.TXN_CODE);
+
+            // A second refused sale converted into the same batch gets that batch's next sequence
+            // number, so the windows' read-back by sequence and batch finds each converted record.
+            Assert.True(a.convertToVoiceAuth(second.RECNO, "VC8765"));
+            foreach (Transaction t in new[] { voice, db.getTransaction(a.TransactionRECNO) })
+                Assert.Equal(t.RECNO, db.getTransaction(1, t.SETTLE_DETAILS.SEQ_NO, t.SETTLE_DETAILS.BATCH_NO).RECNO);
         }
 
         [Fact]

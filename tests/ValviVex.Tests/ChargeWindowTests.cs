@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Odbc;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -41,14 +40,16 @@ namespace ValviVex.Tests
         }
 
         /// <summary>
-        /// The window in the mode, shown as a host shows it (fields set before it loads), then set
-        /// up again behind the licence check its load meets.
+        /// The window in the modes, shown as a host shows it (user and fields set before it loads),
+        /// then set up again behind the licence check its load meets.
         /// </summary>
-        private EPChargeNow Window(EPChargeNow.PAYMENTMODE pm, params string[] fields)
+        private EPChargeNow Window(EPChargeNow.PAYMENTMODE pm, EPChargeNow.EPLOOKUPMODE epl = 0, params string[] fields)
         {
             EPChargeNow w = new EPChargeNow();
             w.init(1, 1);
+            w.User = "clerk";
             w.PM = pm;
+            w.EPL = epl;
             for (int i = 0; i < fields.Length; i += 2)
                 w.setField(fields[i], fields[i + 1], true);
             Assert.Contains(Answering(() => w.Show(), f => DialogResult.OK), m => m.Contains("does not have a valid registration key"));
@@ -63,20 +64,25 @@ namespace ValviVex.Tests
             return Get<ListView>(w, "lvfrmGardaTro").Items.Cast<ListViewItem>().Select(i => Convert.ToInt32(i.SubItems[14].Text)).ToList();
         }
 
-        /// <summary>
-        /// Selects the consent's row, opens the list's menu and clicks the item, which the menu must
-        /// offer; the windows it opens are answered by answer. Returns the texts they showed.
-        /// </summary>
-        private static List<string> Menu(EPChargeNow w, int cnstid, string item, Func<Form, DialogResult> answer = null)
+        /// <summary>Selects the consent's row, opens the list's menu and tells whether it offers the item.</summary>
+        private static bool Offered(EPChargeNow w, int cnstid, string item)
         {
             ListView lv = Get<ListView>(w, "lvfrmGardaTro");
             foreach (ListViewItem i in lv.Items) i.Selected = i.SubItems[14].Text == cnstid.ToString();
-            ContextMenuStrip menu = lv.ContextMenuStrip;
-            menu.Show(lv, new Point(20, 40));
-            ToolStripItem it = menu.Items[item];
-            Assert.True(it.Available, item + " offered");
-            menu.Close();
-            return Answering(() => it.PerformClick(), answer ?? (f => DialogResult.OK));
+            lv.ContextMenuStrip.Show(lv, new Point(20, 40));
+            bool offered = lv.ContextMenuStrip.Items[item].Available;
+            lv.ContextMenuStrip.Close();
+            return offered;
+        }
+
+        /// <summary>
+        /// Clicks the item on the consent's row, which the menu must offer; the windows it opens are
+        /// answered by answer. Returns the texts they showed.
+        /// </summary>
+        private static List<string> Menu(EPChargeNow w, int cnstid, string item, Func<Form, DialogResult> answer = null)
+        {
+            Assert.True(Offered(w, cnstid, item), item + " offered");
+            return Answering(() => Get<ListView>(w, "lvfrmGardaTro").ContextMenuStrip.Items[item].PerformClick(), answer ?? (f => DialogResult.OK));
         }
         #endregion
 
@@ -90,10 +96,14 @@ namespace ValviVex.Tests
 
             using (EPChargeNow w = Window(EPChargeNow.PAYMENTMODE.EPLookup))
             {
-                // EPChargeNow sets no EPL mode, so the list fills on SEARCH.
+                // With no lookup mode the host chose, the list fills on SEARCH and every action is offered.
                 Button search = Get<Button>(w, "btnfrmGardaTroSearch");
                 search.PerformClick();
                 Assert.Empty(new[] { one, fixd, other }.Except(Listed(w)));
+                // Listed as "Canceled", a cancelled consent is read back as one: it can't be charged.
+                Menu(w, other, "CancelItem");
+                Assert.Equal("C", db.getConsent(other).Status);
+                Assert.False(Offered(w, other, "AuthorizeItem"));
                 Get<ComboBox>(w, "txtfrmGardaTroSearchBy").Text = db.getSettingValue("REFERENCE_TEXT");
                 Get<TextBox>(w, "txtfrmGardaTroSearchValue").Text = r;
                 search.PerformClick();
@@ -102,6 +112,7 @@ namespace ValviVex.Tests
                 Menu(w, fixd, "HoldItem");
                 Assert.False(Get<ContextMenuStrip>(w, "EPActionMenu").Items["ResumeItem"].Available);
                 Assert.Equal("H", db.getConsent(fixd).Status);
+                Assert.Equal("clerk", ConsentJobTests.Rows("SELECT LAST_CHANGED_BY FROM EP_CONSENT WHERE CONSENTID = ?", fixd).Single()[0]);
                 Menu(w, fixd, "ResumeItem");
                 Assert.Equal("A", db.getConsent(fixd).Status);
 
@@ -117,22 +128,26 @@ namespace ValviVex.Tests
                 Assert.Equal("Authorize One Time Charge", said[0]);
                 Assert.Contains("Explain?", said[1]);
             }
-            using (OdbcConnection cn = new OdbcConnection(db.connstr))
-            {
-                cn.Open();
-                OdbcCommand cmd = new OdbcCommand("SELECT AMOUNT, STATUS, BATCH_NO FROM SETTLEMENT_DETAILS WHERE REF_ID = ?", cn);
-                cmd.Parameters.Add(new OdbcParameter("", r));
-                using (OdbcDataReader rd = cmd.ExecuteReader())
-                {
-                    Assert.True(rd.Read());
-                    Assert.Equal(new[] { "2000", "FAILED", "ERROR" }, new[] { rd[0].ToString(), rd[1].ToString(), rd[2].ToString() });
-                    Assert.False(rd.Read());
-                }
-            }
+            Assert.Equal(new[] { "2000", "FAILED", "ERROR" }, ConsentJobTests.Rows("SELECT AMOUNT, STATUS, BATCH_NO FROM SETTLEMENT_DETAILS WHERE REF_ID = ?", r).Single());
 
             // Process, as the ADKAD window's Existing button opens it: that reference's active consents.
-            using (EPChargeNow w = Window(EPChargeNow.PAYMENTMODE.Process, "Search By", db.getSettingValue("REFERENCE_TEXT"), "Search Value", r))
+            using (EPChargeNow w = Window(EPChargeNow.PAYMENTMODE.Process, 0, "Search By", db.getSettingValue("REFERENCE_TEXT"), "Search Value", r))
                 Assert.Equal(new[] { one, fixd }, Listed(w).OrderBy(x => x));
+        }
+
+        [Fact]
+        public void TheLookupModeTheHostSetsListsThoseConsentsReadOnly()
+        {
+            int held = NewConsent("CH" + Guid.NewGuid().ToString("N").Substring(0, 10).ToUpper(), c => c.createRecurringConsent(today, today.AddYears(1), 90f, 3, Consent.EP_PERIOD.MONTHLY, "", "Gym"));
+            Assert.True(new GardaTro(db, 1).setStatus(held, "H"));
+            using (EPChargeNow w = Window(EPChargeNow.PAYMENTMODE.EPLookup, EPChargeNow.EPLOOKUPMODE.OnHold))
+            {
+                Assert.Equal("GardaTros Onhold", Get<Label>(w, "lblfrmGardaTroTitle").Text);
+                Assert.Equal(db.getMinGardaTroStartDate(), Get<DateTimePicker>(w, "txtfrmGardaTroFromDate").Value);
+                Assert.Contains(held, Listed(w));
+                Assert.True(Offered(w, held, "DetailGardaTroReport"));
+                Assert.False(Offered(w, held, "ResumeItem"));
+            }
         }
     }
 }

@@ -79,7 +79,7 @@ namespace ValviVex.Tests
             return id;
         }
 
-        private List<string[]> Rows(string sql, params object[] args)
+        internal static List<string[]> Rows(string sql, params object[] args)
         {
             List<string[]> rows = new List<string[]>();
             using (OdbcConnection cn = new OdbcConnection(@"FILEDSN=c:\Program Files\Common Files\ODBC\Data Sources\tipnet.dsn"))

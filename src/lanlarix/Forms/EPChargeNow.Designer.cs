@@ -195,6 +195,15 @@ namespace ValviVex.lanlarix.Forms
             ACH
         }
 
+        public enum EPLOOKUPMODE
+        {
+            Active = 1,
+            Inactive,
+            OnHold,
+            Expired,
+            Cancelled
+        }
+
         public enum PAYMENTTYPE
         {
             CreditCard = 1,
@@ -217,6 +226,20 @@ namespace ValviVex.lanlarix.Forms
             get
             {
                 return (CHARGEMODE)bc.CM;
+            }
+
+        }
+
+        public EPLOOKUPMODE EPL
+        {
+            set
+            {
+                bc.EPL = (bcChargeNow.EPLOOKUPMODE)value;
+            }
+
+            get
+            {
+                return (EPLOOKUPMODE)bc.EPL;
             }
 
         }

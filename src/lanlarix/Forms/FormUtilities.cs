@@ -114,7 +114,8 @@ namespace ValviVex.lanlarix.Forms
 		}
 
 		/// <summary>
-		/// Both "On Hold" and "OnHold" give H. Unmatched text gives an empty string.
+		/// Both "On Hold" and "OnHold" give H, and both "Cancelled" and "Canceled" give C. Unmatched
+		/// text gives an empty string.
 		/// </summary>
 		public string statusTypeCode(string stat)
 		{
@@ -122,7 +123,7 @@ namespace ValviVex.lanlarix.Forms
 				return "A";
 			else if(stat.Equals("InActive"))
 				return "I";
-			else if(stat.Equals("Cancelled"))
+			else if(stat.Equals("Cancelled") || stat.Equals("Canceled"))
 				return "C";
 			else if(stat.Equals("Expired"))
 				return "X";

@@ -3533,6 +3533,7 @@ namespace ValviVex.lanlarix.Forms
         {
             int cnstid = Convert.ToInt32(lvfrmGardaTro.SelectedItems[0].SubItems[14].Text);
             GardaTro e = new GardaTro(dbx, curMerchRec);
+            e.User = User;
             e.setStatus(cnstid, stat);
             LoadGardaTros(lastEPStatus);
             e = null;

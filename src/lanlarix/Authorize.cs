@@ -877,7 +877,7 @@ namespace ValviVex.lanlarix
 			m_tr.SETTLE_DETAILS.AUTH_MSG = m_tr.SETTLE_DETAILS.AUTH_MSG.Replace("[220]01","[220]03");		// replace voucher indicator with voice type
             m_tr.SETTLE_DETAILS.AUTH_RESP = ReturnMessage;
             m_tr.SETTLE_DETAILS.BATCH_NO = m_db.getNextBatchNumber().ToString();
-            m_tr.SETTLE_DETAILS.SEQ_NO = m_db.getNextSeqNumber(m_db.getNextBatchNumber()).ToString("000");
+            m_tr.SETTLE_DETAILS.SEQ_NO = m_db.getNextSeqNumber(Convert.ToInt32(m_tr.SETTLE_DETAILS.BATCH_NO)).ToString("000");
 			m_tr.STATUS = "OPEN";
 			m_tr.TXN_AUTH = approvalcode;
 			m_tr.TXN_CODE = approvalcode;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Odbc;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -355,11 +354,7 @@ namespace ValviVex.Tests
 
         private int LastRecno()
         {
-            using (OdbcConnection cn = new OdbcConnection(db.connstr))
-            {
-                cn.Open();
-                return Convert.ToInt32(new OdbcCommand("SELECT MAX(RECNO) FROM SETTLEMENT_DETAILS", cn).ExecuteScalar());
-            }
+            return Convert.ToInt32(ConsentJobTests.Rows("SELECT MAX(RECNO) FROM SETTLEMENT_DETAILS").Single()[0]);
         }
     }
 }

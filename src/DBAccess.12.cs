@@ -496,7 +496,7 @@ namespace ValviVex
         private string emptyTransactions()
         {
             string res = "";
-            string sql = "DELETE FROM [" + DSD.TABLE + "]";
+            string sql = "DELETE FROM [" + DTR.TABLE + "]";
             res = recordChange(sql);
             return res;
         }

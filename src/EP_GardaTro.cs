@@ -101,7 +101,7 @@ namespace ValviVex {
 		}
 
     public void EP_Format(string[,] ep, int i) {
-      if (ep[0,14] == null)
+      if (ep[i,14] == null)
         return;
       FirstName = ep[i,0];
       LastName = ep[i,1];

@@ -107,7 +107,7 @@ namespace ValviVex.evnerix.gen
 				iEnd = sRec.IndexOf("[", iStart);
 			
 				if (iEnd == -1)
-					return null;
+					return sRec.Substring(iStart);
 				else
 					return sRec.Substring(iStart, iEnd - iStart);
 			}

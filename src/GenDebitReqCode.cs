@@ -241,12 +241,12 @@ namespace ValviVex
                         // before '/' and the first name after it, ending at the next '^'.
                         int firstStop_i = value.IndexOf("/") + 1;
                         // Searches from just after the '/'. If there is no closing '^', this
-                        // returns -1 and the Substring below throws.
+                        // returns -1 and the names are not extracted.
                         int lastStop_i = value.IndexOf("^", firstStop_i);
 
                         // Names are extracted only when '/' comes after the first '^' and the '^'
                         // is not at position 0. Otherwise only the raw track is stored.
-                        if ((firstStop_i > firstStart_i) && (firstStart_i > 1))
+                        if ((firstStop_i > firstStart_i) && (firstStart_i > 1) && (lastStop_i >= firstStop_i))
                         {
                             // As safe as we can get it
                             m_Track1 = "[32]" + value;

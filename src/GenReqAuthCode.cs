@@ -189,7 +189,7 @@ namespace ValviVex
                     m_PriorAuthCode = "";
 
                 // Shares slot 1 with VoiceAuthorization. Whichever of the two is set last wins,
-                // and clearing either one empties the slot.
+                // and clearing PriorAuthCode empties the slot.
                 strMsg[1] = m_PriorAuthCode;
             }
         }
@@ -287,8 +287,8 @@ namespace ValviVex
                     m_VoiceAuthorization = "";
                     m_AuthorizationCode = "";
                 }
-                // Overwrites slot 1 even when empty, which erases any PriorAuthCode set earlier.
-                strMsg[1] = m_AuthorizationCode;
+                // When empty, slot 1 falls back to any PriorAuthCode set earlier.
+                strMsg[1] = m_AuthorizationCode.Equals("") ? m_PriorAuthCode : m_AuthorizationCode;
             }
         }
         

@@ -671,7 +671,7 @@ namespace ValviVex.Plugins {
         /// <returns></returns>
         private Transaction updateAuthInfo2(string FirstName, string LastName, string CardNo, string ExpDate, string CVV, string Street, string City, string State, string Zip, string RefID, float Amount) {
             Transaction t = new Transaction();			// The transaction record
-            t.SETTLE_DETAILS.AMOUNT = Amount.ToString().Replace(".", "").Replace("-", "");
+            t.SETTLE_DETAILS.AMOUNT = (Amount * 100).ToString().Replace(".", "").Replace("-", "");
             t.ACCT_FIRST_NAME = FirstName.Trim();
             t.ACCT_LAST_NAME = LastName.Trim();
             // Trimmed only. Unlike the request in updateAuthInfo, internal spaces in the card

@@ -121,7 +121,7 @@ namespace ValviVex
             this.sProxyHost = sProxyHost;
             this.iProxyPort = iProxyPort;
 
-            secProt = SecureProtocol.Ssl3 | SecureProtocol.Tls1;
+            secProt = SecureProtocol.Tls1;
  
         } // SSLWebConn()
 
@@ -145,7 +145,7 @@ namespace ValviVex
                     opts.VerificationType = CredentialVerification.Manual;
                     opts.Verifier = new CertVerifyEventHandler( this.OnVerify );
                     opts.Flags = SecurityFlags.Default;
-                    opts.AllowedAlgorithms = SslAlgorithms.RSA_RC4_128_SHA | SslAlgorithms.RSA_RC4_40_MD5 | SslAlgorithms.RSA_3DES_168_SHA | SslAlgorithms.RSA_AES_128_SHA | SslAlgorithms.RSA_AES_256_SHA | SslAlgorithms.NULL_COMPRESSION;
+                    opts.AllowedAlgorithms = SslAlgorithms.RSA_3DES_168_SHA | SslAlgorithms.RSA_AES_128_SHA | SslAlgorithms.RSA_AES_256_SHA | SslAlgorithms.NULL_COMPRESSION;
                     secSock = new SecureSocket( AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp, opts );
                     secSock.Connect( new IPEndPoint( Dns.Resolve( url.Host ).AddressList[0], url.Port ) );
                 }
@@ -259,8 +259,9 @@ namespace ValviVex
                         idx = resp.IndexOf( "\n", offset );
                         if ( idx == -1 ) break;
                         s = resp.Substring( offset, idx - offset - 1 );
+                        if ( s.Length == 0 ) { offset = idx + 1; break; }
 
-                        flds = s.Split( new Char[] { ':' } );
+                        flds = s.Split( new Char[] { ':' }, 2 );
                         if ( flds.Length == 2 )
                         {
                             tlog.debug( ">> [" + cnt + "] '" + flds[ 0 ] + "'=" + flds[ 1 ], 4 );
@@ -275,9 +276,9 @@ namespace ValviVex
                         // Compare the message error code 
                         if ( flds[ 0 ].Trim().Equals( "Error-Code" ) )
                         {
-                            resp = flds[ 1 ];
-                            resp = resp.Trim();
-                            errCode = Int32.Parse( resp );
+                            string ec = flds[ 1 ];
+                            ec = ec.Trim();
+                            errCode = Int32.Parse( ec );
                         }
 
                         offset = idx + 1;

@@ -93,7 +93,7 @@ namespace ValviVex.Voicemode
         private void port_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             // Received byte will be added to the string buffer
-            strResponseBuffIn += port.ReadExisting();
+            lock (syncDataReceived) strResponseBuffIn += port.ReadExisting();
 
             // Will restart processing of SerialPort.ReadTo() when more input is availbale
             lock (syncDataReceived)
@@ -309,7 +309,7 @@ namespace ValviVex.Voicemode
             bool success = false; // Must proove that somewhere has succeded dialing so far
 
             // Attempt a transaction with the current phone number in the collection.  On failure, continue transaction with next phone number.
-            while (!success && setValidPhoneNumber())
+            while (!success && modem != null && setValidPhoneNumber())
             {
                 ModemManager mm;
 
@@ -375,6 +375,8 @@ namespace ValviVex.Voicemode
                     port.WriteLine(msgreq);
                 }
 
+                if (strResponse == Modem.NAK)
+                    throw new TransportException("Request rejected by host.");
                 msgresp = strResponse;
                 // A packet response is acknowledged; a bare ACK, NAK or EOT is not.
                 if (strResponse.Substring(0, 1) == Modem.STX)
@@ -407,6 +409,7 @@ namespace ValviVex.Voicemode
             {
                 if (port.IsOpen) port.Close();
                 tlog.debug(ex.Message, tlog.DebugLevel);
+                throw new TransportException(ex.Message, ex);
             }
         }
 

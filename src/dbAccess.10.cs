@@ -232,7 +232,7 @@ namespace ValviVex
         // List merchant locations
         public MerchLocation[] listMerchantLocations(int merchrec)     
         {
-            // At most 25 locations fit in this array, because the loop has no bound check before
+            // The array starts with 25 slots and doubles whenever the loop fills it, before
             // writing ml[count].
             MerchLocation[] ml = new MerchLocation[25];
          	int count = 0;            
@@ -265,6 +265,8 @@ namespace ValviVex
                 {
                     while (od.Read())
                     {
+                        if (count == ml.Length)
+                            System.Array.Resize<MerchLocation>(ref ml, ml.Length * 2);
                         ml[count] = new MerchLocation();
                         ml[count].LOCATION_ID = System.Convert.ToInt32(od.GetValue(0));
                         ml[count].MERCH_RECNO = System.Convert.ToInt32(od.GetValue(1));
@@ -283,8 +285,7 @@ namespace ValviVex
                 }
                 else
                 {
-                    // With no rows, ODBC returns an empty array. The SQL branch has no such else,
-                    // so with no rows it keeps the untrimmed 25-slot array of nulls.
+                    // With no rows, ODBC returns an empty array. The SQL branch does the same.
                     System.Array.Resize<MerchLocation>(ref ml, 0);
                 }
                 od.Close();
@@ -306,6 +307,8 @@ namespace ValviVex
                 {
                     while (sd.Read())
                     {
+                        if (count == ml.Length)
+                            System.Array.Resize<MerchLocation>(ref ml, ml.Length * 2);
                         ml[count] = new MerchLocation();
                         ml[count].LOCATION_ID = System.Convert.ToInt32(sd.GetValue(0));
                         ml[count].MERCH_RECNO = System.Convert.ToInt32(sd.GetValue(1));
@@ -319,6 +322,10 @@ namespace ValviVex
                         count++;
                     }
                     System.Array.Resize<MerchLocation>(ref ml, count);
+                }
+                else
+                {
+                    System.Array.Resize<MerchLocation>(ref ml, 0);
                 }
                 sd.Close();
                 sql_conn.Close();

@@ -576,6 +576,7 @@ namespace ValviVex
                     }
                 }
             }
+            else ok = false;
             bin = null;
             return ok;
         }
@@ -639,6 +640,7 @@ namespace ValviVex
             switch (Convert.GetTypeCode(v))
             {
                 case TypeCode.DBNull:
+                    return "NULL";
                 case TypeCode.SByte:
                 case TypeCode.Byte:
                 case TypeCode.Int16:

@@ -13,8 +13,7 @@ namespace ValviVex
         public MerchantSettings getMerchantSettings(int merchrecno)
         {
             // Returns null when no row matches or the registration key fails checkLicense. If the
-            // ODBC read throws, both catches swallow the error, and the non-null object is
-            // returned with none of the fields read from the row.
+            // ODBC read throws, the exception is passed on to the caller.
             MerchantSettings ms = new MerchantSettings();
             string merchNo = "";
             string clientNum = "";
@@ -72,7 +71,7 @@ namespace ValviVex
                             vcemidae = rs.GetValue(12).ToString().Trim();
                             regKey = rs.GetValue(13).ToString().Trim();
                             // Convert.ToBoolean accepts a bit or bool column value. A DBNull here
-                            // throws, which the catch below silently absorbs.
+                            // throws, and the catch below passes it on.
                             doesAch = Convert.ToBoolean(rs.GetValue(14));
                             achUser = rs.GetValue(15).ToString().Trim();
                             achPass = rs.GetValue(16).ToString().Trim();
@@ -91,9 +90,11 @@ namespace ValviVex
                 }
                 catch (OdbcException)
                 {
+                    throw;
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
             else

@@ -31,9 +31,10 @@ namespace ValviVex
 		{
 			// test if rec exists
 			string sqlstr = "SELECT ["+ DPL.PERSONID +"] FROM "+DPL.TABLE+" WHERE";
-			// The existence test matches on account, card holder and both names, so a change of
+			// The existence test matches on account, MerchRec, card holder and both names, so a change of
 			// name makes the person look new and sends this call down the insert path.
 			sqlstr += " ["+DPL.ACCOUNTID+"] = "+ppl.AccountID;
+			sqlstr += " AND ["+DPL.MERCHREC + "] = " + ppl.MerchRec;
 			sqlstr += " AND ["+DPL.CARD_HOLDER + "] = " + ppl.CardHolder;
 			sqlstr += " AND ["+DPL.FIRST_NAME + "] = '" + quoteSql(ppl.FirstName)+"'";
 			sqlstr += " AND ["+DPL.LAST_NAME + "] = '" + quoteSql(ppl.LastName) + "'";

@@ -396,9 +396,9 @@ namespace ValviVex
 						sch[c].ConsentID=Convert.ToInt32(mysqldr.GetValue(2));
 						sch[c].MerchRec=Convert.ToInt32(mysqldr.GetValue(3));
 						sch[c].PaymentNo=Convert.ToInt32(mysqldr.GetValue(4));
-						sch[c].ScheduleDate=Convert.ToDateTime(mysqldr.GetString(5));
-						sch[c].PaymentDate=Convert.ToDateTime(mysqldr.GetString(6));
-						sch[c].Amount=Convert.ToSingle(mysqldr.GetString(7));
+						sch[c].ScheduleDate=Convert.ToDateTime(mysqldr.GetValue(5));
+						sch[c].PaymentDate=Convert.ToDateTime(mysqldr.GetValue(6));
+						sch[c].Amount=Convert.ToSingle(mysqldr.GetValue(7));
 						sch[c].Status=mysqldr.GetString(8).Trim();
 						c++;
 					}
@@ -474,9 +474,9 @@ namespace ValviVex
 					sch.ConsentID=Convert.ToInt32(mysqldr.GetValue(2));
 					sch.MerchRec=Convert.ToInt32(mysqldr.GetValue(3));
 					sch.PaymentNo=Convert.ToInt32(mysqldr.GetValue(4));
-					sch.ScheduleDate=Convert.ToDateTime(mysqldr.GetString(5));
-					sch.PaymentDate=Convert.ToDateTime(mysqldr.GetString(6));
-					sch.Amount=Convert.ToSingle(mysqldr.GetString(7));
+					sch.ScheduleDate=Convert.ToDateTime(mysqldr.GetValue(5));
+					sch.PaymentDate=Convert.ToDateTime(mysqldr.GetValue(6));
+					sch.Amount=Convert.ToSingle(mysqldr.GetValue(7));
 					sch.Status=mysqldr.GetString(8).Trim();
 					found=true;
 				}

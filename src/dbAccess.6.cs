@@ -213,7 +213,8 @@ namespace ValviVex
                         // caller's array length never reach the caller; the caller only sees
                         // results if it passed an array large enough, and the return count may
                         // exceed what it can read.
-                        Array.Resize(ref ep, count + 1);
+                        if (ep == null || count >= ep.Length)
+                            Array.Resize(ref ep, count + 1);
                         ep[count] = new EP_GardaTro();
                         ep[count].FirstName = dbreader.GetString(0).Trim();
                         ep[count].LastName = dbreader.GetString(1).Trim();
@@ -257,7 +258,8 @@ namespace ValviVex
                     int count = 0;
                     while (dbreader.Read())
                     {
-                        Array.Resize(ref ep, count + 1);
+                        if (ep == null || count >= ep.Length)
+                            Array.Resize(ref ep, count + 1);
                         ep[count] = new EP_GardaTro();
                         ep[count].FirstName = dbreader.GetString(0).Trim();
                         ep[count].LastName = dbreader.GetString(1).Trim();
@@ -409,10 +411,9 @@ namespace ValviVex
                         schedrec[count].SchedRecNo = dbreader.GetInt32(4);
                         schedrec[count].AcctNo = dbreader.GetString(5).Trim();
                         schedrec[count].ReferenceID = dbreader.GetString(6).Trim();
-                        // On the ODBC path columns 9 and 10 (P2, the account holder) fill
-                        // FirstName/LastName and columns 7 and 8 (the consent person) fill
-                        // CustFirstName/CustLastName; the SQL Server path below maps them the
-                        // other way round, so the two backends return the names swapped.
+                        // Columns 9 and 10 (P2, the account holder) fill FirstName/LastName and
+                        // columns 7 and 8 (the consent person) fill CustFirstName/CustLastName,
+                        // the same as the SQL Server path below.
                         schedrec[count].FirstName = dbreader.GetString(9).Trim();
                         schedrec[count].LastName = dbreader.GetString(10).Trim();
                         schedrec[count].CustFirstName = dbreader.GetString(7).Trim();
@@ -448,10 +449,10 @@ namespace ValviVex
                         schedrec[count].SchedRecNo = dbreader.GetInt32(4);
                         schedrec[count].AcctNo = dbreader.GetString(5).Trim();
                         schedrec[count].ReferenceID = dbreader.GetString(6).Trim();
-                        schedrec[count].FirstName = dbreader.GetString(7).Trim();
-                        schedrec[count].LastName = dbreader.GetString(8).Trim();
-                        schedrec[count].CustFirstName = dbreader.GetString(9).Trim();
-                        schedrec[count].CustLastName = dbreader.GetString(10).Trim();
+                        schedrec[count].FirstName = dbreader.GetString(9).Trim();
+                        schedrec[count].LastName = dbreader.GetString(10).Trim();
+                        schedrec[count].CustFirstName = dbreader.GetString(7).Trim();
+                        schedrec[count].CustLastName = dbreader.GetString(8).Trim();
                         count++;
                     }
                     numrec = count;

@@ -90,8 +90,8 @@ namespace ValviVex
                     ep.PersonID = dr.GetInt32(2);
                     ep.PaymentType = dr.GetValue(32).ToString(); // new
                     ep.Merchrec = dr.GetInt32(3);
-                    // ConsentStatus and Type are set only in the ODBC branch. The SQL Server
-                    // branch leaves them unchanged.
+                    // ConsentStatus and Type are set in both the ODBC and the SQL Server
+                    // branch.
                     ep.ConsentStatus = dr.GetValue(12).ToString();
                     consentType = dr.GetString(5);
                     ep.Type = consentType;
@@ -143,7 +143,7 @@ namespace ValviVex
 
                     // Here 33/34 (P2, the card holder) go to FirstName/LastName and 28/29 (the
                     // consent person) go to CustFirstName/CustLastName. The SQL Server branch
-                    // assigns them the other way round, so both branches must be kept in step by
+                    // assigns them the same way, and both branches must be kept in step by
                     // hand.
                     ep.CardInfo.FirstName = dr.GetValue(33).ToString().Trim(); // new name from checking or card
                     ep.CardInfo.LastName = dr.GetValue(34).ToString().Trim();
@@ -193,7 +193,9 @@ namespace ValviVex
 
                     ep.PaymentType = dr.GetValue(32).ToString(); // new
                     ep.Merchrec = dr.GetInt32(3);
+                    ep.ConsentStatus = dr.GetValue(12).ToString();
                     consentType = dr.GetString(5);
+                    ep.Type = consentType;
                     if(consentType.Equals("A"))
                     {
                         ep.Annual.MinAmount = dr.GetFloat(6);
@@ -234,24 +236,24 @@ namespace ValviVex
                             ep.Recurring.AllowVariablePayments = false;
                     }
 
-                    // Here 28/29 go to FirstName and 33/34 go to CustFirstName, the reverse of the
+                    // Here 33/34 go to FirstName and 28/29 go to CustFirstName, as in the
                     // ODBC branch. GetString throws on a NULL column, whereas
                     // GetValue().ToString() used in the ODBC branch yields "".
-                    ep.CardInfo.FirstName = dr.GetString(28).Trim();
-                    ep.CardInfo.LastName = dr.GetString(29).Trim();
+                    ep.CardInfo.FirstName = dr.GetString(33).Trim();
+                    ep.CardInfo.LastName = dr.GetString(34).Trim();
 
-                    ep.CardInfo.CustFirstName = dr.GetString(33).Trim();
-                    ep.CardInfo.CustLastName = dr.GetString(34).Trim();
+                    ep.CardInfo.CustFirstName = dr.GetString(28).Trim();
+                    ep.CardInfo.CustLastName = dr.GetString(29).Trim();
                     ep.CardInfo.AcctNo = dr.GetString(24).Trim();
                     if(ep.PaymentType.Equals("C"))
                         ep.CardInfo.CardType = validateCard(ep.CardInfo.AcctNo.Substring(0, 4).PadRight(ep.CardInfo.AcctNo.Length, '0'));
                     else
                         ep.CardInfo.CardType = "CK";
-                    ep.CardInfo.Account = ccyph.Decrypt(dr.GetString(30).Trim(), dr.GetString(31).Trim());
-                    ep.CardInfo.ExpDate = dr.GetString(21).Trim();
-                    ep.CardInfo.Address = dr.GetString(22).Trim();
-                    ep.CardInfo.ZIP = dr.GetString(23).Trim();
-                    ep.CardInfo.ReferenceID = dr.GetString(4).Trim();
+                    ep.CardInfo.Account = ccyph.Decrypt(dr.GetValue(30).ToString().Trim(), dr.GetValue(31).ToString().Trim());
+                    ep.CardInfo.ExpDate = dr.GetValue(21).ToString().Trim();
+                    ep.CardInfo.Address = dr.GetValue(22).ToString().Trim();
+                    ep.CardInfo.ZIP = dr.GetValue(23).ToString().Trim();
+                    ep.CardInfo.ReferenceID = dr.GetValue(4).ToString().Trim();
                     res = true;
                 }
                 else
@@ -267,7 +269,7 @@ namespace ValviVex
                
         /// <summary>
         /// Two queries are run: first MAX(RECNO), then the detail row for that recno. If the table
-        /// is empty, MAX returns NULL and Convert.ToInt32 gives 0, so the second query looks for
+        /// is empty, MAX returns NULL and rn stays 0, so the second query looks for
         /// recno 0 and si is returned with only its defaults.
         /// </summary>
         public SettleInfo getLastSettlement()
@@ -287,7 +289,7 @@ namespace ValviVex
 					// The aggregate returns exactly one row, so this loop runs once.
 					while (dr.Read())
 					{
-						rn = Convert.ToInt32(dr.GetValue(0));
+						rn = dr.IsDBNull(0) ? 0 : Convert.ToInt32(dr.GetValue(0));
 					}
 				}
 				dr.Close();
@@ -306,7 +308,7 @@ namespace ValviVex
 				{
 					while (dr.Read())
 					{
-						rn = Convert.ToInt32(dr.GetValue(0));
+						rn = dr.IsDBNull(0) ? 0 : Convert.ToInt32(dr.GetValue(0));
 					}
 				}
 				dr.Close();

@@ -159,8 +159,8 @@ namespace ValviVex
         }
 
         /// <summary>
-        /// Starts with 40 slots and trims the array to the rows actually read. A 41st merchant
-        /// makes the assignment throw IndexOutOfRangeException.
+        /// Starts with 40 slots and trims the array to the rows actually read. The array doubles
+        /// in size whenever it fills.
         /// </summary>
         public MerchInfo[] listMerchants()
         {
@@ -196,6 +196,7 @@ namespace ValviVex
                         merchs[cntr].REGKEY = dbReader.GetString(3);
                         merchs[cntr].CLIENT_NUM = dbReader.GetString(4);
                         cntr += 1;
+                        if (cntr == merchs.Length) Array.Resize(ref merchs, cntr * 2);
                     }
                     // The trim runs only inside HasRows. With zero rows the method returns the
                     // full 40-slot array of nulls, not an empty one.
@@ -227,6 +228,7 @@ namespace ValviVex
                         merchs[cntr].REGKEY = dbReader.GetString(3);
                         merchs[cntr].CLIENT_NUM = dbReader.GetString(4);
                         cntr += 1;
+                        if (cntr == merchs.Length) Array.Resize(ref merchs, cntr * 2);
                     }
                     Array.Resize(ref merchs, cntr);
                 }
@@ -612,13 +614,13 @@ namespace ValviVex
             Cypher aes = new Cypher();
             if (acct.Payment_Type == null || acct.Payment_Type.Equals("")) acct.Payment_Type = "C";
 
-            // The lookup compares ACCT_NO with the raw AcctNo, but the insert below stores
-            // maskCardNum(AcctNo). The lookup therefore finds a match only when AcctNo is already
-            // in its masked form.
+            // The lookup compares ACCT_NO with both the raw AcctNo and maskCardNum(AcctNo), the
+            // form the insert below stores.
             string sql = "SELECT [" + DAC.ACCT_NO + "] FROM " + 
                 DAC.TABLE + " WHERE [" + 
-                DAC.ACCT_NO + "] = '" + 
-                escapeSql(acct.AcctNo) + "' AND [" +
+                DAC.ACCT_NO + "] IN ('" + 
+                escapeSql(acct.AcctNo) + "', '" +
+                escapeSql(MsgUtil.maskCardNum(acct.AcctNo)) + "') AND [" +
                 DAC.PERSONID + "] = " + acct.PersonID;
             if (isRecord(sql))
             {

@@ -632,6 +632,7 @@ namespace ValviVex.lanlarix
 			// Same flow as send(batchno), but it fills the caller's Transaction, sets STATUS, and
 			// saves the row together with the account link.
 			string	m_rtn = "";			m_gencx	= new GenC(m_db,m_st,merchrec);
+			isApproved = false;
    					
 				m_strl                 = new GenReqSettleCode();
 
@@ -728,8 +729,8 @@ namespace ValviVex.lanlarix
                             isApproved = false;
                         }
 
-						// isApproved and error_code are instance fields and are not reset at the
-						// start of this call.
+						// error_code is an instance field and is not reset at the start of this
+						// call.
 						if (!isApproved)
 						{
 							m_tr.SETTLE_DETAILS.BATCH_NO="ERROR";

@@ -208,6 +208,8 @@ namespace ValviVex.lanlarix
                 this.LastName         = "";
                 this.FirstName        = "";
                 this.ExpirationDate   = "";
+                this.ExpirationYear   = "";
+                this.ExpirationMonth  = "";
                 this.AccountNo        = "";
                 this.Track1           = "";
                 this.Track2           = "";
@@ -262,6 +264,7 @@ namespace ValviVex.lanlarix
             /// </summary>
             private void parseData(String sw)
             {
+                clearFields();
                 try
                 {
                     lnameptr   = sw.IndexOf(NAM);
@@ -318,6 +321,7 @@ namespace ValviVex.lanlarix
                 }
                 catch (Exception ex)
                 {
+                    clearFields();
                     this.reset();
                 }
             }

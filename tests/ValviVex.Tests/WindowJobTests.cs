@@ -502,6 +502,16 @@ namespace ValviVex.Tests
             Assert.Equal("ANN", f.Controls.Find("txtfrmChargeFirstName", true)[0].Text);
             Assert.Equal("LEE", f.Controls.Find("txtfrmChargeLastName", true)[0].Text);
             Assert.Equal("VI", f.Controls.Find("txtfrmChargeCardType", true)[0].Text);
+
+            // A later swipe that yields no card number clears the window instead of keeping the
+            // last cardholder.
+            foreach (char c in "%B5500000000000004?;5500000000000004=2501101?")
+            {
+                keyPress.Invoke(card, new object[] { new KeyPressEventArgs(c) });
+                card.AppendText(c.ToString());
+            }
+            Assert.Equal("", f.Controls.Find("txtfrmChargeLastName", true)[0].Text);
+            Assert.DoesNotContain("4111", card.Text);
             f.Dispose();
         }
 

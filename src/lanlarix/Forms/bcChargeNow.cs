@@ -1885,8 +1885,8 @@ namespace ValviVex.lanlarix.Forms
                 {
                     if (cs.AccountNo.Trim().Equals(""))
                     {
-                        btn_frmChargeClear_Click();
                         cs.reset();
+                        btn_frmChargeClear_Click();
                     }
                     else
                     {

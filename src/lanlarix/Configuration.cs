@@ -155,6 +155,7 @@ namespace ValviVex.lanlarix
 
 		public virtual void setProperty(System.String name, System.String value)
 		{
+            settings = new NameValueCollection(settings);
             settings.Add(name, value);
 		}
 		

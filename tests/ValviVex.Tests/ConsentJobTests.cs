@@ -409,6 +409,19 @@ namespace ValviVex.Tests
             List<string[]> txn = Rows("SELECT AMOUNT, STATUS FROM SETTLEMENT_DETAILS WHERE REF_ID = ?", r);
             Assert.Equal(new[] { "3000", "FAILED" }, txn.Single());
             Assert.Equal("S", Schedule(id)[0].Status);
+
+            // The variable view selects cells: its menu's Authorize sends only the selected row.
+            int v = Plugin(NewCard(), "Ida", "Jo", NewRef()).createVariableConsent(today, today.AddYears(1), 60f, 2, Consent.EP_PERIOD.MONTHLY, "", "");
+            Plugin(NewCard(), "Ida", "Jo", NewRef()).createVariableConsent(today, today.AddYears(1), 60f, 2, Consent.EP_PERIOD.MONTHLY, "", "");
+            using (ListTransactions w = ScheduleWindow(ListTransactions.EPMODE.Pending))
+            {
+                Get<RadioButton>(w, "rdfrmScheduleVariable").Checked = true;
+                DataGridView g = Get<DataGridView>(w, "grdfrmSchedule");
+                g.ClearSelection();
+                g.Rows.Cast<DataGridViewRow>().First(x => Convert.ToInt32(x.Cells[8].Value) == Schedule(v)[0].SchedRecNo).Cells[0].Selected = true;
+                List<string> said = Answering(() => Get<ToolStripMenuItem>(w, "AuthSched").PerformClick(), f => DialogResult.No);
+                Assert.StartsWith("1 scheduled transactions processed", said.Single());
+            }
         }
 
         #endregion
@@ -510,6 +523,19 @@ namespace ValviVex.Tests
             Assert.Equal(75f, epay.getMaxAllowed(first.SchedRecNo));
             Assert.Equal(new[] { 75f, 60f }, Schedule(id).Select(x => x.Amount));
             Assert.Equal(75f, db.getConsent(id).MaxAmount);
+
+            // Typed into the variable view of the schedule window, an amount is written back once
+            // and stored.
+            using (ListTransactions w = ScheduleWindow(ListTransactions.EPMODE.Pending))
+            {
+                Get<RadioButton>(w, "rdfrmScheduleVariable").Checked = true;
+                DataGridView g = Get<DataGridView>(w, "grdfrmSchedule");
+                DataGridViewCell cell = g.Rows.Cast<DataGridViewRow>().First(x => Convert.ToInt32(x.Cells[8].Value) == first.SchedRecNo).Cells[3];
+                g.CurrentCell = cell;
+                cell.Value = "50";
+                Assert.Equal("50.00", cell.Value);
+            }
+            Assert.Equal(50f, Schedule(id)[0].Amount);
         }
 
         #endregion

@@ -2732,8 +2732,11 @@ namespace ValviVex.lanlarix.Forms
                         rec = Convert.ToInt32(dgr.Cells[8].Value);
                         sd = Convert.ToDateTime(dgr.Cells[0].Value);
                         npmt = (dgr.Cells[e.ColumnIndex].Value).ToString();
-                        npmt = Convert.ToSingle(npmt).ToString("f2");
+                        if (ut.isNumeric(npmt))
+                            npmt = Convert.ToSingle(npmt).ToString("f2");
+                        curAmountChange = false;
                         dgr.Cells[e.ColumnIndex].Value = npmt;
+                        curAmountChange = true;
                     }
                     indx++;
                 }
@@ -2744,6 +2747,7 @@ namespace ValviVex.lanlarix.Forms
                     MessageBox.Show(mesg);
                     curAmountChange = false;
                     LoadSchedulePending(curSchedMode);
+                    return;
                 }
                 float amt = Convert.ToSingle(npmt);
                 GardaTro epay = new GardaTro(dbx, curMerchRec);
@@ -2872,9 +2876,14 @@ namespace ValviVex.lanlarix.Forms
         private void AuthSched_Click(object sender, EventArgs e)
         {
             int numIemsInGrid = grdfrmSchedule.Rows.Count;
+            List<int> cellRows = new List<int>();
+            if (grdfrmSchedule.SelectedRows.Count == 0)
+                foreach (DataGridViewCell dc in grdfrmSchedule.SelectedCells)
+                    if (!cellRows.Contains(dc.RowIndex))
+                        cellRows.Add(dc.RowIndex);
             int numIemsSelected = grdfrmSchedule.SelectedRows.Count;
             if (numIemsSelected == 0)
-                numIemsSelected = numIemsInGrid;
+                numIemsSelected = (cellRows.Count > 0) ? cellRows.Count : numIemsInGrid;
             m_AuthDone = false;
             m_AuthorizedList = new List<int>();
             m_AuthorizedList.Clear();
@@ -2887,6 +2896,8 @@ namespace ValviVex.lanlarix.Forms
             {
                 if (grdfrmSchedule.SelectedRows.Count > 0)
                     RECNO = Convert.ToInt32(grdfrmSchedule.SelectedRows[j].Cells[8].Value);
+                else if (cellRows.Count > 0)
+                    RECNO = Convert.ToInt32(grdfrmSchedule.Rows[cellRows[j]].Cells[8].Value);
                 else
                     RECNO = Convert.ToInt32(grdfrmSchedule.Rows[j].Cells[8].Value);
                 ret = epay.authorizeScheduleItem(RECNO, m_AuthorizedList);

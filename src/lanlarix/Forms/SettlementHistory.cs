@@ -760,32 +760,27 @@ namespace ValviVex.lanlarix.Forms
 
                 listsh.Clear();
                 int recs = dbx.listSettlementHistory(sh);
-                // The shared buffer is shrunk to the record count. After this, any later listing
-                // call gets an array of that size, so a search that returns more rows than this
-                // count depends on how listSettlementHistory treats a short array.
-                Array.Resize(ref sh, recs);
                 DateTime tmpdate1 = Convert.ToDateTime(txtfrmHistoryFromDate.Value);
                 DateTime tmpdate2 = Convert.ToDateTime(txtfrmHistoryToDate.Value);
                 string tmpBatch = txtfrmSettleHistoryBatch.Text.Trim(); //UPG 0240 09.03.12
-                // The report widens the range by one day on each side and compares full
-                // date-times. With From 03/05 and To 03/07, anything from 03/04 00:00 through
-                // 03/08 00:00 is included, so the report can hold more rows than the on-screen
-                // list.
-                tmpdate2 = tmpdate2.AddDays(1);
-                tmpdate1 = tmpdate1.AddDays(-1);
+                // The report covers whole days, inclusive. With From 03/05 and To 03/07, anything
+                // from 03/05 00:00 up to, but not including, 03/08 00:00 is included, as in the
+                // on-screen list.
+                tmpdate2 = tmpdate2.Date.AddDays(1);
+                tmpdate1 = tmpdate1.Date;
                 DateTime tmpdat = System.DateTime.Today;
 
                 if (recs > 0)
                 {
                     for (int i = 0; i <= recs - 1; i++)
                     {
-                        // Unlike the on-screen search, this filter does not check the merchant
-                        // prefix of SETTLEMENT_RESP, so the printed history covers every merchant
-                        // with a matching status and date.
-                        if (sh[i].SETTLEMENT_STATUS.Equals(curHistoryOpt))
+                        // Like the on-screen search, this filter checks the merchant prefix of
+                        // SETTLEMENT_RESP (record number and "-"), so the printed history covers only
+                        // the current merchant.
+                        if (sh[i].SETTLEMENT_STATUS.Equals(curHistoryOpt) && sh[i].SETTLEMENT_RESP.StartsWith(curMerchRec.ToString() + "-", StringComparison.Ordinal))
                         {
                             tmpdat = sh[i].SETTLEMENT_DATE;
-                            if (tmpdat >= tmpdate1 && tmpdat <= tmpdate2)
+                            if (tmpdat >= tmpdate1 && tmpdat < tmpdate2)
                             {
                                 if (tmpBatch.Equals("") || tmpBatch.Equals(sh[i].BATCH_NO)) //UPG 09.03.12
                                     listsh.Add(sh[i]);

@@ -1537,9 +1537,9 @@ namespace ValviVex.lanlarix.Forms
             }
             else if (btnfrmChargeAuthorize.Text.Equals("SAVE"))           // Save GardaTro to database.
             {
-                // An GardaTro with an initial payment charges the card first and then saves the
+                // A card GardaTro with an initial payment charges the card first and then saves the
                 // consent, whatever the charge result was.
-                if (includeInitialPayment)
+                if (includeInitialPayment && !chkACH.Checked)
                 {
                     if (!validateInputs()) return;
                     GenReqAuthCode ac = new GenReqAuthCode();
@@ -1636,9 +1636,15 @@ namespace ValviVex.lanlarix.Forms
                     else if (chkACHSavings.Checked && chkACHBusiness.Checked) ac.AccountType = ACH.ACCOUNT_TYPE.Business_Savings;
                     else if (chkACHSavings.Checked && chkACHConsumer.Checked) ac.AccountType = ACH.ACCOUNT_TYPE.Consumer_Savings;
                 }
-                // Convert.ToSingle throws on an empty or non-numeric amount; txt_ACHAmount_Leave
+                // An empty or non-numeric amount is refused here; txt_ACHAmount_Leave
                 // formats the box to two decimals only when it is valid.
-                ac.CheckAmount = Convert.ToSingle(txtACHAmount.Text.Trim());
+                float achamt;
+                if (!float.TryParse(txtACHAmount.Text.Trim(), out achamt))
+                {
+                    MessageBox.Show("Please enter a valid dollar amount.");
+                    return;
+                }
+                ac.CheckAmount = achamt;
 
                 if ((ACHP == ACHPROVIDER.TELEDRAFT) || (flg.isACHAVS))
                 {
@@ -1936,9 +1942,9 @@ namespace ValviVex.lanlarix.Forms
             {
                 int epos = rtn.IndexOf("Code:");
                 // The error code is read as the three characters starting six past "Code:", so a
-                // response formatted like "Code: 123" gives "123"; if "Code:" is absent IndexOf
-                // returns -1 and the read starts at index 5 of the message.
-                string errorcode = rtn.Substring(epos + 6, 3);
+                // response formatted like "Code: 123" gives "123"; without a full code after
+                // "Code:" the error code is left empty.
+                string errorcode = (epos >= 0 && rtn.Length >= epos + 9) ? rtn.Substring(epos + 6, 3) : "";
                 ErrorCode ecode = new ErrorCode(errorcode, dbx);
                 result = MessageBox.Show(rtn + "\n\nExplain?", "Disapproved!", MessageBoxButtons.YesNo);
                 if (result.Equals(DialogResult.Yes))
@@ -2011,7 +2017,7 @@ namespace ValviVex.lanlarix.Forms
             else
             {
                 int epos = rtn.IndexOf("Code:");
-                string errorcode = rtn.Substring(epos + 6, 3);
+                string errorcode = (epos >= 0 && rtn.Length >= epos + 9) ? rtn.Substring(epos + 6, 3) : "";
                 ErrorCode ecode = new ErrorCode(errorcode, dbx);
                 // A decline whose code calls for voice authorization goes straight to the
                 // voice-auth dialog instead of the error explanation.
@@ -2045,7 +2051,7 @@ namespace ValviVex.lanlarix.Forms
             else
             {
                 int epos = rtn.IndexOf("Code:");
-                string errorcode = rtn.Substring(epos + 6, 3);
+                string errorcode = (epos >= 0 && rtn.Length >= epos + 9) ? rtn.Substring(epos + 6, 3) : "";
                 ErrorCode ecode = new ErrorCode(errorcode, dbx);
                 if (ecode.CallForAuth)
                 {
@@ -2896,12 +2902,12 @@ namespace ValviVex.lanlarix.Forms
                 {
                     // Card expiry "mm/yy" is turned into the first day of the following month, the
                     // first day the card is no longer valid; for example "12/25" rolls to month 1
-                    // of 2025.
+                    // of 2026.
                     string mm = txtfrmChargeExpDate.Text.Substring(0, 2);
                     int mnxt = Convert.ToInt32(mm) + 1;
                     if (mnxt > 12) mnxt = 1;
                     string yy = "20" + txtfrmChargeExpDate.Text.Substring(txtfrmChargeExpDate.Text.Length - 2, 2);
-                    int ynxt = Convert.ToInt32(yy);
+                    int ynxt = Convert.ToInt32(yy) + (mnxt == 1 ? 1 : 0);
                     DateTime cd = new DateTime(ynxt, mnxt, 1);
                     // The consent period runs one extra day past the requested day count when an
                     // expiry date is present.
@@ -3366,6 +3372,7 @@ namespace ValviVex.lanlarix.Forms
                             ac = updateEPAuthInfo(e);
                             transaction = updateEPAuthInfo2(e);
                             ac.Amount = f.amount.ToString("f2").Replace(".", "");
+                            transaction.SETTLE_DETAILS.AMOUNT = ac.getValue(ac.Amount);
 
                             f.Close();
                             DisplayVoiceAuthMessage(ac, transaction);
@@ -4226,6 +4233,11 @@ namespace ValviVex.lanlarix.Forms
             // Empty boxes count as zero; calcPayments then fills in whichever value the mode
             // leaves open (mode 1 from the total, mode 2 from the payment amount).
             if (txtfrmChargeTtlAmount.Text.Equals("")) e.Recurring.TotalAmount = (0);
+            else if (!ut.isNumeric(txtfrmChargeTtlAmount.Text))
+            {
+                MessageBox.Show("Only enter a numeric value in this field.");
+                return;
+            }
             else e.Recurring.TotalAmount = Convert.ToSingle(txtfrmChargeTtlAmount.Text);
             if (txtfrmChargeNoPayments.Text.Equals("")) e.Recurring.NoPayments = (0);
             else e.Recurring.NoPayments = Convert.ToInt32(txtfrmChargeNoPayments.Text);

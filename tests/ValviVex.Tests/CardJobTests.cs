@@ -202,6 +202,20 @@ namespace ValviVex.Tests
             Assert.Equal("OPEN", stored.STATUS);
             Assert.Equal("-500", stored.SETTLE_DETAILS.AMOUNT);
             Assert.Contains("[220]06", stored.SETTLE_DETAILS.AUTH_MSG);
+
+            // The transaction list's refund dialog gets the stored cents; an emptied box is
+            // refused rather than closing with the cents taken as dollars.
+            using (dlgAuthorize d = new dlgAuthorize(db))
+            {
+                d.creditmode = true;
+                d.amount = 500f;
+                d.Show();
+                Assert.Equal("5.00", d.TextBox1.Text);
+                d.TextBox1.Text = "";
+                List<string> said = Answering(() => d.OK_Button.PerformClick(), f => DialogResult.OK);
+                Assert.StartsWith("Improper format", said.Single());
+                Assert.Equal(DialogResult.None, d.DialogResult);
+            }
         }
 
         [Fact]

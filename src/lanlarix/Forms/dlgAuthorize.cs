@@ -70,9 +70,15 @@ public class dlgAuthorize : System.Windows.Forms.Form
 
 	private void OK_Button_Click(Object eventSender, System.EventArgs eventArgs)
 	{
+		// Empty or non-numeric text keeps the dialog open. Cancel clears the box and skips this step.
+		float parsed;
+		if (!Single.TryParse(TextBox1.Text, out parsed))
+		{
+			MessageBox.Show("Improper format, enter a dollar amount. Format xxx.xx");
+			return;
+		}
 		DialogResult = System.Windows.Forms.DialogResult.OK;
-		// Throws on empty or non-numeric text. Cancel clears the box and skips this step.
-		amount = Convert.ToSingle(TextBox1.Text);
+		amount = parsed;
 	}
 
 	private void btndlgAuthorizeVoiceAuth_Click(Object eventSender, System.EventArgs eventArgs)

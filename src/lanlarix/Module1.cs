@@ -457,6 +457,7 @@ namespace ValviVex.lanlarix
             m_achin = new ACHInputs();
             m_achrtn = new ACHReturn();
             m_achsvc = new AchNowService();
+            m_ut = new FormUtilities();
             ach.Provider = ACH.PROVIDER.ACHNOW;
             string x = ach.ValidateACHInputs();
             if (!x.Equals("OK"))
@@ -662,7 +663,8 @@ namespace ValviVex.lanlarix
                     // transactions inserted between Process and this call are included as well.
                     if (!(m_db.statusACHTransactions("ACHOPEN", "ACHSETTLED", m_ms.MERCH_INFO.MERCH_RECNO)))
                         m_rtnmsg = "ACH Processed but unable to update transaction status. " + m_tx;
-                    m_rtnmsg = "Success";
+                    if (m_rtnmsg.Length == 0)
+                        m_rtnmsg = "Success";
                 }
                 else
                 {

@@ -409,7 +409,7 @@ namespace ValviVex.lanlarix
         String m_START_DATE;
         DateTime m_dStart_Date;
         /// <summary>
-        /// A blank value is replaced with "0" before Convert.ToDateTime. The stored text is
+        /// A null or blank value is stored as an empty string. The stored text is
         /// month/day/year without leading zeros, so month 3, day 7 appears as "3/7/" followed by
         /// the year.
         /// </summary>
@@ -418,7 +418,7 @@ namespace ValviVex.lanlarix
             get { return m_START_DATE; }
             set {
                 if (value == null || value.Trim().Equals(""))
-                    value="0" ;
+                { m_START_DATE = ""; return; }
 
                 m_dStart_Date = Convert.ToDateTime(value);
         m_START_DATE = m_dStart_Date.Month + @"/" + m_dStart_Date.Day + @"/" + m_dStart_Date.Year;
@@ -432,7 +432,7 @@ namespace ValviVex.lanlarix
             get { return m_END_DATE; }
             set {
                 if (value == null || value.Trim().Equals(""))
-                    value = "0" ;
+                { m_END_DATE = ""; return; }
 
                 m_dEnd_Date = Convert.ToDateTime(value);
                 m_END_DATE = m_dEnd_Date.Month + @"/" + m_dEnd_Date.Day + @"/" + m_dEnd_Date.Year;

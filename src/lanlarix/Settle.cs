@@ -475,6 +475,7 @@ namespace ValviVex.lanlarix
             }
 
             m_Count = Cnt;
+            m_Amount = 0;
 
             if (Cnt > 0)
             {
@@ -521,7 +522,7 @@ namespace ValviVex.lanlarix
                     if (err == 0)
                     {
                         // Running totals are per chunk so each trailer carries only its own sums;
-                        // m_Amount therefore ends up holding only the last non-zero chunk total.
+                        // m_Amount therefore adds up the chunk totals across all chunks.
                         netamt = 0;
                         hashamt= 0;
                
@@ -563,9 +564,9 @@ namespace ValviVex.lanlarix
                             }
                             else
                             {
-                                // Substring(14) throws if the auth message is shorter than 14
-                                // characters, and nothing here catches it.
-                                strDetail = TXN_HDR + st.TXN_CODE_SETTLE_REFUND + auth.Substring(14) + resp;
+                                // An auth message shorter than 14 characters contributes nothing
+                                // before the response.
+                                strDetail = TXN_HDR + st.TXN_CODE_SETTLE_REFUND + (auth.Length >= 14 ? auth.Substring(14) : "") + resp;
                             }
 
                             err = gencx.procSettleDetailTxn(strDetail);
@@ -584,7 +585,7 @@ namespace ValviVex.lanlarix
                     {
                         // Amounts are held in cents; dividing by 100 gives the currency value.
                         if (netamt != 0)
-                            m_Amount = netamt/100;
+                            m_Amount += netamt/100;
                         // Trailer Transaction
                         int bt =  m_Batch +j2;
                         UpdateSettleTrailer(cnts[j2], hashamt, netamt, bt.ToString());
@@ -600,7 +601,8 @@ namespace ValviVex.lanlarix
 
                         // On success the raw trailer response is returned; settle() looks for both
                         // "OK" and "GB" in it.
-                        cbatch = r2;
+                        if (policeflag)
+                            cbatch = r2;
                         
                         // Make sure that the response code and msg are correct
                         
@@ -795,7 +797,7 @@ namespace ValviVex.lanlarix
             }
             else
             {
-                strDetail = TXN_HDR + st.TXN_CODE_SETTLE_REFUND + tmp2.Substring(14) + tmp3;
+                strDetail = TXN_HDR + st.TXN_CODE_SETTLE_REFUND + (tmp2.Length >= 14 ? tmp2.Substring(14) : "") + tmp3;
             }
 
             // gencx must already be connected by the store-and-forward init; otherwise it is null

@@ -241,7 +241,7 @@ namespace ValviVex.svc.PT
             // ghdr.ToString().
             if (m_bActionCode == (sbyte)'E')
             {
-                if (isNetConnError(m_sErrorCode))
+                if (m_sErrorCode != null && isNetConnError(m_sErrorCode))
                 {
                     ghdr.set_txnType('1' /* request/response */);
                     ghdr.set_responseCode(GENHeader.RM_TXN_CODE_MODEM_COMM_ERROR);

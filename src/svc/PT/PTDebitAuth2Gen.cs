@@ -51,16 +51,19 @@ namespace ValviVex.svc.PT
 			time = UDateTime.HH24MMSS;
 			// GEN response header
 			GENResponse response = new GENResponse(ghdr);
-			// A host error whose response code is in the net-connect list yields only the header,
-			// with transaction type '1' and the modem communication error code, and none of the
-			// fields below. Any other 'E' reply falls through and is formatted like a decline.
+			// A host error whose auth/error code is in the net-connect list yields the header, with
+			// transaction type '1' and the modem communication error code, and only fields 0 to 2.
+			// Any other 'E' reply falls through and is formatted like a decline.
 			if (m_bActionCode == 'E')
 			{
-				if (isNetConnError(m_sRespCode))
+				if ((System.Object) m_sApprovalCode != null && isNetConnError(m_sApprovalCode.Trim()))
 				{
 					ghdr.set_txnType('1');
 					ghdr.set_responseCode(GENHeader.RM_TXN_CODE_MODEM_COMM_ERROR);
-					return ghdr.ToString();
+					response.setField("0", m_sRespCode);
+					response.setField("1", m_sApprovalCode.Trim());
+					response.setField("2", m_sRespText);
+					return response.ToString();
 				}
 			}
 			// Holds "00" for action code 'A' and "PO" for everything else, as set while parsing.

@@ -124,8 +124,8 @@ namespace ValviVex.svc.PT
                 tlog.error("[" + PTTxnId.get() + "] " + myFunc + " amount field not found.");
                 return null;
             } 
-            float amount = (float)0.0;
-            amount = System.Convert.ToSingle(myAmount._s());
+            decimal amount = 0.0m;
+            amount = System.Convert.ToDecimal(myAmount._s());
             // Positive amount gives code 21, or 22 with cashback; zero or negative gives 24 and
             // the sign is flipped, so -5.00 is sent as 5 with code 24.
             if (amount > 0) {
@@ -137,8 +137,8 @@ namespace ValviVex.svc.PT
                 amount = (-1 * amount);
                 tCode.s_("24");
             }
-            // float ToString can drop trailing zeros, e.g. 12.50 becomes "12.5", before
-            // fmtGENAmount formats it.
+            // decimal ToString keeps every digit of the amount in cents, e.g. 12345678 stays
+            // "12345678" where float gave "1.234568E+07", before fmtGENAmount formats it.
             myAmount.s_(amount.ToString());
 			
             // Format Gen Amount.
@@ -272,18 +272,30 @@ namespace ValviVex.svc.PT
 
 			// build...
             text = "";
-            // The card number is masked before both the incoming request and the built message are
-            // logged.
-            text = MsgUtil.maskCardNumInStr(this.sGenReq, vsAccountNumber._s());
+            // Track data, KSN, PIN block and card number are masked before both the incoming request
+            // and the built message are logged.
+            text = MsgUtil.maskCardNumInStr(maskValues(this.sGenReq, Track2Data, xxKSN._s(), vsPinBlock._s()), vsAccountNumber._s());
 			tlog.debug("[" + PTTxnId.get() + "] CM->TP " + text, 2);
 			// end
             
-            text = MsgUtil.maskCardNumInStr(authmsg._sd(), vsAccountNumber._s());
+            text = MsgUtil.maskCardNumInStr(maskValues(authmsg._sd(), Track2Data, xxKSN._s(), vsPinBlock._s()), vsAccountNumber._s());
 			tlog.debug(">> [" + PTTxnId.get() + "] TP->AU (auth) " + text, 3);
 			// end
 
 			return authmsg._s();
 		}		 
+		
+		private static System.String maskValues(System.String s, params System.String[] vals)
+		{
+			if (s == null)
+				return s;
+			foreach (System.String v in vals)
+			{
+				if (!System.String.IsNullOrEmpty(v))
+					s = s.Replace(v, new System.String('*', v.Length));
+			}
+			return s;
+		}
 		
 		private void  InitBlock()
 		{

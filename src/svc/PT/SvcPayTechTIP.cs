@@ -300,7 +300,7 @@ namespace ValviVex.svc.PT {
 				sResponse = ghdr.ToString() + sGenMsg;
 				return sResponse;
 			}
-			smtlog.debug(">> [" + PTTxnId.get() + "] TP->AU (auth) " + sPTAuthMsg, 3);
+			smtlog.debug(">> [" + PTTxnId.get() + "] TP->AU (auth) ...", 3);
 			sPTAuthReq = netSendRcvReq(sPTAuthMsg);
 			if (bSendMsgTest) { // If we are doing message testing, we don't want to do the following
 				return sResponse;
@@ -502,6 +502,13 @@ namespace ValviVex.svc.PT {
 					}
 					smtlog.debug(">> [" + PTTxnId.get() + "] SvcPayTechTIP: AU->TP response (trailer) " + sPTSettleRsp, 3);
 					smtlog.debug(">> --------------------------------------- ", 3);
+					if ((sPTSettleRsp == null) || (sPTSettleRsp.Length == 0)) {
+						ghdr.set_txnType('1');
+						ghdr.set_responseCode(GENHeader.RM_TXN_CODE_TXN_ERROR);
+						sReqToPayTech = GENHeader.rmHeaderFromMsg(sElement);
+						sResponse = ghdr.ToString() + sReqToPayTech;
+						break;
+					}
 					s2g = new PTSettle2Gen(SupportClass.ToSByteArray(SupportClass.ToByteArray(sPTSettleRsp)), ghdr, grqElement, smtlog);
 					sResponse = s2g.ToString();
 					break;

@@ -79,7 +79,7 @@ namespace ValviVex.tlog
             get
             {
                 DateTime currDateTime = new DateTime(((DateTime.Now.Ticks - 621355968000000000L) / TimeSpan.TicksPerMillisecond) * TimeSpan.TicksPerMillisecond + 621355968000000000L);
-                return currDateTime.ToString();
+                return currDateTime.ToString("MM_dd_yyyy_HH_mm_ss_fff");
 
             }
         }
@@ -246,23 +246,22 @@ namespace ValviVex.tlog
                         FileAccess.Write,
                         FileShare.ReadWrite);
                 }
-                catch (FileNotFoundException fnfe)
+                catch (IOException fnfe)
                 {
                     System.Console.Error.WriteLine("Error: opening log file: " + fnfe);
+                    return;
+                }
+                catch (UnauthorizedAccessException uae)
+                {
+                    System.Console.Error.WriteLine("Error: opening log file: " + uae);
                     return;
                 }
             }
             try
             {
-                // Each character becomes exactly one byte. Characters above 255 make
-                // Convert.ToByte throw OverflowException, which the IOException handler below does
-                // not catch.
-                char[] s1 = new char[logEntry.Length];
-                Byte[] f1 = new Byte[logEntry.Length];
-                s1 = logEntry.ToCharArray();
-                for (int i = 0; i < s1.Length; i++)
-                    f1[i] = Convert.ToByte(s1[i]);
-                logFileOut.Write(f1, 0, logEntry.Length);
+                // The entry is encoded as UTF-8 before writing.
+                Byte[] f1 = System.Text.Encoding.UTF8.GetBytes(logEntry);
+                logFileOut.Write(f1, 0, f1.Length);
                 logFileOut.Flush();
             }
             catch (IOException ioe)
@@ -310,6 +309,7 @@ namespace ValviVex.tlog
             // later are kept.
             currtdt = currtdt.AddDays((-this.nlogdays - 1));
 
+            close();
             StreamReader rb = new StreamReader(this.logFilePath);
             StreamWriter wb = new StreamWriter(this.logFilePath + ".tmp", true);
             while (!rb.EndOfStream)

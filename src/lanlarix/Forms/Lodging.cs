@@ -578,7 +578,7 @@ namespace ValviVex.lanlarix.Forms
             "ID",
             "IL",
             "IN",
-            "KA",
+            "KS",
             "KY",
             "LA",
             "MA",
@@ -600,7 +600,7 @@ namespace ValviVex.lanlarix.Forms
             "OH",
             "OK",
             "OR",
-            "PE",
+            "PA",
             "RI",
             "SC",
             "SD",
@@ -1221,7 +1221,7 @@ namespace ValviVex.lanlarix.Forms
 				// character, usually a space. If "Code:" is missing, idx is -1 and the Substring
 				// starts at 5, so a short reply throws.
 				int idx = rtn.IndexOf("Code:");
-				string code = rtn.Substring(idx + 6, 3);
+				string code = (idx >= 0 && rtn.Length >= idx + 9) ? rtn.Substring(idx + 6, 3) : "";
 				ErrorCode ec = new ErrorCode(code,dbx);
 				// When the error code asks for a phone authorization, nothing is shown and the
 				// user gets no message.

@@ -442,9 +442,9 @@ namespace ValviVex
                     while (dbreader.Read())
                     {
                         schedrec[count] = new lanlarix.ScheduledDue();
-                        schedrec[count].ScheduleDate = Convert.ToDateTime(dbreader.GetString(0));
+                        schedrec[count].ScheduleDate = Convert.ToDateTime(dbreader.GetValue(0));
                         schedrec[count].PaymentNo = Convert.ToInt32(dbreader.GetValue(1));
-                        schedrec[count].PaymentAmount = Convert.ToSingle(dbreader.GetString(2));
+                        schedrec[count].PaymentAmount = Convert.ToSingle(dbreader.GetValue(2));
                         schedrec[count].Status = dbreader.GetString(3).Trim();
                         schedrec[count].SchedRecNo = dbreader.GetInt32(4);
                         schedrec[count].AcctNo = dbreader.GetString(5).Trim();

@@ -10,7 +10,7 @@
 -- =========================================================================================
 -- Tables: the Access DDL of lanlarix/DataBase/BuildAccess.cs (sqlBuildTables[0..11]),
 -- statement for statement. The dbscheme/DB_*.cs defaults name no table or column beyond these,
--- and the SQL in dbAccess*.cs, dbaccess.3.cs, DBAccess.12.cs and dbODBCLayer.cs uses only
+-- and the SQL in dbAccess*.cs and dbODBCLayer.cs uses only
 -- these names, so nothing is added.
 -- =========================================================================================
 
@@ -185,7 +185,7 @@ INSERT INTO MERCHANT_LOCATIONS ([LOCATION_ID],[MERCH_REC],[LOCATION],[ADDRESS],[
 
 -- =========================================================================================
 -- BINTEST: card ranges. validateCard compares the first 6 digits of the card number with
--- BINLO..BINHI and the whole length with LEN (dbAccess.13.cs:188-192, 302-308); the
+-- BINLO..BINHI and the whole length with LEN (dbAccess.BatchesVoidsAndSettings.cs:188-192, 302-308); the
 -- two-argument form also wants ENABLED = 1 and a CATEGORY ('L2' marks purchase cards).
 -- listBinTable reads BINLO/BINHI/LEN with Convert.ToInt32 and ENABLED with Convert.ToBoolean.
 -- =========================================================================================
@@ -242,7 +242,7 @@ INSERT INTO ERROR_CODES ([ERROR_CODE],[MESSAGE],[EXPLANATION]) VALUES ('998','NO
 -- =========================================================================================
 -- SETTLEMENT_HISTORY seed, as BuildAccess.initializeTables writes it: the last 'Complete'
 -- row (latest SETTLEMENT_DATE) is the last batch, so the next batch number is 2
--- (dbAccess.10.cs:440-516).
+-- (dbAccess.SettlementAndLocationLists.cs:447-523).
 -- =========================================================================================
 INSERT INTO SETTLEMENT_HISTORY ([RECNO],[BATCH_NO],[SETTLEMENT_RESP],[SETTLEMENT_AMOUNT],[SETTLEMENT_STATUS],[SETTLEMENT_DATE],[LAST_CHANGED_DATE],[LAST_CHANGED_BY])
   VALUES (1,'1','RESET BATCH NUMBER',0,'Complete','2024-01-01 00:00:00','2024-01-01 00:00:00','setup');

@@ -15,7 +15,7 @@ using static ValviVex.Tests.Behind;
 namespace ValviVex.Tests
 {
     /// <summary>
-    /// The ACH jobs J12-J17 against the AchNow (127.0.0.1:8081) and Teledraft (127.0.0.1:8082)
+    /// The ACH jobs against the AchNow (127.0.0.1:8081) and Teledraft (127.0.0.1:8082)
     /// stand-ins, which App.config names. The seeded merchants' keys do not pass the licence
     /// check, so VanGuard and Teledraft are handed, behind it, the merchant record their init
     /// would have loaded.
@@ -47,7 +47,7 @@ namespace ValviVex.Tests
         }
 
         [Fact]
-        public void J12_ChargeWindowDebitGoesToTheProviderOfTheSetting()
+        public void ChargeWindowDebitGoesToTheProviderOfTheSetting()
         {
             Transaction tr;
             Assert.Equal("Success", SendAsTheWindow(WindowCheck(NewRef(), "12.50"), out tr));
@@ -78,7 +78,7 @@ namespace ValviVex.Tests
         /// SUBMIT meets the check again in VanGuard.init and stops before anything is sent.
         /// </summary>
         [Fact]
-        public void J12_ChargeWindowAchIsRefusedAtTheLicenceCheck()
+        public void ChargeWindowAchIsRefusedAtTheLicenceCheck()
         {
             string r = NewRef();
             using (EPChargeNow w = new EPChargeNow())
@@ -106,7 +106,7 @@ namespace ValviVex.Tests
         }
 
         [Fact]
-        public void J12_ChecksTheProcessorRefusesAreStoredAsFailed()
+        public void ChecksTheProcessorRefusesAreStoredAsFailed()
         {
             ACH ac = WindowCheck(NewRef(), "12.50");
             ac.AccountNumber = "12AB5678";
@@ -124,7 +124,7 @@ namespace ValviVex.Tests
         }
 
         [Fact]
-        public void J12_TeledraftAccountBoxesOfTheChargeWindowClearEachOther()
+        public void TeledraftAccountBoxesOfTheChargeWindowClearEachOther()
         {
             EPChargeNow frm = new EPChargeNow();
             CheckBox checking = Get<CheckBox>(frm, "chkACHChecking"), savings = Get<CheckBox>(frm, "chkACHSavings");
@@ -141,7 +141,7 @@ namespace ValviVex.Tests
         }
 
         [Fact]
-        public void J13_PluginAchSendIsRefusedAtTheLicenceCheck()
+        public void PluginAchSendIsRefusedAtTheLicenceCheck()
         {
             string reference = NewRef();
             ValviVex.Plugins.FileMaker.fm_Plugin fm = new ValviVex.Plugins.FileMaker.fm_Plugin();
@@ -152,7 +152,7 @@ namespace ValviVex.Tests
         }
 
         [Fact]
-        public void J14_SettleSubmitsTheOpenAchBatch()
+        public void SettleSubmitsTheOpenAchBatch()
         {
             string reference = NewRef();
             VanGuard v = Behind(new VanGuard(), 1);
@@ -168,7 +168,7 @@ namespace ValviVex.Tests
         }
 
         [Fact]
-        public void J14_BatchTheProcessorRefusesStaysOpen()
+        public void BatchTheProcessorRefusesStaysOpen()
         {
             VanGuard v = Behind(new VanGuard(), 1);
             Assert.Equal("Success", v.send(WindowCheck(NewRef(), "30.00")));
@@ -180,7 +180,7 @@ namespace ValviVex.Tests
         }
 
         [Fact]
-        public void J15_AchNowItemIsDeletedUntilItIsSubmitted()
+        public void AchNowItemIsDeletedUntilItIsSubmitted()
         {
             VanGuard v = Behind(new VanGuard(), 1);
             Assert.Equal("Success", v.send(WindowCheck(NewRef(), "40.00")));
@@ -199,7 +199,7 @@ namespace ValviVex.Tests
         /// the item's TransactionID from the stored row and marks the row deleted.
         /// </summary>
         [Fact]
-        public void J15_TeledraftItemIsCancelled()
+        public void TeledraftItemIsCancelled()
         {
             Teledraft td = Behind(new Teledraft(), 1);
             Assert.Equal("Success", td.send(WindowCheck(NewRef(), "40.00")));
@@ -218,7 +218,7 @@ namespace ValviVex.Tests
         }
 
         [Fact]
-        public void J16_TeledraftLooksUpTheItemsOfAReference()
+        public void TeledraftLooksUpTheItemsOfAReference()
         {
             string reference = NewRef();
             Teledraft td = Behind(new Teledraft(), 1);
@@ -239,7 +239,7 @@ namespace ValviVex.Tests
         }
 
         [Fact]
-        public void J17_AchLookupListsOpenSettledAndCancelledItems()
+        public void AchLookupListsOpenSettledAndCancelledItems()
         {
             string stem = NewRef();
             VanGuard a = Behind(new VanGuard(), 1);
@@ -263,7 +263,7 @@ namespace ValviVex.Tests
         /// merchant again in Teledraft.getTransaction and is refused there, as deleteCheck is.
         /// </summary>
         [Fact]
-        public void J16_AchSettlementMenuOffersTheTeledraftStatusOfAnOpenItem()
+        public void AchSettlementMenuOffersTheTeledraftStatusOfAnOpenItem()
         {
             VanGuard v = Behind(new VanGuard(), 1);
             Assert.Equal("Success", v.send(WindowCheck(NewRef(), "16.00")));

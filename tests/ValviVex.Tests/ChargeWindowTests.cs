@@ -13,7 +13,7 @@ namespace ValviVex.Tests
 {
     /// <summary>
     /// The charge window's consent lookup (PM = EPLookup and PM = Process): the list, search fields
-    /// and action menu EPChargeNow hands to bcChargeNow (jobs J20, J23, J24 in the window). The
+    /// and action menu EPChargeNow hands to bcChargeNow. The
     /// window's load meets the licence check; behind it, its code is handed the merchant record.
     /// </summary>
     public class ChargeWindowTests

@@ -14,7 +14,7 @@ using ForecastForm = ValviVex.lanlarix.Forms.Forecast;
 namespace ValviVex.Tests
 {
     /// <summary>
-    /// Recurring payments (jobs J18-J24, J26): consents, their schedules, the payments due and the
+    /// Recurring payments: consents, their schedules, the payments due and the
     /// forecast, through the plug-in (Consent), the engine (GardaTro) and the windows. Every
     /// exchange with the processor meets the licence check in the gateway service's constructor,
     /// which no seeded key passes; the processor is reached behind it by handing the service the
@@ -100,7 +100,7 @@ namespace ValviVex.Tests
 
         #endregion
 
-        #region J18 create consents through the plug-in
+        #region create consents through the plug-in
 
         [Fact]
         public void PluginCreatesOneTimeAnnualFixedAndVariableConsentsWithTheSchedulesTheyNeed()
@@ -198,7 +198,7 @@ namespace ValviVex.Tests
 
         #endregion
 
-        #region J19 create a consent in the charge window
+        #region create a consent in the charge window
 
         /// <summary>
         /// The charge window in a consent mode as a host opens it (full-page consent fields), shown.
@@ -315,7 +315,7 @@ namespace ValviVex.Tests
 
         #endregion
 
-        #region J20 charge a one-time or annual consent
+        #region charge a one-time or annual consent
 
         [Fact]
         public void ConsentChargeWithinItsLimitGoesToTheSaleAndTheStoredCardIsApprovedBehindTheCheck()
@@ -366,7 +366,7 @@ namespace ValviVex.Tests
 
         #endregion
 
-        #region J21 process the payments that are due
+        #region process the payments that are due
 
         [Fact]
         public void DuePaymentsAreSentWithTheirConsentsCardAndAmountAndApprovedBehindTheCheck()
@@ -426,7 +426,7 @@ namespace ValviVex.Tests
 
         #endregion
 
-        #region J22 manage scheduled payments
+        #region manage scheduled payments
 
         /// <summary>The schedule window of merchant 1 in the given mode, shown.</summary>
         private ListTransactions ScheduleWindow(ListTransactions.EPMODE mode)
@@ -540,7 +540,7 @@ namespace ValviVex.Tests
 
         #endregion
 
-        #region J23 change a consent's status
+        #region change a consent's status
 
         [Fact]
         public void ConsentStatusChangesStoreTheCodesThatDecideWhichPaymentsAreDue()
@@ -577,7 +577,7 @@ namespace ValviVex.Tests
 
         #endregion
 
-        #region J24 search consents, details, payment history
+        #region search consents, details, payment history
 
         [Fact]
         public void ConsentSearchFindsByReferenceCardAndNameAndShowsDetailsAndPaymentHistory()
@@ -623,7 +623,7 @@ namespace ValviVex.Tests
 
         #endregion
 
-        #region J26 forecast
+        #region forecast
 
         private static double Total(ForecastForm f)
         {
@@ -682,7 +682,7 @@ namespace ValviVex.Tests
 
         #endregion
 
-        #region J19 a variable consent saved in the charge window
+        #region a variable consent saved in the charge window
 
         [Fact]
         public void ChargeWindowSavesAVariableScheduleWhoseLastPaymentIsThePaymentAmount()

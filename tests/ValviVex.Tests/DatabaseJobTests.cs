@@ -19,7 +19,6 @@ namespace ValviVex.Tests
     {
         public DatabaseJobTests() { Setup.Culture(); }
 
-        // J32
         [Fact]
         public void ProcessExplainsErrorCodesAndAsksForAVoiceAuthOnlyForCallCodes()
         {
@@ -34,7 +33,6 @@ namespace ValviVex.Tests
             Assert.Equal("Unknown error code.", unknown.Explanation);
         }
 
-        // J33
         [Fact]
         public void AddMerchantRefusesAKeyThatDoesNotMatchTheMerchantNumberAndSaysSo()
         {
@@ -57,7 +55,6 @@ namespace ValviVex.Tests
             Assert.Equal("Merchant One", merchs.Single(m => m.MERCH_NO == "700000000001").MERCH_DESCR);
         }
 
-        // J34
         [Fact]
         public void MerchantLocationIsAddedUpdatedAndDeletedForTheMerchantNamedInTheWindow()
         {
@@ -86,7 +83,6 @@ namespace ValviVex.Tests
             Assert.DoesNotContain(db.listMerchantLocations(2), l => l.LOCATION == name);
         }
 
-        // J35
         [Fact]
         public void MerchantExportsToXmlAndItsImportMeetsTheLicenceCheck()
         {
@@ -106,7 +102,6 @@ namespace ValviVex.Tests
             Assert.Equal(before, db.listMerchants().Length);
         }
 
-        // J36
         [Fact]
         public void BinRangeIsAddedDisabledEnabledByTypeUpdatedAndDeleted()
         {
@@ -136,7 +131,6 @@ namespace ValviVex.Tests
             Assert.DoesNotContain(db.listBinTable(), b => b.CARDTYPE == "ZZ");
         }
 
-        // J37
         [Fact]
         public void SettingsAndTheCurrentMerchantAreReadAndWritten()
         {
@@ -162,7 +156,6 @@ namespace ValviVex.Tests
             }
         }
 
-        // J39
         [Fact]
         public void InitializeDatabaseEmptiesTransactionsAndHistory()
         {
@@ -210,14 +203,12 @@ namespace ValviVex.Tests
             Assert.DoesNotContain("written long ago", text);
         }
 
-        // J42
         [Fact]
         public void VersionsReportTheDatabaseVersion()
         {
             Assert.Equal("1.0", new Versions().getDBVersion());
         }
 
-        // J6
         [Fact]
         public void ProcessVoidsAStoredTransaction()
         {
@@ -241,7 +232,6 @@ namespace ValviVex.Tests
             Assert.Null(db.getTransaction(gone));
         }
 
-        // J10
         [Fact]
         public void CloseOutBatchRecordsTheBatchAndMarksItsTransactionsSettled()
         {
@@ -275,7 +265,6 @@ namespace ValviVex.Tests
             Assert.Null(db.getTransaction(recno));
         }
 
-        // J47
         [Fact]
         public void ReferenceIdThroughProcessAndTipRewriteTheOpenTransaction()
         {
@@ -291,7 +280,7 @@ namespace ValviVex.Tests
             Assert.Equal("1250", t.SETTLE_DETAILS.AMOUNT);
         }
 
-        // J38: BuildDB's file DSNs name the Access driver (followed through the code); the
+        // BuildDB's file DSNs name the Access driver (followed through the code); the
         // tables it builds and copies, in a new SQLite database opened by connection string.
         [Fact]
         public void DatabaseBuildReportsOkWhenEveryTableIsCreatedAndCopiesTheTables()

@@ -14,9 +14,9 @@ using static ValviVex.Tests.Behind;
 namespace ValviVex.Tests
 {
     /// <summary>
-    /// Reports, receipts, e-mail, launched programs, the explain script and the card swipe (jobs
-    /// J25, J27-J31, J40, J41, J43), through the code the windows and Receipt run. Reports are
-    /// shown with ShowDialog: each Report window is read and closed as soon as it is up.
+    /// Reports, receipts, e-mail, launched programs, the explain script and the card swipe,
+    /// through the code the windows and Receipt run. Reports are shown with ShowDialog: each
+    /// Report window is read and closed as soon as it is up.
     /// </summary>
     public class WindowJobTests
     {
@@ -108,7 +108,7 @@ namespace ValviVex.Tests
         #endregion
 
         [Fact]
-        public void J27_ExplainScriptShowsAndSavesTheScript()
+        public void ExplainScriptShowsAndSavesTheScript()
         {
             dbAccess db = new dbAccess();
             string root = NewFolder();
@@ -142,7 +142,7 @@ namespace ValviVex.Tests
         }
 
         [Fact]
-        public void J28_TransactionLookupListReportDetailReport()
+        public void TransactionLookupListReportDetailReport()
         {
             dbAccess db = new dbAccess();
             Transaction tr = AddTransaction(db, "OPEN", "1", "A12345");
@@ -189,7 +189,7 @@ namespace ValviVex.Tests
         }
 
         [Fact]
-        public void J29_SettlementHistoryBatchAndReconciliationReports()
+        public void SettlementHistoryBatchAndReconciliationReports()
         {
             dbAccess db = new dbAccess();
             int batch = db.getNextBatchNumber();
@@ -284,7 +284,7 @@ namespace ValviVex.Tests
         }
 
         [Fact]
-        public void J25_BlankAndFilledConsentForms()
+        public void BlankAndFilledConsentForms()
         {
             dbAccess db = new dbAccess();
             // Blank Form button of the charge window in one-time mode: printConsent(e, false, true)
@@ -334,7 +334,7 @@ namespace ValviVex.Tests
         }
 
         [Fact]
-        public void J30_PrintReceiptFallsBackToTheReportViewer()
+        public void PrintReceiptFallsBackToTheReportViewer()
         {
             dbAccess db = new dbAccess();
             Transaction tr = AddTransaction(db, "OPEN", "1", "A54321");
@@ -376,7 +376,7 @@ namespace ValviVex.Tests
         }
 
         [Fact]
-        public void J31_EmailReceipt()
+        public void EmailReceipt()
         {
             dbAccess db = new dbAccess();
             Transaction tr = AddTransaction(db, "OPEN", "1", "A24680");
@@ -407,7 +407,7 @@ namespace ValviVex.Tests
         }
 
         [Fact]
-        public void J40_MerchantApplicationOpensInTheReader()
+        public void MerchantApplicationOpensInTheReader()
         {
             dbAccess db = new dbAccess();
             string root = NewFolder();
@@ -450,7 +450,7 @@ namespace ValviVex.Tests
         }
 
         [Fact]
-        public void J41_ActivateGardaTroStartsTheProgram()
+        public void ActivateGardaTroStartsTheProgram()
         {
             string log = Path.Combine(NewFolder(), "launch.log");
             Environment.SetEnvironmentVariable("VALVIVEX_LAUNCH_LOG", log);
@@ -485,7 +485,7 @@ namespace ValviVex.Tests
         }
 
         [Fact]
-        public void J43_CardSwipeFillsTheChargeWindow()
+        public void CardSwipeFillsTheChargeWindow()
         {
             EPChargeNow f = new EPChargeNow();
             f.init();

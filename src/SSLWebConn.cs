@@ -276,9 +276,7 @@ namespace ValviVex
                         // Compare the message error code 
                         if ( flds[ 0 ].Trim().Equals( "Error-Code" ) )
                         {
-                            string ec = flds[ 1 ];
-                            ec = ec.Trim();
-                            errCode = Int32.Parse( ec );
+                            errCode = Int32.Parse( flds[ 1 ].Trim() );
                         }
 
                         offset = idx + 1;

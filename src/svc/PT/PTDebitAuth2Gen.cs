@@ -56,7 +56,7 @@ namespace ValviVex.svc.PT
 			// Any other 'E' reply falls through and is formatted like a decline.
 			if (m_bActionCode == 'E')
 			{
-				if ((System.Object) m_sApprovalCode != null && isNetConnError(m_sApprovalCode.Trim()))
+				if (m_sApprovalCode != null && isNetConnError(m_sApprovalCode.Trim()))
 				{
 					ghdr.set_txnType('1');
 					ghdr.set_responseCode(GENHeader.RM_TXN_CODE_MODEM_COMM_ERROR);

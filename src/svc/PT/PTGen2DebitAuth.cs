@@ -124,8 +124,7 @@ namespace ValviVex.svc.PT
                 tlog.error("[" + PTTxnId.get() + "] " + myFunc + " amount field not found.");
                 return null;
             } 
-            decimal amount = 0.0m;
-            amount = System.Convert.ToDecimal(myAmount._s());
+            decimal amount = System.Convert.ToDecimal(myAmount._s());
             // Positive amount gives code 21, or 22 with cashback; zero or negative gives 24 and
             // the sign is flipped, so -5.00 is sent as 5 with code 24.
             if (amount > 0) {

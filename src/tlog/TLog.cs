@@ -246,9 +246,9 @@ namespace ValviVex.tlog
                         FileAccess.Write,
                         FileShare.ReadWrite);
                 }
-                catch (IOException fnfe)
+                catch (IOException ioe)
                 {
-                    System.Console.Error.WriteLine("Error: opening log file: " + fnfe);
+                    System.Console.Error.WriteLine("Error: opening log file: " + ioe);
                     return;
                 }
                 catch (UnauthorizedAccessException uae)

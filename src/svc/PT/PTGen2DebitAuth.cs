@@ -273,28 +273,23 @@ namespace ValviVex.svc.PT
             text = "";
             // Track data, KSN, PIN block and card number are masked before both the incoming request
             // and the built message are logged.
-            text = MsgUtil.maskCardNumInStr(maskValues(this.sGenReq, Track2Data, xxKSN._s(), vsPinBlock._s()), vsAccountNumber._s());
+            // All three were checked non-empty above. Track 2 goes before the card number inside it.
+            text = MsgUtil.maskStrInStr(this.sGenReq, Track2Data);
+            text = MsgUtil.maskStrInStr(text, xxKSN._s());
+            text = MsgUtil.maskStrInStr(text, vsPinBlock._s());
+            text = MsgUtil.maskCardNumInStr(text, vsAccountNumber._s());
 			tlog.debug("[" + PTTxnId.get() + "] CM->TP " + text, 2);
 			// end
             
-            text = MsgUtil.maskCardNumInStr(maskValues(authmsg._sd(), Track2Data, xxKSN._s(), vsPinBlock._s()), vsAccountNumber._s());
+            text = MsgUtil.maskStrInStr(authmsg._sd(), Track2Data);
+            text = MsgUtil.maskStrInStr(text, xxKSN._s());
+            text = MsgUtil.maskStrInStr(text, vsPinBlock._s());
+            text = MsgUtil.maskCardNumInStr(text, vsAccountNumber._s());
 			tlog.debug(">> [" + PTTxnId.get() + "] TP->AU (auth) " + text, 3);
 			// end
 
 			return authmsg._s();
 		}		 
-		
-		private static System.String maskValues(System.String s, params System.String[] vals)
-		{
-			if (s == null)
-				return s;
-			foreach (System.String v in vals)
-			{
-				if (!System.String.IsNullOrEmpty(v))
-					s = s.Replace(v, new System.String('*', v.Length));
-			}
-			return s;
-		}
 		
 		private void  InitBlock()
 		{

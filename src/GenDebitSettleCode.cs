@@ -256,13 +256,10 @@ namespace ValviVex
 					m_AccountNumber = "";
 				else
 				{
+					// Spaces are not removed here, unlike the sale class.
 					m_AccountNumber = "[30]" + value;
-
-					// The slot is written only in the else branch, so a blank value clears the
-					// property but leaves the earlier account number in the message. Spaces are
-					// not removed here, unlike the sale class.
-					strMsg[30] = m_AccountNumber;
 				}
+				strMsg[30] = m_AccountNumber;
 			}
 		}
 

@@ -358,11 +358,9 @@ namespace ValviVex
 				else
 				{
 					// Spaces anywhere in the account number are removed before the tag is added.
-					// The slot is written only in the else branch, so a blank value clears the
-					// property but leaves the earlier account number in the message.
 					m_AccountNumber = "[30]" + value.Replace(" ", "").Trim();
-					strMsg[30] = m_AccountNumber;
 				}
+				strMsg[30] = m_AccountNumber;
 			}
 		}
 

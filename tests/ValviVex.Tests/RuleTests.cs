@@ -67,6 +67,19 @@ namespace ValviVex.Tests
         }
 
         [Fact]
+        public void SettleCodesSendNoAccountNumberOnceItIsCleared()
+        {
+            GenReqSettleCode s = new GenReqSettleCode();
+            s.AccountNumber = "4111111111111111";
+            s.AccountNumber = "";
+            Assert.DoesNotContain("[30]", s.getSettleString());
+            GenDebitSettleCode d = new GenDebitSettleCode();
+            d.AccountNumber = "4111111111111111";
+            d.AccountNumber = null;
+            Assert.DoesNotContain("[30]", d.getSettleString());
+        }
+
+        [Fact]
         public void AchInputsNeedAValidRoutingNumber()
         {
             ACH a = new ACH();

@@ -96,6 +96,7 @@ namespace ValviVex.lanlarix.Forms
             // Callers may change RT after construction. InitializeForm reads it on Load, so it
             // must be set before the form is shown.
             RT = RTYPES.Both;
+            this.Load += new EventHandler(this.Forecast_Load);
         } // ~Forecast()
 
         /// <summary>
@@ -701,7 +702,6 @@ namespace ValviVex.lanlarix.Forms
             this.Name = "Forecast";
             this.Text = "Forecast";
             this.VisibleChanged += new EventHandler(this.Forecast_VisibleChanged);
-            this.Load += new EventHandler(this.Forecast_Load);
             ((ISupportInitialize)(this.grdfrmForecast)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

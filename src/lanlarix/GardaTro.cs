@@ -496,6 +496,7 @@ namespace ValviVex.lanlarix
                         ppl.CardHolder = 0;
                         st = db.updatePerson(ppl);
                         cnst.PersonID = ppl.PersonID;
+                        ret = st;
                         if (st.Equals("OK"))
                         {
                             // CustomerID is set to the account ID here, not to a person ID.

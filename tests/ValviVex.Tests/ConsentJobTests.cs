@@ -112,7 +112,8 @@ namespace ValviVex.Tests
             int one = c.createOneTimeConsent(start, end, 50f, 30, "ann@mail.example", "Lessons");
             c = Plugin(NewCard(), "Ann", "Lee", r);
             int annual = c.createAnnualConsent(start, end, 500f, 365, "ann@mail.example", "Club");
-            c = Plugin(NewCard(), "Ann", "Lee", r);
+            string card = NewCard();
+            c = Plugin(card, "Ann", "Lee", r);
             int fixd = c.createRecurringConsent(start, end, 300f, 3, Consent.EP_PERIOD.MONTHLY, "ann@mail.example", "Rent");
             c = Plugin(NewCard(), "Ann", "Lee", r);
             int vari = c.createVariableConsent(start, end, 80f, 4, Consent.EP_PERIOD.WEEKLY, "ann@mail.example", "Meals");
@@ -140,6 +141,13 @@ namespace ValviVex.Tests
             EP_Schedule[] vs = Schedule(vari);
             Assert.Equal(new[] { start, start.AddDays(7), start.AddDays(14), start.AddDays(21) }, vs.Select(s => s.ScheduleDate));
             Assert.All(vs, s => Assert.Equal(80f, s.Amount));
+
+            // The stored card of the fixed consent under another holder, for a customer known by an initial
+            c = new Consent();
+            c.init();
+            c.MerchRec = 1;
+            Assert.Equal("OK", c.setCardinfo("Bea", "Roe", card, "1 Main St", "62701", exp, r, "J", "", "tester"));
+            Assert.True(c.createOneTimeConsent(start, end, 40f, 30, "", "Lessons") > 0, c.getError());
         }
 
         [Fact]
@@ -658,6 +666,12 @@ namespace ValviVex.Tests
                 Assert.Equal(before[0] + 180, Total(f), 2);
             using (ForecastForm f = ForecastWindow(ForecastForm.RTYPES.VariableOnly))
                 Assert.Equal(before[1] + 70, Total(f), 2);
+            // Shown with no init call, it initialises itself on Load for the current merchant.
+            using (ForecastForm f = new ForecastForm())
+            {
+                f.Show();
+                Assert.Equal(before[2] + 180, Total(f), 2);
+            }
             using (ForecastForm f = ForecastWindow(ForecastForm.RTYPES.Both))
             {
                 Assert.Equal(before[2] + 180, Total(f), 2);

@@ -296,6 +296,7 @@ namespace ValviVex.Tests
                 }
                 Assert.Equal("GB", answers[0]);
                 Assert.StartsWith("Settlement Error: Response code: QD", answers[1]);
+                Assert.Contains("[0]PO", answers[1]);
             }
             finally
             {

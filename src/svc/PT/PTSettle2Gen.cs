@@ -149,6 +149,7 @@ namespace ValviVex.svc.PT
 			int inBatchCount = 2;
 
 			greq.ghdr.set_txnType('1');
+			greq.setField("0", m_sRespCode);
 			greq.setField(GENResponse.FCR_S_BATCH_REC_COUNT , inBatchCount.ToString());
 			// Null when the reply ended before field 15.
 			greq.setField(GENResponse.FCR_S_BATCH_NET_DEPOSIT , m_sBatchNetDeposit);

@@ -1081,8 +1081,8 @@ namespace ValviVex.lanlarix.Forms
 			ret.ExpirationDate = txtfrmChargeExpDate.Text;
 			ret.CardType = txtfrmChargeCardType.Text;
 			// The amount goes out in cents with no sign: "125.50" becomes "12550" and "-12.00"
-			// becomes "1200". This only works when the Leave handler has already formatted the
-			// text to two decimals. "12.5" would become "125".
+			// becomes "1200". The Leave handler, which setField also runs, has formatted the text
+			// to two decimals.
 			ret.Amount = txtfrmChargeAmount.Text.Replace(".", "").Replace("-", "");
 			ret.PTAVSZip = txtfrmChargeZipCode.Text;
 			ret.PTAVSAddress = txtfrmChargeStreetAddress.Text;
@@ -1530,6 +1530,7 @@ namespace ValviVex.lanlarix.Forms
 				case "Amount":
 					if (val != null)
 						txtfrmChargeAmount.Text = Convert.ToString(val).Trim();
+					txtfrmChargeAmount_Leave(null, null);
 					break;
 				case "CVV/CVD":
 					if (val != null)

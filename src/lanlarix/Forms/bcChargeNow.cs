@@ -2430,6 +2430,7 @@ namespace ValviVex.lanlarix.Forms
                     break;
                 case "Amount":
                     txtfrmChargeAmount.Text = val.ToString().Trim();
+                    txt_frmChargeAmount_Leave();
                     break;
                 case "CVV/CVD":
                     txtfrmChargeCVV.Text = val.ToString().Trim();
@@ -2548,6 +2549,7 @@ namespace ValviVex.lanlarix.Forms
                     break;
                 case "Amount":
                     txtfrmChargeAmount.Text = val.ToString().Trim();
+                    txt_frmChargeAmount_Leave();
                     txtfrmChargeAmount.ReadOnly = rdonly;
                     break;
                 case "CVV/CVD":

@@ -166,7 +166,7 @@ namespace ValviVex.Tests
                     f.setField("Card Number", "4111111111111111");
                     f.setField("Card Type", "VI");
                     f.setField("Expiration Date", exp);
-                    f.setField("Amount", "21.00");
+                    f.setField("Amount", "21");
                     f.setField("First Name", "Ann");
                     f.setField("Last Name", "Lee");
                     Answering(() => ((Button)f.Controls.Find("btnfrmChargeAuthorize", true)[0]).PerformClick(), w =>
@@ -177,6 +177,7 @@ namespace ValviVex.Tests
                     Transaction stored = db.getTransaction(LastRecno());
                     Assert.Equal(m[2], stored.STATUS);
                     Assert.Contains(m[3], stored.SETTLE_DETAILS.AUTH_MSG);
+                    Assert.Contains("[40]2100", stored.SETTLE_DETAILS.AUTH_MSG);
                     f.Dispose();
                 }
             });

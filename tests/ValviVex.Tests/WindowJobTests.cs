@@ -254,7 +254,7 @@ namespace ValviVex.Tests
                 checkin.setField("Card Number", "4111111111111111");
                 checkin.setField("Card Type", "VI");
                 checkin.setField("Expiration Date", DateTime.Today.AddYears(2).ToString("MMyy"));
-                checkin.setField("Amount", "150.00");
+                checkin.setField("Amount", "150");
                 checkin.setField("First Name", "Ann");
                 checkin.setField("Last Name", guest);
                 checkin.Show();

@@ -441,11 +441,11 @@ namespace ValviVex.lanlarix.Forms
 				loadMerchants();
 				lblfrmMerchantRecNo.Text = merch.MERCH_INFO.MERCH_RECNO.ToString();
 				btnfrmMerchantUpdate.Text = "UPDATE";
+				btnfrmMerchantDelete.Visible = true;
 				MessageBox.Show("Merchant updated successfully");
 			}
 			else
 				MessageBox.Show("Error modifying merchant table: " + ok);
-			btnfrmMerchantDelete.Visible = true;
 			btnfrmMerchantUpdate.Enabled = true;
 		}
 
@@ -498,8 +498,8 @@ namespace ValviVex.lanlarix.Forms
 
 		private void btnfrmMerchantExport_Click(object sender, EventArgs e)
 		{
-			// A merchant ID shorter than 4 characters is treated as "nothing selected".
-			if (txtfrmMerchantMerchID.Text.Trim().Length < 4)
+			// No record number means no stored merchant is selected.
+			if (lblfrmMerchantRecNo.Text.Trim().Length == 0)
 			{
 				MessageBox.Show("Please select a merchant to export.");
 				return;
@@ -616,9 +616,8 @@ namespace ValviVex.lanlarix.Forms
 		{
 			string fn = dlgSaveFile.FileName;
 			ImportExport ie = new ImportExport(dbx);
-			// Export uses the first selected row's record number, so a row must still be selected
-			// when the file is chosen.
-			int recno = Convert.ToInt32(lvfrmMerchant.SelectedItems[0].SubItems[0].Text);
+			// Export uses the record number that the selection or a successful update shows.
+			int recno = Convert.ToInt32(lblfrmMerchantRecNo.Text);
 			if (ie.exportFile(fn, curImportMode, recno))
 				MessageBox.Show("Data has been exported to " + fn);
 			else

@@ -556,6 +556,38 @@ namespace ValviVex.Tests
         }
 
         /// <summary>
+        /// In Settings mode a merchant the licence check refuses is not stored and offers no
+        /// DELETE, and EXPORT writes a stored merchant only.
+        /// </summary>
+        [Fact]
+        public void MerchantSettingsExportAStoredMerchantOnly()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            using (MerchantSetup w = new MerchantSetup())
+            {
+                w.init(new dbAccess());
+                w.MOPT = MerchantSetup.MOPTION.Settings;
+                w.Show();
+                w.Controls.Find("txtfrmMerchantMerchID", true)[0].Text = "700000009999";
+                Button add = (Button)w.Controls.Find("btnfrmMerchantUpdate", true)[0];
+                Assert.StartsWith("Error modifying merchant table", Answering(() => add.PerformClick(), f => DialogResult.OK).Single());
+                Assert.False(w.Controls.Find("btnfrmMerchantDelete", true)[0].Visible);
+                Button export = (Button)w.Controls.Find("btnfrmMerchantExport", true)[0];
+                Assert.Equal("Please select a merchant to export.", Answering(() => export.PerformClick(), f => DialogResult.Cancel).Single());
+
+                // Selecting a merchant reads it through the licence check; behind it, the record
+                // number shown.
+                w.Controls.Find("lblfrmMerchantRecNo", true)[0].Text = "1";
+                Answering(() => export.PerformClick(), f => DialogResult.Cancel);
+                // The file the user picks in the save dialog
+                Get<SaveFileDialog>(w, "dlgSaveFile").FileName = file;
+                MethodInfo fileOk = typeof(MerchantSetup).GetMethod("dlgSaveFile_FileOk", BindingFlags.NonPublic | BindingFlags.Instance);
+                Assert.Equal("Data has been exported to " + file, Answering(() => fileOk.Invoke(w, new object[] { null, null }), f => DialogResult.OK).Single());
+                Assert.Contains("Merchant One", File.ReadAllText(file));
+            }
+        }
+
+        /// <summary>
         /// The Failed and Complete buttons run InitializeForm, which a host may also call before
         /// the window is shown: the From date is then blank and starts at the first settlement.
         /// </summary>

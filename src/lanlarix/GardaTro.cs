@@ -1158,10 +1158,9 @@ namespace ValviVex.lanlarix
             trn.MERCH_REC = Merchrec;
             string bufer = au.set(grac);
             string ret = au.send(bn, trn);
-            // In this overload the schedule item is set to "P" whatever the gateway replies,
-            // including on a decline.
+            // As in the other overload, only a reply containing "APPROV" sets the item to "P".
             EP_Schedule sch1 = new EP_Schedule(db, schrecid);
-            if (!db.statusSchedulePayment(sch1, "P", User))
+            if (ret.Contains("APPROV") && !db.statusSchedulePayment(sch1, "P", User))
                 return "Unable to status Scheduled payment.";
             else
                 return ret;

@@ -400,6 +400,10 @@ namespace ValviVex.Tests
             Assert.Contains("[30]" + card, t.SETTLE_DETAILS.AUTH_MSG);
             GenReqSettleCode resp = Gateway(db, t.SETTLE_DETAILS.AUTH_MSG, GatewayMerchantRecord(db, 1));
             Assert.Equal("00", resp.getCode(resp.ResponseCode));
+
+            // Sent on its own, the refused payment stays due as well.
+            new GardaTro(db, 1).authorizeScheduleItem(Schedule(id)[0].SchedRecNo);
+            Assert.Equal(new[] { "S", "S", "S" }, Schedule(id).Select(s => s.Status));
         }
 
         [Fact]

@@ -69,8 +69,8 @@ namespace ValviVex
         }
         /// <summary>
         /// Loads the card number ranges ordered by card type and then by low bound. The buffer
-        /// holds 200 entries, so a 201st row throws. With no rows the 200-slot array is returned
-        /// unresized, with every entry null.
+        /// grows by 200 entries at a time. With no rows the 200-slot array is returned unresized,
+        /// with every entry null.
         /// </summary>
         public BINTable[] listBinTable()
         {
@@ -93,6 +93,7 @@ namespace ValviVex
                 {
                     while (dr.Read())
                     {
+                        if (L_col == tbl_data.Length) Array.Resize<BINTable>(ref tbl_data, L_col + 200);
                         tbl_data[L_col] = new BINTable();
                         tbl_data[L_col].RECNO = Convert.ToInt32(dr.GetValue(0));
                         tbl_data[L_col].BINLO = Convert.ToInt32(dr.GetValue(1));
@@ -127,6 +128,7 @@ namespace ValviVex
                 {
                     while (dr.Read())
                     {
+                        if (L_col == tbl_data.Length) Array.Resize<BINTable>(ref tbl_data, L_col + 200);
                         tbl_data[L_col] = new BINTable();
                         tbl_data[L_col].RECNO = Convert.ToInt32(dr.GetValue(0));
                         tbl_data[L_col].BINLO = Convert.ToInt32(dr.GetValue(1));

@@ -129,6 +129,17 @@ namespace ValviVex.Tests
 
             Assert.True(db.deleteBinTable(row.RECNO));
             Assert.DoesNotContain(db.listBinTable(), b => b.CARDTYPE == "ZZ");
+
+            // A table of more than 200 ranges is listed whole.
+            for (int i = db.listBinTable().Length; i <= 200; i++)
+            {
+                bt = new BINTable();
+                bt.BINLO = 980000 + i; bt.BINHI = 980000 + i; bt.CARDTYPE = "ZY"; bt.CATEGORY = "L2"; bt.LENGTH = 16;
+                Assert.True(db.updateBinTable(bt));
+            }
+            BINTable[] all = db.listBinTable();
+            Assert.True(all.Length > 200);
+            foreach (BINTable b in all.Where(b => b.CARDTYPE == "ZY")) Assert.True(db.deleteBinTable(b.RECNO));
         }
 
         [Fact]

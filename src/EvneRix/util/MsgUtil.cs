@@ -319,9 +319,9 @@ namespace ValviVex.evnerix.util
 			if (sRec == null || sRec.Length == 0)
 				return sRec;
 
-			// An empty or null card number returns that value, not the record.
+			// An empty or null card number leaves the record as it is.
 			if (sCardNum == null || sCardNum.Length == 0)
-				return sCardNum;
+				return sRec;
 
 			sMaskedCardNum = maskCardNum(sCardNum);
 			
@@ -337,7 +337,7 @@ namespace ValviVex.evnerix.util
 				return sRec;
 
 			if (sStr == null || sStr.Length == 0)
-				return sStr;
+				return sRec;
 
 			sRec = sRec.Replace(sStr, "XXX");
 

@@ -80,6 +80,14 @@ namespace ValviVex.Tests
         }
 
         [Fact]
+        public void LogMaskingKeepsTheRecordWhenThereIsNothingToMask()
+        {
+            Assert.Equal("[30]4111XXXXXXXX1111", ValviVex.evnerix.util.MsgUtil.maskCardNumInStr("[30]4111111111111111", "4111111111111111"));
+            Assert.Equal("[30]4111111111111111", ValviVex.evnerix.util.MsgUtil.maskCardNumInStr("[30]4111111111111111", ""));
+            Assert.Equal("[200]123", ValviVex.evnerix.util.MsgUtil.maskStrInStr("[200]123", null));
+        }
+
+        [Fact]
         public void AchInputsNeedAValidRoutingNumber()
         {
             ACH a = new ACH();

@@ -563,6 +563,9 @@ namespace ValviVex.lanlarix.Forms
         {
             if (NOINIT)
                 init();
+            // The window's picker already shows a date, so the From date is set to the earliest
+            // settlement here; loadHistory does so only while the picker is still blank.
+            txtfrmHistoryFromDate.Value = dbx.getMinSettlementDate();
             InitializeForm();
         }
 
@@ -635,8 +638,9 @@ namespace ValviVex.lanlarix.Forms
         private void loadHistory(string opt)
         {
 
-            // Sets the From date to the earliest settlement only when the picker text is empty.
-            // Once a date has been chosen, the user's range is kept when the mode changes.
+            // Sets the From date to the earliest settlement only when the picker text is empty,
+            // as before the window is shown. Once it is shown, the user's range is kept when the
+            // mode changes.
             if (txtfrmHistoryFromDate.Text.Equals(""))
             {
                 DateTime mindate = dbx.getMinSettlementDate();

@@ -589,7 +589,8 @@ namespace ValviVex.Tests
 
         /// <summary>
         /// The Failed and Complete buttons run InitializeForm, which a host may also call before
-        /// the window is shown: the From date is then blank and starts at the first settlement.
+        /// the window is shown: the From date is then blank and starts at the first settlement,
+        /// as it does when the window opens.
         /// </summary>
         [Fact]
         public void SettlementHistoryListsFromTheFirstSettlement()
@@ -608,6 +609,13 @@ namespace ValviVex.Tests
                 Assert.Equal(db.getMinSettlementDate(), ((DateTimePicker)w.Controls.Find("txtfrmHistoryFromDate", true)[0]).Value);
                 ListView lv = (ListView)w.Controls.Find("lvfrmSettleHistory", true)[0];
                 Assert.Equal("Failed", lv.Items.Cast<ListViewItem>().Single(i => i.SubItems[4].Text == h.SETTLEMENT_RESP).SubItems[2].Text);
+            }
+            // Opened as a user opens it, it starts at the first settlement as well.
+            using (SettlementHistory w = new SettlementHistory())
+            {
+                w.init(db, 1);
+                w.Show();
+                Assert.Equal(db.getMinSettlementDate(), ((DateTimePicker)w.Controls.Find("txtfrmHistoryFromDate", true)[0]).Value);
             }
         }
     }

@@ -514,19 +514,19 @@ namespace ValviVex.lanlarix
 
         #region Constructors
         /// <summary>
-        /// In every constructor that takes typ, init runs first and RECEIPT_TYPE is overwritten
-        /// afterwards. Totals inside init therefore use the TYPE_RECEIPT setting, not typ.
+        /// In every constructor that takes typ, RECEIPT_TYPE is set before init, which then keeps
+        /// it in place of the TYPE_RECEIPT setting, so the totals follow typ.
         /// </summary>
         public Receipt(string typ, int locid, int seqno, int batchno)
         {
-            init(locid, seqno, batchno);
             this.RECEIPT_TYPE = typ;
+            init(locid, seqno, batchno);
         }
 
         public Receipt(string typ, int locid, int recno)
         {
-            init(locid, recno);
             this.RECEIPT_TYPE = typ;
+            init(locid, recno);
         }
 
         public Receipt(int locid, int seqno, int batchno)
@@ -546,15 +546,15 @@ namespace ValviVex.lanlarix
         public Receipt(dbAccess dbx, string typ, int locid, int seqno, int batchno)
         {
             this.db = dbx;
-            init(locid, seqno, batchno);
             this.RECEIPT_TYPE = typ;
+            init(locid, seqno, batchno);
         }
 
         public Receipt(dbAccess dbx, string typ, int locid, int recno)
         {
             this.db = dbx;
-            init(locid, recno);
             this.RECEIPT_TYPE = typ;
+            init(locid, recno);
         }
 
         public Receipt(dbAccess dbx, int locid, int seqno, int batchno)
@@ -1846,7 +1846,7 @@ namespace ValviVex.lanlarix
         public bool getSettings()
         {
                 PORT = db.getSettingValue(PRINTER_PORT);
-                RECEIPT_TYPE = db.getSettingValue(TYPE_RECEIPT);
+                if (m_RECEIPT_TYPE == null) RECEIPT_TYPE = db.getSettingValue(TYPE_RECEIPT);
                 m_EmailReceipt = Convert.ToBoolean(db.getSettingValue(EMAIL_RECEIPT));
                 m_ReceiptPtr = Convert.ToBoolean(db.getSettingValue(RECEIPT_PTR));
                 m_ptrCopies = Convert.ToInt32(db.getSettingValue(PTR_COPIES));

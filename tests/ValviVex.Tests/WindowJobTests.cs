@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using HarmonyLib;
 using ValviVex.lanlarix;
 using ValviVex.lanlarix.Forms;
 using Xunit;
@@ -177,6 +178,29 @@ namespace ValviVex.Tests
             Assert.Contains("cardholder: Ann Lee", shown[0]);
             Assert.Contains("midx: 700000000001", shown[0]);
             Assert.Contains("recno: " + tr.RECNO, shown[0]);
+        }
+
+        private static MerchantSettings readBehind;
+        private static void ReadBehind(ref MerchantSettings __result) { if (__result == null) __result = readBehind; }
+
+        /// <summary>
+        /// A receipt made as a debit receipt, while the TYPE_RECEIPT setting is CHARGE, totals the
+        /// surcharge and cash back it prints. Its merchant is read behind the licence check.
+        /// </summary>
+        [Fact]
+        public void DebitReceiptTotalsTheSurchargeAndCashBackItPrints()
+        {
+            dbAccess db = new dbAccess();
+            Transaction tr = new Transaction();
+            tr.ACCT_NO = "4111111111111111"; tr.CARD_TYPE = "DB"; tr.SETTLE_DETAILS.AMOUNT = "1250";
+            tr.SURCHARGE = "1.50"; tr.CASHBACK = "20.00"; tr.TXN_DATE = "121726"; tr.TXN_TIME = "101500";
+            tr.STATUS = "OPEN"; tr.MERCH_REC = 1;
+            Assert.Equal("OK", db.addSettlementDetail(ref tr, "tester"));
+            Harmony h = new Harmony("ValviVex.Tests.Receipt");
+            readBehind = MerchantRecord(db, 1);
+            h.Patch(AccessTools.Method(typeof(dbAccess), "getMerchantSettings", new[] { typeof(int) }), postfix: new HarmonyMethod(typeof(WindowJobTests), "ReadBehind"));
+            try { Assert.Equal("34.00", Get<string>(new Receipt(db, "DEBIT", 1, tr.RECNO), "m_TOTAL")); }
+            finally { h.UnpatchAll(h.Id); }
         }
 
         [Fact]

@@ -177,9 +177,8 @@ namespace ValviVex
         public List<SettleHistory> getSettleHistory()
         {
             int cnt = 0;
-            // The buffer holds at most 500 history rows. A larger table overflows it while
-            // reading.
-            SettleHistory[] sh = new SettleHistory[500];
+            // The buffer is sized to the history table.
+            SettleHistory[] sh = new SettleHistory[getSettlementCount("SELECT COUNT(*) FROM [" + DSH.TABLE + "]")];
             cnt = listSettlementHistory(sh);
             m_History = new List<SettleHistory>();
             // Each entry is passed through the SettleHistory copy constructor into a new list.

@@ -411,8 +411,8 @@ namespace ValviVex.lanlarix.Forms
         private bool curMerchGood = false;
         private string[] batches = new string[100];
         /// <summary>
-        /// Fixed buffer that listSettlementHistory fills. The number of valid entries is the count
-        /// it returns.
+        /// The buffer that listSettlementHistory fills, sized to the history table before each
+        /// read. The number of valid entries is the count it returns.
         /// </summary>
         private SettleHistory[] sh = new SettleHistory[500];
         private string curSettleReportMode = "";
@@ -710,6 +710,7 @@ namespace ValviVex.lanlarix.Forms
         /// </summary>
         private void btnfrmSettleHistorySearch_Click(System.Object sender, System.EventArgs e)
         {
+            sh = new SettleHistory[dbx.getSettlementCount("SELECT COUNT(*) FROM [SETTLEMENT_HISTORY]")];
             int recs = dbx.listSettlementHistory(sh);
             string[] tmpArr = new string[5];
             DateTime tmpdate1 = Convert.ToDateTime(txtfrmHistoryFromDate.Value);
@@ -730,11 +731,10 @@ namespace ValviVex.lanlarix.Forms
                         tmpdat = sh[i].SETTLEMENT_DATE;
                         if (tmpdat.Date >= tmpdate1.Date && tmpdat.Date <= tmpdate2.Date)
                         {
-                            // Keeps only rows whose response code starts with the current merchant
-                            // record number, compared one character at a time. This match holds
-                            // only while the record number has a single digit: record 12 gives
-                            // "12", which can never equal a one-character prefix.
-                            if (sh[i].SETTLEMENT_RESP.Substring(0, 1).Equals(curMerchRec.ToString()))
+                            // Keeps only rows whose response starts with the current merchant
+                            // record number and its "-", as Settle stores it and the report
+                            // filters it.
+                            if (sh[i].SETTLEMENT_RESP.StartsWith(curMerchRec.ToString() + "-", StringComparison.Ordinal))
                             {
                                 if (tmpBatch.Equals("") || tmpBatch.Equals(sh[i].BATCH_NO)) //UPG 09.03.12
                                 {
@@ -763,6 +763,7 @@ namespace ValviVex.lanlarix.Forms
                 System.Collections.Generic.List<SettleHistory> listsh = new System.Collections.Generic.List<SettleHistory>();
 
                 listsh.Clear();
+                sh = new SettleHistory[dbx.getSettlementCount("SELECT COUNT(*) FROM [SETTLEMENT_HISTORY]")];
                 int recs = dbx.listSettlementHistory(sh);
                 DateTime tmpdate1 = Convert.ToDateTime(txtfrmHistoryFromDate.Value);
                 DateTime tmpdate2 = Convert.ToDateTime(txtfrmHistoryToDate.Value);

@@ -1603,9 +1603,9 @@ namespace ValviVex.lanlarix.Forms
 			ac = updateAuthInfo();
 			tr = updateAuthInfo2("RES");
             string rtn = AuthorizeCharge(ac, tr, "I");
-			// The stored transaction is looked up with a fresh getNextBatchNumber call, not with
-			// curBatchNo. The result depends on how that call behaves after a send.
-			m_transaction = dbx.getTransaction(curMerchRec, ac.getValue(ac.TransactionSeqNumber), dbx.getNextBatchNumber().ToString());
+			// The stored transaction is looked up by the record number the send gave tr, since
+			// AUTHONLY, INCREMENTAL and ERROR rows carry no numeric batch.
+			m_transaction = dbx.getTransaction(tr.RECNO);
 			AuthorizeResponse(rtn, ac, tr);
 			// The form closes even after a decline, so the caller reads the outcome through the
 			// transaction property.
@@ -1620,7 +1620,7 @@ namespace ValviVex.lanlarix.Forms
 			ac = updateAuthInfo();
 			tr = updateAuthInfo2("OPEN");
             string rtn = AuthorizeCharge(ac, tr, "S");
-			m_transaction = dbx.getTransaction(curMerchRec, ac.getValue(ac.TransactionSeqNumber), dbx.getNextBatchNumber().ToString());
+			m_transaction = dbx.getTransaction(tr.RECNO);
 			AuthorizeResponse(rtn, ac, tr);
 			Close();
 		}
@@ -1644,7 +1644,7 @@ namespace ValviVex.lanlarix.Forms
             string rtn = AuthorizeCharge(ac, tr, "A");
 			// send stores an approved check-in as AUTHONLY; it is kept as a reservation.
 			if (tr.STATUS.Equals("AUTHONLY")) dbx.statusTransactions(tr.RECNO, "RES");
-			m_transaction = dbx.getTransaction(curMerchRec, ac.getValue(ac.TransactionSeqNumber), dbx.getNextBatchNumber().ToString());
+			m_transaction = dbx.getTransaction(tr.RECNO);
 			AuthorizeResponse(rtn, ac, tr);
 			Close();
 		}
@@ -1665,14 +1665,14 @@ namespace ValviVex.lanlarix.Forms
 				if (curChargeMode.Equals("V"))
 				{
 					DisplayVoiceAuthMessage(ac, tr);
-					m_transaction = dbx.getTransaction(curMerchRec, ac.getValue(ac.TransactionSeqNumber), dbx.getNextBatchNumber().ToString());
+					m_transaction = dbx.getTransaction(tr.RECNO);
 					btnfrmChargeClear_Click(null, null);
 				}
 				else
 
 				{
 					rtn = AuthorizeCharge(ac, tr, curChargeMode);
-					m_transaction = dbx.getTransaction(curMerchRec, ac.getValue(ac.TransactionSeqNumber), dbx.getNextBatchNumber().ToString());
+					m_transaction = dbx.getTransaction(tr.RECNO);
 					AuthorizeResponse(rtn, ac, tr);
 				}
 				Close();

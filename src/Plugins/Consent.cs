@@ -723,7 +723,7 @@ namespace ValviVex.Plugins
 
             // A fresh GardaTro is built on every call, so card data never carries over. The create
             // methods rely on this instance.
-            m_ep = new GardaTro(MerchRec);
+            m_ep = new GardaTro(m_db, MerchRec);
 
 
             // Uses the Windows account name when no user is given. user itself must not be null.
@@ -908,7 +908,7 @@ namespace ValviVex.Plugins
 
             // Replaces m_ep, which throws away any card data set by setCardinfo. Call setCardinfo
             // again before creating another consent.
-            m_ep = new GardaTro(MerchRec);
+            m_ep = new GardaTro(m_db, MerchRec);
             m_ep.User = user;
 
             return m_ep.setStatus(cnstid, stat);
@@ -1034,7 +1034,7 @@ namespace ValviVex.Plugins
             if (user.Trim().Equals(""))
                 user = curuser;
 
-            m_ep = new GardaTro(MerchRec);
+            m_ep = new GardaTro(m_db, MerchRec);
             
             // Loads the stored consent. A ConsentID of zero or less afterwards means no record
             // matched.
@@ -1146,7 +1146,7 @@ namespace ValviVex.Plugins
         /// </returns>
         public String processRecurringConsentsDue(String user)
         {
-            m_ep = new GardaTro(MerchRec);
+            m_ep = new GardaTro(m_db, MerchRec);
 
             String curuser = System.Security.Principal.WindowsIdentity.GetCurrent().Name;
 
@@ -1172,7 +1172,7 @@ namespace ValviVex.Plugins
         public bool rescheduleRecurringPayment( int schedrecno, System.DateTime dt, 
             String user )
         {
-            m_ep = new GardaTro(MerchRec);
+            m_ep = new GardaTro(m_db, MerchRec);
 
             String curuser = System.Security.Principal.WindowsIdentity.GetCurrent().Name;
 
@@ -1217,7 +1217,7 @@ namespace ValviVex.Plugins
                       break;
             }
 
-            m_ep = new GardaTro(MerchRec);
+            m_ep = new GardaTro(m_db, MerchRec);
 
             // This array is replaced by the search result on the next line, so its size has no
             // effect.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Odbc;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -148,6 +149,22 @@ namespace ValviVex.Tests
             c.MerchRec = 1;
             Assert.Equal("OK", c.setCardinfo("Bea", "Roe", card, "1 Main St", "62701", exp, r, "J", "", "tester"));
             Assert.True(c.createOneTimeConsent(start, end, 40f, 30, "", "Lessons") > 0, c.getError());
+        }
+
+        [Fact]
+        public void PluginKeepsTheConsentInTheDatabaseItWasGiven()
+        {
+            string copy = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
+            File.Copy(Environment.GetEnvironmentVariable("VALVIVEX_DB"), copy);
+            dbAccess other = new dbAccess(new ValviVex.dbscheme.Schema(), new Settings(), "DRIVER=SQLite3;Database=" + copy, "DSN");
+            string r = NewRef();
+            Consent c = new Consent();
+            c.init(other);
+            c.MerchRec = 1;
+            Assert.Equal("OK", c.setCardinfo("Ann", "Lee", NewCard(), "1 Main St", "62701", exp, r, "", "", "tester"));
+            int id = c.createOneTimeConsent(today.AddDays(1), today.AddYears(1), 50f, 30, "", "Lessons");
+            Assert.Equal(r, other.getConsent(id).ReferenceID);
+            Assert.Empty(Rows("SELECT CONSENTID FROM EP_CONSENT WHERE REFERENCE_ID = ?", r));
         }
 
         [Fact]

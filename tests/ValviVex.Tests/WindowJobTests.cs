@@ -237,9 +237,7 @@ namespace ValviVex.Tests
             Assert.Equal("12.50", item.SubItems[3].Text);
 
             // REPORT: the history list report
-            SettleHistory[] all = new SettleHistory[500];
-            int n = db.listSettlementHistory(all);
-            List<SettleHistory> listsh = all.Take(n).Where(s => s.SETTLEMENT_RESP == h.SETTLEMENT_RESP).ToList();
+            List<SettleHistory> listsh = db.getSettleHistory().Where(s => s.SETTLEMENT_RESP == h.SETTLEMENT_RESP).ToList();
             List<string> shown = Reports(() => ReceiptFor(db, 1).ListReport(listsh, "Complete Settlement History"));
             Assert.StartsWith("SettlementHistory", shown.Single());
             Assert.Contains(" | " + batch + " | ", shown[0]);
@@ -283,6 +281,7 @@ namespace ValviVex.Tests
                 checkin.setField("Last Name", guest);
                 checkin.Show();
                 Assert.Contains("APPROV", Answering(() => ((Button)checkin.Controls.Find("btnfrmChargeCheckIn", true)[0]).PerformClick(), w => DialogResult.No).Single().ToUpper());
+                Assert.Equal("RES", checkin.transaction.STATUS);
 
                 Lodging checkout = new Lodging(new FieldFlags(), "CI");
                 Set(checkout, "curMerchSet", MerchantRecord(db, 1));
@@ -625,6 +624,12 @@ namespace ValviVex.Tests
             h.SETTLEMENT_RESP = "1-DECLINED " + Guid.NewGuid().ToString("N").Substring(0, 8);
             h.SETTLEMENT_STATUS = "Failed";
             Assert.Equal("OK", db.addSettlementHistory(h, "tester"));
+            // Merchant 12's batch, and enough history to pass 500 rows
+            SettleHistory other = new SettleHistory();
+            other.BATCH_NO = h.BATCH_NO;
+            other.SETTLEMENT_RESP = "12-DECLINED " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            other.SETTLEMENT_STATUS = "Failed";
+            for (int n = db.getSettleHistory().Count; n <= 500; n++) Assert.Equal("OK", db.addSettlementHistory(other, "tester"));
             using (SettlementHistory w = new SettlementHistory())
             {
                 w.init(db, 1);
@@ -633,6 +638,7 @@ namespace ValviVex.Tests
                 Assert.Equal(db.getMinSettlementDate(), ((DateTimePicker)w.Controls.Find("txtfrmHistoryFromDate", true)[0]).Value);
                 ListView lv = (ListView)w.Controls.Find("lvfrmSettleHistory", true)[0];
                 Assert.Equal("Failed", lv.Items.Cast<ListViewItem>().Single(i => i.SubItems[4].Text == h.SETTLEMENT_RESP).SubItems[2].Text);
+                Assert.DoesNotContain(lv.Items.Cast<ListViewItem>(), i => i.SubItems[4].Text == other.SETTLEMENT_RESP);
             }
             // Opened as a user opens it, it starts at the first settlement as well.
             using (SettlementHistory w = new SettlementHistory())

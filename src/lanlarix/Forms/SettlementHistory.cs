@@ -411,8 +411,7 @@ namespace ValviVex.lanlarix.Forms
         private bool curMerchGood = false;
         private string[] batches = new string[100];
         /// <summary>
-        /// The buffer that listSettlementHistory fills, sized to the history table before each
-        /// read. The number of valid entries is the count it returns.
+        /// The whole history table, read anew by each search and report.
         /// </summary>
         private SettleHistory[] sh = new SettleHistory[500];
         private string curSettleReportMode = "";
@@ -710,8 +709,8 @@ namespace ValviVex.lanlarix.Forms
         /// </summary>
         private void btnfrmSettleHistorySearch_Click(System.Object sender, System.EventArgs e)
         {
-            sh = new SettleHistory[dbx.getSettlementCount("SELECT COUNT(*) FROM [SETTLEMENT_HISTORY]")];
-            int recs = dbx.listSettlementHistory(sh);
+            sh = dbx.getSettleHistory().ToArray();
+            int recs = sh.Length;
             string[] tmpArr = new string[5];
             DateTime tmpdate1 = Convert.ToDateTime(txtfrmHistoryFromDate.Value);
             DateTime tmpdate2 = Convert.ToDateTime(txtfrmHistoryToDate.Value);
@@ -763,8 +762,8 @@ namespace ValviVex.lanlarix.Forms
                 System.Collections.Generic.List<SettleHistory> listsh = new System.Collections.Generic.List<SettleHistory>();
 
                 listsh.Clear();
-                sh = new SettleHistory[dbx.getSettlementCount("SELECT COUNT(*) FROM [SETTLEMENT_HISTORY]")];
-                int recs = dbx.listSettlementHistory(sh);
+                sh = dbx.getSettleHistory().ToArray();
+                int recs = sh.Length;
                 DateTime tmpdate1 = Convert.ToDateTime(txtfrmHistoryFromDate.Value);
                 DateTime tmpdate2 = Convert.ToDateTime(txtfrmHistoryToDate.Value);
                 string tmpBatch = txtfrmSettleHistoryBatch.Text.Trim(); //UPG 0240 09.03.12

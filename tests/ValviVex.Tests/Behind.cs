@@ -110,6 +110,22 @@ namespace ValviVex.Tests
             finally { h.UnpatchAll(h.Id); }
         }
 
+        private static MerchantSettings readBehind;
+        private static void ReadBehind(ref MerchantSettings __result) { if (__result == null) __result = readBehind; }
+
+        /// <summary>
+        /// Runs act while dbAccess.getMerchantSettings(int), once the check has refused the
+        /// merchant, hands over the merchant's record instead.
+        /// </summary>
+        public static void ReadingMerchant(dbAccess db, int merchrec, Action act)
+        {
+            Harmony h = new Harmony("ValviVex.Tests.ReadingMerchant");
+            readBehind = MerchantRecord(db, merchrec);
+            h.Patch(AccessTools.Method(typeof(dbAccess), "getMerchantSettings", new[] { typeof(int) }), postfix: new HarmonyMethod(typeof(Behind), "ReadBehind"));
+            try { act(); }
+            finally { h.UnpatchAll(h.Id); }
+        }
+
         /// <summary>One GEN request through GenC for the merchant; the GEN response.</summary>
         public static string Exchange(dbAccess db, string genmsg, MerchSettings ms)
         {

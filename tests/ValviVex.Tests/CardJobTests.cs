@@ -183,6 +183,30 @@ namespace ValviVex.Tests
             });
         }
 
+        /// <summary>
+        /// Transaction lookup's credit marks the sale REFUNDED once the refund is stored; a refund
+        /// the database refuses is shown, and the sale stays as it was.
+        /// </summary>
+        [Fact]
+        public void LookupCreditMarksTheSaleRefundedOnlyOnceTheRefundIsStored()
+        {
+            Transaction sale = null;
+            WithMerchant(db, 1, () => sale = Store("S", Card("4111111111111111", exp, "1250", "123")));
+            using (ListTransactions w = new ListTransactions())
+            {
+                w.init(db, 1, 1);
+                Set(w, "curMerchSet", MerchantRecord(db, 1));
+                ReadingMerchant(db, 1, () =>
+                {
+                    ConsentJobTests.Refusing("SETTLEMENT_DETAILS", () =>
+                        Assert.StartsWith("Error: Unable to add transaction", Answering(() => w.issueCredit(sale.RECNO), f => DialogResult.OK).Last()));
+                    Assert.Equal("OPEN", db.getTransaction(sale.RECNO).STATUS);
+                    Assert.Equal("Credit Posted for settlement.", Answering(() => w.issueCredit(sale.RECNO), f => DialogResult.OK).Last());
+                });
+                Assert.Equal("REFUNDED", db.getTransaction(sale.RECNO).STATUS);
+            }
+        }
+
         [Fact]
         public void ForcedAuthIsPostedForSettlementWithItsApprovalCode()
         {

@@ -99,6 +99,14 @@ namespace ValviVex.Tests
             return rows;
         }
 
+        /// <summary>Runs act while the database refuses every insert into table.</summary>
+        internal static void Refusing(string table, Action act)
+        {
+            Rows("CREATE TRIGGER refuse BEFORE INSERT ON " + table + " BEGIN SELECT RAISE(ABORT, 'disk full'); END");
+            try { act(); }
+            finally { Rows("DROP TRIGGER refuse"); }
+        }
+
         #endregion
 
         #region create consents through the plug-in

@@ -180,9 +180,6 @@ namespace ValviVex.Tests
             Assert.Contains("recno: " + tr.RECNO, shown[0]);
         }
 
-        private static MerchantSettings readBehind;
-        private static void ReadBehind(ref MerchantSettings __result) { if (__result == null) __result = readBehind; }
-
         /// <summary>
         /// A receipt made as a debit receipt, while the TYPE_RECEIPT setting is CHARGE, totals the
         /// surcharge and cash back it prints. Its merchant is read behind the licence check.
@@ -196,11 +193,7 @@ namespace ValviVex.Tests
             tr.SURCHARGE = "1.50"; tr.CASHBACK = "20.00"; tr.TXN_DATE = "121726"; tr.TXN_TIME = "101500";
             tr.STATUS = "OPEN"; tr.MERCH_REC = 1;
             Assert.Equal("OK", db.addSettlementDetail(ref tr, "tester"));
-            Harmony h = new Harmony("ValviVex.Tests.Receipt");
-            readBehind = MerchantRecord(db, 1);
-            h.Patch(AccessTools.Method(typeof(dbAccess), "getMerchantSettings", new[] { typeof(int) }), postfix: new HarmonyMethod(typeof(WindowJobTests), "ReadBehind"));
-            try { Assert.Equal("34.00", Get<string>(new Receipt(db, "DEBIT", 1, tr.RECNO), "m_TOTAL")); }
-            finally { h.UnpatchAll(h.Id); }
+            ReadingMerchant(db, 1, () => Assert.Equal("34.00", Get<string>(new Receipt(db, "DEBIT", 1, tr.RECNO), "m_TOTAL")));
         }
 
         [Fact]

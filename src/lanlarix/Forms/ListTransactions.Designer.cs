@@ -2216,6 +2216,12 @@ namespace ValviVex.lanlarix.Forms
                         leAuth.Mode = "R";
                         string ret = leAuth.set(auth);
                         string sdret = leAuth.send(dbx.getNextBatchNumber(), tr);
+                        // A refund that could not be stored leaves the sale as it is.
+                        if (sdret.StartsWith("Error"))
+                        {
+                            MessageBox.Show(sdret);
+                            break;
+                        }
                         dbx.statusTransactions(recno, "REFUNDED");
 
                         MessageBox.Show("Credit Posted for settlement.");
@@ -2275,6 +2281,12 @@ namespace ValviVex.lanlarix.Forms
                         leAuth.Mode = "R";
                         string ret = leAuth.set(auth);
                         string sdret = leAuth.send(dbx.getNextBatchNumber(), tr);
+                        // A refund that could not be stored leaves the sale as it is.
+                        if (sdret.StartsWith("Error"))
+                        {
+                            MessageBox.Show(sdret);
+                            break;
+                        }
                         dbx.statusTransactions(recnum, "REFUNDED");
 
                         MessageBox.Show("Credit Posted for settlement.");

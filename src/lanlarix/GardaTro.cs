@@ -598,7 +598,7 @@ namespace ValviVex.lanlarix
                 cnst.EndDate = OneTime.EndDate;
                 cnst.ServiceDesc = OneTime.ServiceDesc;
                 cnst.ReferenceID = CardInfo.ReferenceID;
-                st = db.updateConsent(cnst);
+                ret = db.updateConsent(cnst);
                 ConsentID = cnst.ConsentID;
 
             }
@@ -615,7 +615,7 @@ namespace ValviVex.lanlarix
                 cnst.EndDate = Annual.EndDate;
                 cnst.ServiceDesc = Annual.ServiceDesc;
                 cnst.ReferenceID = CardInfo.ReferenceID;
-                st = db.updateConsent(cnst);
+                ret = db.updateConsent(cnst);
                 ConsentID = cnst.ConsentID;
             }
             else if (ret.Equals("OK") && (Type.Equals("F") || Type.Equals("V")))

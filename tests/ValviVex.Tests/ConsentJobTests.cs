@@ -206,6 +206,13 @@ namespace ValviVex.Tests
             Assert.Equal(-1, c.createRecurringConsent(today, today.AddDays(1), 100f, 0, Consent.EP_PERIOD.MONTHLY, "", ""));
             Assert.Equal("Number of payments must be 1 or greater.", c.getError());
             Assert.Equal(-1, c.createVariableConsent(today, today.AddDays(1), 0.5f, 2, Consent.EP_PERIOD.MONTHLY, "", ""));
+            // A consent the database does not store is not reported as made.
+            Refusing("EP_CONSENT", () =>
+            {
+                Assert.Equal(-1, c.createOneTimeConsent(today, today.AddDays(1), 50f, 30, "", ""));
+                Assert.Contains("disk full", c.getError());
+                Assert.Equal(-1, c.createAnnualConsent(today, today.AddDays(1), 500f, 365, "", ""));
+            });
             Assert.Empty(Rows("SELECT CONSENTID FROM EP_CONSENT WHERE REFERENCE_ID = ?", r));
         }
 

@@ -72,24 +72,32 @@ namespace ValviVex.lanlarix
         // Initialization 
         public void init()
         {
+            m_svc = new TeledraftEncService();
+            m_ut = new FormUtilities();
             m_db = new dbAccess();
             m_curMerchRec = m_db.getCurrentMerchant();
             m_ms = m_db.getMerchantSettings(m_curMerchRec);
         }
         public void init(int merchrec)
         {
+            m_svc = new TeledraftEncService();
+            m_ut = new FormUtilities();
             m_db = new dbAccess();
             m_curMerchRec = merchrec;
             m_ms = m_db.getMerchantSettings(m_curMerchRec);
         }
         public void init(dbAccess dbx)
         {
+            m_svc = new TeledraftEncService();
+            m_ut = new FormUtilities();
             m_db = dbx;
             m_curMerchRec = m_db.getCurrentMerchant();
             m_ms = m_db.getMerchantSettings(m_curMerchRec);
         }
         public void init(dbAccess dbx, int merchrec)
         {
+            m_svc = new TeledraftEncService();
+            m_ut = new FormUtilities();
             m_db = dbx;
             m_curMerchRec = merchrec;
             m_ms = m_db.getMerchantSettings(m_curMerchRec);
@@ -184,8 +192,8 @@ namespace ValviVex.lanlarix
                 m_rtn = "ACH Failed.\n\nReason: Service not functioning.";
             }
 
-            // Reached on every path except a validation failure. Afterwards m_svc is null and only
-            // the constructor recreates it, so this instance can't send or look up again.
+            // Reached on every path except a validation failure. Afterwards the service, database
+            // and settings are null until one of the init overloads runs again.
             dispose();
             return m_rtn;
 		}

@@ -123,6 +123,17 @@ namespace ValviVex.Tests
             Assert.Equal("ACHERROR", t.SETTLE_DETAILS.BATCH_NO);
         }
 
+        /// <summary>A send disposes what the instance holds; init after it makes it ready again.</summary>
+        [Fact]
+        public void TeledraftSendsAgainOnceInitHasRunAfterASend()
+        {
+            Teledraft td = Behind(new Teledraft(), 1);
+            Assert.Equal("Success", td.send(WindowCheck(NewRef(), "11.00")));
+            td.init(db, 1);
+            Assert.Equal("Success", Behind(td, 1).send(WindowCheck(NewRef(), "12.00")));
+            Assert.Equal("1200", db.getTransaction(td.TRN.RECNO).SETTLE_DETAILS.AMOUNT);
+        }
+
         [Fact]
         public void TeledraftAccountBoxesOfTheChargeWindowClearEachOther()
         {

@@ -1269,10 +1269,9 @@ namespace ValviVex.lanlarix
 
         }
 
-        public void getAuthorizedList(int[] txns)
+        public void getAuthorizedList(ref int[] txns)
         {
-            // Array.Resize replaces the local reference only, so a caller's array is filled in
-            // place only up to its own length, and the resized copy is discarded.
+            // The caller's array is resized to the approved count and filled.
             System.Array.Resize<int>(ref txns, AuthorizedCount);
             for (int x = 0; x < AuthorizedCount; x++)
                 txns[x] = AuthorizedList[x];

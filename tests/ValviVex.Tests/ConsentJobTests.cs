@@ -438,6 +438,26 @@ namespace ValviVex.Tests
             Assert.Equal(new[] { "S", "S", "S" }, Schedule(id).Select(s => s.Status));
         }
 
+        /// <summary>
+        /// Behind the check the due payment is approved, and the run's approved transactions are
+        /// handed to the caller's array, whatever length it had.
+        /// </summary>
+        [Fact]
+        public void DuePaymentsApprovedBehindTheCheckAreHandedToTheCaller()
+        {
+            string r = NewRef();
+            DueConsent(r, NewCard(), 90f, 3);
+            WithMerchant(db, 1, () =>
+            {
+                GardaTro ep = new GardaTro(db, 1);
+                ep.processScheduledItems(today);
+                int[] list = new int[0];
+                ep.getAuthorizedList(ref list);
+                Assert.Contains(Convert.ToInt32(Rows("SELECT RECNO FROM SETTLEMENT_DETAILS WHERE REF_ID = ?", r).Single()[0]), list);
+                Assert.Equal(ep.AuthorizedList, list);
+            });
+        }
+
         [Fact]
         public void ScheduleWindowAuthorizeSendsTheListedDuePayments()
         {

@@ -32,7 +32,7 @@ namespace ValviVex.lanlarix.Forms
 		/// Takes the caller's int array as its argument, while the int overload returns the entry
 		/// at indx.
 		/// </summary>
-		void getAuthorizedList(int [] txns);
+		void getAuthorizedList(ref int [] txns);
 		int  getAuthorizedList(int indx);
 		void issueCredit(int recno);
 		/// <summary>

@@ -3206,7 +3206,7 @@ namespace ValviVex.lanlarix.Forms
             }
         }
 
-        public void getAuthorizedList(int[] txns)
+        public void getAuthorizedList(ref int[] txns)
         {
             Array.Resize(ref txns, AuthorizedCount);
             for (int j = 0; j < AuthorizedCount; j++)

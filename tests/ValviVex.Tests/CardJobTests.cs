@@ -184,6 +184,48 @@ namespace ValviVex.Tests
         }
 
         /// <summary>
+        /// A voice authorization the database refuses is shown as not approved, with no receipt
+        /// offered, in the charge window and in the lodging window.
+        /// </summary>
+        [Fact]
+        public void AVoiceAuthTheDatabaseRefusesOffersNoReceipt()
+        {
+            Func<Form, DialogResult> answer = w =>
+            {
+                if (w is dlgVoiceAuth) { w.Controls.Find("txtApproval", true)[0].Text = "VC2468"; return DialogResult.OK; }
+                return DialogResult.No;
+            };
+            WithMerchant(db, 1, () =>
+            {
+                EPChargeNow f = new EPChargeNow();
+                f.init(1, 1);
+                Answering(() => f.Show(), w => DialogResult.OK);
+                Set(Get<object>(f, "bc"), "curMerchSet", MerchantRecord(db, 1));
+                f.CM = EPChargeNow.CHARGEMODE.VoiceAuth;
+                f.InitializeForm();
+                Lodging l = new Lodging(new FieldFlags(), "V");
+                Set(l, "curMerchSet", MerchantRecord(db, 1));
+                l.Show();
+                foreach (Form w in new Form[] { f, l })
+                {
+                    dynamic d = w;
+                    d.setField("Card Number", "4111111111111111");
+                    d.setField("Card Type", "VI");
+                    d.setField("Expiration Date", exp);
+                    d.setField("Amount", "21");
+                    d.setField("First Name", "Ann");
+                    d.setField("Last Name", "Lee");
+                    List<string> said = null;
+                    ConsentJobTests.Refusing("SETTLEMENT_DETAILS", () =>
+                        said = Answering(() => ((Button)w.Controls.Find("btnfrmChargeAuthorize", true)[0]).PerformClick(), answer));
+                    Assert.Equal("Error: Unable to add transaction to database. ", said.Last().Substring(0, 46));
+                    Assert.DoesNotContain("Print Receipt", said.Last());
+                    w.Dispose();
+                }
+            });
+        }
+
+        /// <summary>
         /// Transaction lookup's credit marks the sale REFUNDED once the refund is stored; a refund
         /// the database refuses is shown, and the sale stays as it was.
         /// </summary>

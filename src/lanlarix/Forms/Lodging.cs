@@ -1172,11 +1172,16 @@ namespace ValviVex.lanlarix.Forms
 		    int rc = vv.ExpirationDate(txtfrmChargeExpDate.Text);
 		}
 		/// <summary>
-		/// The short form used after a voice authorization shows every reply as "Approved", with no
-		/// check for a decline.
+		/// The short form used after a voice authorization, which is not sent to the processor: only
+		/// a voice authorization that could not be stored comes back as an error.
 		/// </summary>
 		private void AuthorizeResponse(string rtn)
 		{
+			if (rtn.StartsWith("Error"))
+			{
+				MessageBox.Show(rtn, "Disapproved!");
+				return;
+			}
 			DialogResult d = MessageBox.Show(rtn + "\n\nPrint Receipt?", "Approved", MessageBoxButtons.YesNo);
 			if (d.Equals(DialogResult.Yes))
 			{

@@ -1912,6 +1912,13 @@ namespace ValviVex.lanlarix.Forms
         private void DisplayAuthorizationResponse(string rtn, Transaction tr)
         {
             DialogResult result;
+            // A voice authorization is not sent to the processor; only one that could not be
+            // stored comes back as an error.
+            if (rtn.StartsWith("Error"))
+            {
+                MessageBox.Show(rtn, "Disapproved!");
+                return;
+            }
             result = MessageBox.Show(rtn + "\n\nPrint Receipt?", "Approved", MessageBoxButtons.YesNo);			//...printout?
             if (result.Equals(DialogResult.Yes))
             {

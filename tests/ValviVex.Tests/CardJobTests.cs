@@ -184,6 +184,57 @@ namespace ValviVex.Tests
         }
 
         /// <summary>
+        /// Fills a charge or lodging window as the host does: Ann's keyed card, for 21.00.
+        /// </summary>
+        private void Fill(Form w, string last, string street, string zip)
+        {
+            dynamic d = w;
+            d.setField("Card Number", "4111111111111111");
+            d.setField("Card Type", "VI");
+            d.setField("Expiration Date", exp);
+            d.setField("Amount", "21");
+            d.setField("First Name", "Ann");
+            d.setField("Last Name", last);
+            d.setField("Street Address", street);
+            d.setField("Zip Code", zip);
+        }
+
+        /// <summary>
+        /// With fatal AVS on, an approval whose address and ZIP both fail to match is voided: the
+        /// charge window's auth-only and the lodging window's check-in, both stored under the batch
+        /// AUTHONLY.
+        /// </summary>
+        [Fact]
+        public void AFatalAvsMismatchVoidsTheAuthOnlyAndTheCheckIn()
+        {
+            FieldFlags fl = new FieldFlags();
+            fl.isFullAVS = true;
+            fl.isAVSFatal = true;
+            WithMerchant(db, 1, () =>
+            {
+                EPChargeNow f = new EPChargeNow();
+                f.init(1, 1);
+                Answering(() => f.Show(), w => DialogResult.OK);
+                Set(Get<object>(f, "bc"), "curMerchSet", MerchantRecord(db, 1));
+                f.flg = fl;
+                f.CM = EPChargeNow.CHARGEMODE.AuthOnly;
+                f.InitializeForm();
+                Lodging l = new Lodging(fl, "CI");
+                Set(l, "curMerchSet", MerchantRecord(db, 1));
+                l.Show();
+                foreach (Form w in new Form[] { f, l })
+                {
+                    string guest = "Guest" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                    Fill(w, guest, "Main Street", "ABC");
+                    Button send = (Button)w.Controls.Find(w == l ? "btnfrmChargeCheckIn" : "btnfrmChargeAuthorize", true)[0];
+                    Assert.Contains(Answering(() => send.PerformClick(), x => DialogResult.No), m => m.Contains("Transaction voided"));
+                    Assert.Equal("VOID", ConsentJobTests.Rows("SELECT STATUS FROM SETTLEMENT_DETAILS WHERE ACCT_LAST_NAME = ?", guest).Single()[0]);
+                    w.Dispose();
+                }
+            });
+        }
+
+        /// <summary>
         /// A voice authorization the database refuses is shown as not approved, with no receipt
         /// offered, in the charge window and in the lodging window.
         /// </summary>
@@ -208,13 +259,7 @@ namespace ValviVex.Tests
                 l.Show();
                 foreach (Form w in new Form[] { f, l })
                 {
-                    dynamic d = w;
-                    d.setField("Card Number", "4111111111111111");
-                    d.setField("Card Type", "VI");
-                    d.setField("Expiration Date", exp);
-                    d.setField("Amount", "21");
-                    d.setField("First Name", "Ann");
-                    d.setField("Last Name", "Lee");
+                    Fill(w, "Lee", "1 Main St", "62701");
                     List<string> said = null;
                     ConsentJobTests.Refusing("SETTLEMENT_DETAILS", () =>
                         said = Answering(() => ((Button)w.Controls.Find("btnfrmChargeAuthorize", true)[0]).PerformClick(), answer));

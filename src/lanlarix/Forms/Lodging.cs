@@ -1203,12 +1203,13 @@ namespace ValviVex.lanlarix.Forms
 					rtn += "\nAVS Response: " + avsMsg(curAVSResponse);
 				if (showCVV && (curChargeMode.Equals("S") || curChargeMode.Equals("A")))
 					rtn += "\nCVV Response: " + cvvMsg(curCVVResponse);
-				// A fatal AVS "N" on a sale or auth-only charge voids the approval just made. It
-				// uses the batch, sequence and approval code stored by the last AuthorizeCharge,
-				// so no other charge may run in between.
-				if (fatalAVS && curAVSResponse.Equals("N") && (curChargeMode.Equals("S") || curChargeMode.Equals("A")))
+				// A fatal AVS "N" on a sale, auth-only charge or check-in voids the approval just
+				// made. A sale is found by the batch, sequence and approval code stored by the last
+				// AuthorizeCharge, so no other charge may run in between; an auth-only row, stored
+				// under the batch AUTHONLY, by its record number.
+				if (fatalAVS && curAVSResponse.Equals("N") && (curChargeMode.Equals("S") || curChargeMode.Equals("A") || curChargeMode.Equals("CI")))
 				{
-					string v = dbx.voidTransaction(curSeqNo, curBatchNo, curApprovalCode,false);
+					string v = tr.STATUS.Equals("AUTHONLY") ? dbx.voidTransaction(tr.RECNO) : dbx.voidTransaction(curSeqNo, curBatchNo, curApprovalCode,false);
 					rtn += "\nTransaction voided";	
 				}
 				d = MessageBox.Show(rtn + "\n\nPrint Receipt?", "Approved", MessageBoxButtons.YesNo);

@@ -1989,10 +1989,11 @@ namespace ValviVex.lanlarix.Forms
                     if (showAVS && ((curChargeMode.Equals("S")) || (curChargeMode.Equals("A")))) rtn = rtn + "\nAVS Response: " + avsMsg(curAVSResponse);
                     if (showCVV && ((curChargeMode.Equals("S")) || (curChargeMode.Equals("A")))) rtn = rtn + "\nCVV Response: " + cvvMsg(curCVVResponse);
                     // With fatal AVS on, a sale or auth-only approval with an "N" AVS result is
-                    // voided right after approval.
+                    // voided right after approval; an auth-only row, stored under the batch
+                    // AUTHONLY, is found by its record number.
                     if (fatalAVS && (curAVSResponse.Equals("N")) && ((curChargeMode.Equals("S")) || (curChargeMode.Equals("A"))))
                     {
-                        string voidres = dbx.voidTransaction(curSeqNo, curBatchNo, curApprovalCode, false);
+                        string voidres = tr.STATUS.Equals("AUTHONLY") ? dbx.voidTransaction(tr.RECNO) : dbx.voidTransaction(curSeqNo, curBatchNo, curApprovalCode, false);
                         rtn += "\nTransaction voided";
                     }
                 }

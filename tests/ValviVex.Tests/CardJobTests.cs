@@ -279,6 +279,12 @@ namespace ValviVex.Tests
         {
             Transaction sale = null;
             WithMerchant(db, 1, () => sale = Store("S", Card("4111111111111111", exp, "1250", "123")));
+            // The amount offered, 12.50, is taken with OK.
+            Func<Form, DialogResult> ok = f =>
+            {
+                if (f is dlgAuthorize) ((dlgAuthorize)f).OK_Button.PerformClick();
+                return DialogResult.OK;
+            };
             using (ListTransactions w = new ListTransactions())
             {
                 w.init(db, 1, 1);
@@ -286,11 +292,12 @@ namespace ValviVex.Tests
                 ReadingMerchant(db, 1, () =>
                 {
                     ConsentJobTests.Refusing("SETTLEMENT_DETAILS", () =>
-                        Assert.StartsWith("Error: Unable to add transaction", Answering(() => w.issueCredit(sale.RECNO), f => DialogResult.OK).Last()));
+                        Assert.StartsWith("Error: Unable to add transaction", Answering(() => w.issueCredit(sale.RECNO), ok).Last()));
                     Assert.Equal("OPEN", db.getTransaction(sale.RECNO).STATUS);
-                    Assert.Equal("Credit Posted for settlement.", Answering(() => w.issueCredit(sale.RECNO), f => DialogResult.OK).Last());
+                    Assert.Equal("Credit Posted for settlement.", Answering(() => w.issueCredit(sale.RECNO), ok).Last());
                 });
                 Assert.Equal("REFUNDED", db.getTransaction(sale.RECNO).STATUS);
+                Assert.Equal("-1250", db.getTransaction(LastRecno()).SETTLE_DETAILS.AMOUNT);
             }
         }
 

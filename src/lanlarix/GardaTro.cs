@@ -1009,7 +1009,7 @@ namespace ValviVex.lanlarix
             Authorize au = new Authorize();
             Transaction trn = new Transaction();
             string ret = "";
-            au.init(db);
+            au.init(db, Merchrec);
             au.Mode = "S";
             db.getRecurringGardaTroDue(schrecid,ep);
             if (ep.PaymentType.Equals("C"))
@@ -1134,7 +1134,7 @@ namespace ValviVex.lanlarix
             GardaTro ep = new GardaTro(db, Merchrec);
             Authorize au = new Authorize();
             Transaction trn = new Transaction();
-            au.init();
+            au.init(db, Merchrec);
             au.Mode = "S";
             Verify vr = new Verify(db);
             GenReqAuthCode grac = new GenReqAuthCode();
@@ -1218,7 +1218,7 @@ namespace ValviVex.lanlarix
                 GardaTro ep = new GardaTro(db, Merchrec);
                 Authorize au = new Authorize();
                 Transaction trn = new Transaction();
-                au.init();
+                au.init(db, Merchrec);
                 au.Mode = "S";
                 Verify vr = new Verify(db);
                 GenReqAuthCode grac = new GenReqAuthCode();

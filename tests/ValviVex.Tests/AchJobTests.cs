@@ -301,6 +301,24 @@ namespace ValviVex.Tests
                     Assert.Throws<NullReferenceException>(() => menu.Items["checkstatus"].PerformClick());
                     menu.Close();
                 }
+                // A card transaction of the settlement window is offered no ACH status.
+                Transaction card = WindowJobTests.AddTransaction(db, "OPEN", db.getNextBatchNumber().ToString(), "A1B2C3");
+                using (ListTransactions w = new ListTransactions())
+                {
+                    w.init(db, 1, 1);
+                    w.AM = ListTransactions.ACTIONMODE.Settlement;
+                    w.Show();
+                    Set(w, "curMerchSet", Merchant(1));
+                    Set(w, "curMerchGood", true);
+                    typeof(ListTransactions).GetMethod("loadList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w, new object[] { "OPEN" });
+                    ListView lv = Get<ListView>(w, "lvfrmTransactions");
+                    lv.Items.Cast<ListViewItem>().Single(i => i.SubItems[11].Text == card.RECNO.ToString()).Selected = true;
+                    ContextMenuStrip menu = Get<ContextMenuStrip>(w, "TrnActionMenu");
+                    menu.Show(lv, Point.Empty);
+                    Assert.True(menu.Items["Settle"].Visible);
+                    Assert.False(menu.Items["checkstatus"].Visible);
+                    menu.Close();
+                }
             }
             finally
             {

@@ -55,19 +55,19 @@ namespace ValviVex.Tests
         }
 
         /// <summary>The plug-in as a host drives it: init, MerchRec, setCardinfo.</summary>
-        private Consent Plugin(string card, string first, string last, string refid)
+        private Consent Plugin(string card, string first, string last, string refid, int merchrec = 1)
         {
             Consent c = new Consent();
             c.init();
-            c.MerchRec = 1;
+            c.MerchRec = merchrec;
             Assert.Equal("OK", c.setCardinfo(first, last, card, "1 Main St", "62701", exp, refid, "", "", "tester"));
             return c;
         }
 
-        private EP_Schedule[] Schedule(int cnstid)
+        private EP_Schedule[] Schedule(int cnstid, int merchrec = 1)
         {
             EP_Schedule[] sch = new EP_Schedule[0];
-            db.getSchedule(cnstid, 1, ref sch);
+            db.getSchedule(cnstid, merchrec, ref sch);
             return sch;
         }
 
@@ -446,7 +446,7 @@ namespace ValviVex.Tests
         public void DuePaymentsApprovedBehindTheCheckAreHandedToTheCaller()
         {
             string r = NewRef();
-            DueConsent(r, NewCard(), 90f, 3);
+            int id = DueConsent(r, NewCard(), 90f, 3);
             WithMerchant(db, 1, () =>
             {
                 GardaTro ep = new GardaTro(db, 1);
@@ -455,6 +455,44 @@ namespace ValviVex.Tests
                 ep.getAuthorizedList(ref list);
                 Assert.Contains(Convert.ToInt32(Rows("SELECT RECNO FROM SETTLEMENT_DETAILS WHERE REF_ID = ?", r).Single()[0]), list);
                 Assert.Equal(ep.AuthorizedList, list);
+            });
+
+            // Listed as paid, it is offered no action: neither charged again nor made due again.
+            using (ListTransactions w = ScheduleWindow(ListTransactions.EPMODE.Completed))
+            {
+                Set(w, "curMerchGood", true);
+                Select(w, Schedule(id)[0].SchedRecNo);
+                ContextMenuStrip menu = Get<ContextMenuStrip>(w, "SchedActionMenu");
+                menu.Show(Get<DataGridView>(w, "grdfrmSchedule"), System.Drawing.Point.Empty);
+                Assert.All(menu.Items.Cast<ToolStripItem>(), i => Assert.False(i.Visible));
+                menu.Close();
+            }
+        }
+
+        /// <summary>
+        /// A merchant's due payments are charged for that merchant, whichever merchant the
+        /// settings name. Once the schedule window has paid the fixed ones, it lists the variable
+        /// ones.
+        /// </summary>
+        [Fact]
+        public void AnotherMerchantsDuePaymentsAreChargedForThatMerchant()
+        {
+            string r = NewRef();
+            int id = Plugin(NewCard(), "Kim", "Lo", r, 2).createVariableConsent(today, today.AddYears(1), 60f, 2, Consent.EP_PERIOD.MONTHLY, "", "");
+            int due = Schedule(id, 2)[0].SchedRecNo;
+            new GardaTro(db, 2).authorizeScheduleItem(due);
+            Assert.Equal("2", Rows("SELECT MERCH_REC FROM SETTLEMENT_DETAILS WHERE REF_ID = ?", r).Single()[0]);
+
+            int fixd = Plugin(NewCard(), "Kim", "Lo", NewRef(), 2).createRecurringConsent(today, today.AddYears(1), 90f, 3, Consent.EP_PERIOD.MONTHLY, "", "");
+            WithMerchant(db, 2, () =>
+            {
+                using (ListTransactions w = ScheduleWindow(ListTransactions.EPMODE.Pending, 2))
+                {
+                    Assert.Equal(new List<int> { Schedule(fixd, 2)[0].SchedRecNo }, Listed(w));
+                    Answering(() => Get<Button>(w, "btnfrmScheduleAuthorize").PerformClick(), f => DialogResult.No);
+                    Assert.Equal("P", Schedule(fixd, 2)[0].Status);
+                    Assert.Equal(new List<int> { due }, Listed(w));
+                }
             });
         }
 
@@ -493,10 +531,10 @@ namespace ValviVex.Tests
         #region manage scheduled payments
 
         /// <summary>The schedule window of merchant 1 in the given mode, shown.</summary>
-        private ListTransactions ScheduleWindow(ListTransactions.EPMODE mode)
+        private ListTransactions ScheduleWindow(ListTransactions.EPMODE mode, int merchrec = 1)
         {
             ListTransactions w = new ListTransactions();
-            w.init(db, 1, 1);
+            w.init(db, merchrec, 1);
             w.AM = ListTransactions.ACTIONMODE.GardaTro;
             w.EP = mode;
             w.BTN = ListTransactions.BUTTONS.On;

@@ -54,7 +54,7 @@ namespace ValviVex.Tests
         }
 
         /// <summary>Stores a card transaction of merchant 1 as an authorization does.</summary>
-        private static Transaction AddTransaction(dbAccess db, string status, string batch, string code)
+        internal static Transaction AddTransaction(dbAccess db, string status, string batch, string code)
         {
             Transaction tr = new Transaction();
             tr.ACCT_FIRST_NAME = "Ann"; tr.ACCT_LAST_NAME = "Lee";
@@ -529,6 +529,52 @@ namespace ValviVex.Tests
             Assert.Equal("", f.Controls.Find("txtfrmChargeLastName", true)[0].Text);
             Assert.DoesNotContain("4111", card.Text);
             f.Dispose();
+        }
+
+        /// <summary>CLEAR in the lodging window forgets the card swiped before it.</summary>
+        [Fact]
+        public void LodgingClearForgetsTheSwipedCard()
+        {
+            Lodging l = new Lodging(new FieldFlags(), "S");
+            Set(l, "curMerchSet", MerchantRecord(new dbAccess(), 1));
+            l.Show();
+            TextBox card = (TextBox)l.Controls.Find("txtfrmChargeCardNumber", true)[0];
+            MethodInfo keyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (char c in "%B4111111111111111^LEE/ANN^2912101000000?;4111111111111111=29121010000?")
+            {
+                keyPress.Invoke(card, new object[] { new KeyPressEventArgs(c) });
+                card.AppendText(c.ToString());
+            }
+            ((Button)l.Controls.Find("btnfrmChargeClear", true)[0]).PerformClick();
+            l.setField("Card Number", "5500000000000004");
+            GenReqAuthCode sent = (GenReqAuthCode)typeof(Lodging).GetMethod("updateAuthInfo", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(l, null);
+            Assert.Equal("5500000000000004", sent.getValue(sent.AccountNumber));
+            Assert.Equal("", sent.getValue(sent.Track1) + sent.getValue(sent.Track2));
+            l.Dispose();
+        }
+
+        /// <summary>
+        /// The transaction window opens on the merchant the host gives it, also when another
+        /// merchant's record number begins with the same digit.
+        /// </summary>
+        [Fact]
+        public void TransactionWindowOpensOnTheMerchantItIsGiven()
+        {
+            dbAccess db = new dbAccess();
+            ConsentJobTests.Rows("INSERT INTO MERCHANT_SETTINGS ([MERCH_REC],[CLIENTNUM],[MERCHNUMBER],[MERCHDESCR],[REGKEY]) SELECT 12, [CLIENTNUM], '700000000012', 'Merchant Twelve', [REGKEY] FROM MERCHANT_SETTINGS WHERE [MERCH_REC] = 2");
+            try
+            {
+                foreach (int m in new[] { 2, 1 })
+                    using (ListTransactions w = new ListTransactions())
+                    {
+                        w.init(db, m, 1);
+                        Assert.Equal(m, w.curMerchRec);
+                    }
+            }
+            finally
+            {
+                ConsentJobTests.Rows("DELETE FROM MERCHANT_SETTINGS WHERE MERCH_REC = 12");
+            }
         }
 
         [Fact]

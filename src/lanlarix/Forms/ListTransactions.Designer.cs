@@ -1468,7 +1468,7 @@ namespace ValviVex.lanlarix.Forms
             m_curmerchlocid = locid;
             NOINIT = false;
             LoadMerchantDropDown(txtfrmTransactionsMerchantSel);
-            setField("Merchant", curMerchRec.ToString(), false);
+            setField("Merchant", merchrec.ToString(), false);
         }
 
         public void init(dbAccess db, int merchrec, int locid)
@@ -1488,7 +1488,7 @@ namespace ValviVex.lanlarix.Forms
 
             NOINIT = false;
             LoadMerchantDropDown(txtfrmTransactionsMerchantSel);
-            setField("Merchant", curMerchRec.ToString(), false);
+            setField("Merchant", merchrec.ToString(), false);
         }
 
         public void init(string cnn, int merchrec, int locid)
@@ -1505,7 +1505,7 @@ namespace ValviVex.lanlarix.Forms
             m_curmerchlocid = locid;
             NOINIT = false;
             LoadMerchantDropDown(txtfrmTransactionsMerchantSel);
-            setField("Merchant", curMerchRec.ToString(), false);
+            setField("Merchant", merchrec.ToString(), false);
         }
 
         public void init_SYS()
@@ -2141,6 +2141,7 @@ namespace ValviVex.lanlarix.Forms
                         TrnActionMenu.Items[j].Visible = true;
                     TrnActionMenu.Items["ACHdelete"].Visible = false;
                     TrnActionMenu.Items["ACHmodify"].Visible = false;
+                    TrnActionMenu.Items["checkstatus"].Visible = false;
                     if (action.Equals("OPEN") && curTransMode.Equals("Void"))
                     {
                         if (isADKAD)
@@ -2639,13 +2640,23 @@ namespace ValviVex.lanlarix.Forms
                 {
                     rdfrmScheduleFixed.Visible = false;
                     rdfrmScheduleVariable.Visible = true;
-                    rdfrmScheduleVariable.Checked = true;
+                    // Checking it loads the variable payments through its own handler.
+                    if (!rdfrmScheduleVariable.Checked)
+                    {
+                        rdfrmScheduleVariable.Checked = true;
+                        return;
+                    }
                 }
                 else
                 {
                     rdfrmScheduleFixed.Visible = true;
                     rdfrmScheduleVariable.Visible = false;
-                    rdfrmScheduleFixed.Checked = true;
+                    // Checking it loads the fixed payments through its own handler.
+                    if (!rdfrmScheduleFixed.Checked)
+                    {
+                        rdfrmScheduleFixed.Checked = true;
+                        return;
+                    }
                 }
                 grdfrmSchedule.Rows.Clear();
                 lastEPStatus = status;
@@ -3002,6 +3013,12 @@ namespace ValviVex.lanlarix.Forms
                     SchedActionMenu.Items["AuthSched"].Visible = false;
                     SchedActionMenu.Items["AuthReceiptSched"].Visible = false;
                 }
+                // A paid payment is neither charged again nor given another status.
+                if (status.Equals("Paid"))
+                {
+                    for (indx = 0; indx < SchedActionMenu.Items.Count; indx++)
+                        SchedActionMenu.Items[indx].Visible = false;
+                }
             }
 
         }
@@ -3199,7 +3216,7 @@ namespace ValviVex.lanlarix.Forms
                     foreach (object co in txtfrmTransactionsMerchantSel.Items)
                     {
                         mrch = co.ToString();
-                        if (mrch.StartsWith(val.ToString().Trim()))
+                        if (mrch.StartsWith(val.ToString().Trim() + " - "))
                             txtfrmTransactionsMerchantSel.Text = mrch;
                     }
                     break;

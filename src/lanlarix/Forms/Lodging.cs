@@ -1025,6 +1025,7 @@ namespace ValviVex.lanlarix.Forms
 			// ClearForm resets the child controls. The stored batch and sequence numbers stay as
 			// they are.
 			ut.ClearForm(frmCharge);
+			cs = new CardSwipe();
 			txtfrmChargeCardNumber.Focus();
 		}
 		#endregion

@@ -439,6 +439,7 @@ namespace ValviVex.lanlarix.Forms
 			if (ok.Equals("OK"))
 			{
 				loadMerchants();
+				curSelMerch = merch.MERCH_INFO.MERCH_RECNO;
 				lblfrmMerchantRecNo.Text = merch.MERCH_INFO.MERCH_RECNO.ToString();
 				btnfrmMerchantUpdate.Text = "UPDATE";
 				btnfrmMerchantDelete.Visible = true;

@@ -284,17 +284,7 @@ namespace ValviVex.Tests
             {
                 using (ListTransactions w = new ListTransactions())
                 {
-                    w.init(db, 1, 1);
-                    w.AM = ListTransactions.ACTIONMODE.ACHSettlement;
-                    w.Show();
-                    Set(w, "curMerchSet", Merchant(1));
-                    Set(w, "curMerchGood", true);
-                    typeof(ListTransactions).GetMethod("loadList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w, new object[] { "ACHOPEN" });
-                    ListView lv = Get<ListView>(w, "lvfrmTransactions");
-                    lv.Items.Cast<ListViewItem>().Single(i => i.SubItems[11].Text == v.TRN.RECNO.ToString()).Selected = true;
-
-                    ContextMenuStrip menu = Get<ContextMenuStrip>(w, "TrnActionMenu");
-                    menu.Show(lv, Point.Empty);
+                    ContextMenuStrip menu = SettlementMenu(w, ListTransactions.ACTIONMODE.ACHSettlement, v.TRN.RECNO);
                     Assert.True(menu.Items["checkstatus"].Visible);
                     Assert.True(menu.Items["ACHdelete"].Visible);
                     Assert.False(menu.Items["Void"].Visible);
@@ -305,16 +295,7 @@ namespace ValviVex.Tests
                 Transaction card = WindowJobTests.AddTransaction(db, "OPEN", db.getNextBatchNumber().ToString(), "A1B2C3");
                 using (ListTransactions w = new ListTransactions())
                 {
-                    w.init(db, 1, 1);
-                    w.AM = ListTransactions.ACTIONMODE.Settlement;
-                    w.Show();
-                    Set(w, "curMerchSet", Merchant(1));
-                    Set(w, "curMerchGood", true);
-                    typeof(ListTransactions).GetMethod("loadList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w, new object[] { "OPEN" });
-                    ListView lv = Get<ListView>(w, "lvfrmTransactions");
-                    lv.Items.Cast<ListViewItem>().Single(i => i.SubItems[11].Text == card.RECNO.ToString()).Selected = true;
-                    ContextMenuStrip menu = Get<ContextMenuStrip>(w, "TrnActionMenu");
-                    menu.Show(lv, Point.Empty);
+                    ContextMenuStrip menu = SettlementMenu(w, ListTransactions.ACTIONMODE.Settlement, card.RECNO);
                     Assert.True(menu.Items["Settle"].Visible);
                     Assert.False(menu.Items["checkstatus"].Visible);
                     menu.Close();
@@ -327,6 +308,25 @@ namespace ValviVex.Tests
         }
 
         #region Helpers
+        /// <summary>
+        /// The settlement window in mode am, handed merchant 1 behind the check, with the item of
+        /// recno selected: its menu, opened on the list.
+        /// </summary>
+        private ContextMenuStrip SettlementMenu(ListTransactions w, ListTransactions.ACTIONMODE am, int recno)
+        {
+            w.init(db, 1, 1);
+            w.AM = am;
+            w.Show();
+            Set(w, "curMerchSet", Merchant(1));
+            Set(w, "curMerchGood", true);
+            typeof(ListTransactions).GetMethod("loadList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w, new object[] { "" });
+            ListView lv = Get<ListView>(w, "lvfrmTransactions");
+            lv.Items.Cast<ListViewItem>().Single(i => i.SubItems[11].Text == recno.ToString()).Selected = true;
+            ContextMenuStrip menu = Get<ContextMenuStrip>(w, "TrnActionMenu");
+            menu.Show(lv, Point.Empty);
+            return menu;
+        }
+
         private static string NewRef()
         {
             return "R" + Guid.NewGuid().ToString("N").Substring(0, 12);

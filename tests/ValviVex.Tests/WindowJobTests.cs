@@ -500,19 +500,24 @@ namespace ValviVex.Tests
             });
         }
 
+        /// <summary>The keyboard-wedge reader types track 1 and track 2 into the card number box.</summary>
+        private static void Swipe(TextBox card, string tracks)
+        {
+            MethodInfo keyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (char c in tracks)
+            {
+                keyPress.Invoke(card, new object[] { new KeyPressEventArgs(c) });
+                card.AppendText(c.ToString());
+            }
+        }
+
         [Fact]
         public void CardSwipeFillsTheChargeWindow()
         {
             EPChargeNow f = new EPChargeNow();
             f.init();
             TextBox card = (TextBox)f.Controls.Find("txtfrmChargeCardNumber", true)[0];
-            // the keyboard-wedge reader types track 1 and track 2 into the card number box
-            MethodInfo keyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
-            foreach (char c in "%B4111111111111111^LEE/ANN^2912101000000?;4111111111111111=29121010000?")
-            {
-                keyPress.Invoke(card, new object[] { new KeyPressEventArgs(c) });
-                card.AppendText(c.ToString());
-            }
+            Swipe(card, "%B4111111111111111^LEE/ANN^2912101000000?;4111111111111111=29121010000?");
             Assert.Equal("4111111111111111", card.Text);
             Assert.Equal("12/29", f.Controls.Find("txtfrmChargeExpDate", true)[0].Text);
             Assert.Equal("ANN", f.Controls.Find("txtfrmChargeFirstName", true)[0].Text);
@@ -521,11 +526,7 @@ namespace ValviVex.Tests
 
             // A later swipe that yields no card number clears the window instead of keeping the
             // last cardholder.
-            foreach (char c in "%B5500000000000004?;5500000000000004=2501101?")
-            {
-                keyPress.Invoke(card, new object[] { new KeyPressEventArgs(c) });
-                card.AppendText(c.ToString());
-            }
+            Swipe(card, "%B5500000000000004?;5500000000000004=2501101?");
             Assert.Equal("", f.Controls.Find("txtfrmChargeLastName", true)[0].Text);
             Assert.DoesNotContain("4111", card.Text);
             f.Dispose();
@@ -538,13 +539,7 @@ namespace ValviVex.Tests
             Lodging l = new Lodging(new FieldFlags(), "S");
             Set(l, "curMerchSet", MerchantRecord(new dbAccess(), 1));
             l.Show();
-            TextBox card = (TextBox)l.Controls.Find("txtfrmChargeCardNumber", true)[0];
-            MethodInfo keyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
-            foreach (char c in "%B4111111111111111^LEE/ANN^2912101000000?;4111111111111111=29121010000?")
-            {
-                keyPress.Invoke(card, new object[] { new KeyPressEventArgs(c) });
-                card.AppendText(c.ToString());
-            }
+            Swipe((TextBox)l.Controls.Find("txtfrmChargeCardNumber", true)[0], "%B4111111111111111^LEE/ANN^2912101000000?;4111111111111111=29121010000?");
             ((Button)l.Controls.Find("btnfrmChargeClear", true)[0]).PerformClick();
             l.setField("Card Number", "5500000000000004");
             GenReqAuthCode sent = (GenReqAuthCode)typeof(Lodging).GetMethod("updateAuthInfo", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(l, null);
